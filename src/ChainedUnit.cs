@@ -1,0 +1,146 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+
+/// <summary>
+/// Menu button whose selection depends on the first controller's mode. A touch release can also
+/// select it in SecondaryMode when the footer text matches.
+/// </summary>
+public sealed class ChainedUnit : MenuButton2
+{
+    public ChainedUnit(Vector2 position)
+        : base(position)
+    {
+
+    }
+
+    public ChainedUnit(Vector2 position, int kind)
+        : base(position, kind)
+    {
+
+    }
+
+    public override void OnCreated()
+    {
+        Category = 30;
+        Priority = 0;
+        Label = ResourceStrings.GetString(1092269110);
+        SetFrame(7);
+        SetFrameOverride(-1);
+        Visible = false;
+        FrameStep = 1f;
+        X = Position.X;
+        Y = Position.Y;
+        Radius = X;
+        Weight = Y;
+        Deceleration = X;
+        TurnRate = Y;
+        Solid = false;
+        Animated = true;
+        for (int i = 0; i < 12; i++)
+        {
+            Slots[i] = 0;
+        }
+        GameState.currentScene.Objects.Add(this);
+        GameState.currentScene.ChainedUnits.Add(this);
+        GameState.currentScene.MenuButtons.Add(this);
+        if (GameState.currentScene.IsReady)
+        {
+            // If the scene is already ready, it is initialized at once with eventId -1.
+            OnInitialize(-1, false);
+            IsMoving = true;
+        }
+    }
+
+    public override void OnInitialize(int eventId, bool inherited)
+    {
+        if (eventId == -1 || eventId == 0)
+        {
+            Label2 = ResourceStrings.GetString(1092269079);
+            Variant = 11;
+            base.OnInitialize(0, true);
+        }
+    }
+
+    public override void OnEnter(int eventId, bool inherited)
+    {
+        if (eventId == -1 || eventId == 56)
+        {
+            if (GameUtilities.IsPadButtonReleased(1) && !MouseHelper.GetMouseVisible())
+            {
+                // Touch release: requires both IsTouched and IsPressed. FlagNu is raised even when
+                // neither mode test selects the button.
+                if (IsTouched && IsPressed)
+                {
+                    if (GameState.currentScene.Controllers[0].Mode == GameState.currentScene.Controllers[0].PrimaryMode)
+                    {
+                        IsSelected = true;
+                    }
+                    // Selection in SecondaryMode is possible only on this touch path, and only
+                    // when LocalizedFooter equals this resource string.
+                    if (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092269064) && GameState.currentScene.Controllers[0].Mode == GameState.currentScene.Controllers[0].SecondaryMode)
+                    {
+                        IsSelected = true;
+                    }
+                    GameSettings.FlagNu = true;
+                }
+                base.OnEnter(56, true);
+            }
+        }
+
+        if (eventId == -1 || eventId == 7)
+        {
+            if (GameUtilities.IsPadButtonReleased(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
+            {
+                if (IsPressed)
+                {
+                    // Mouse release: only PrimaryMode selects, and FlagNu is raised regardless of
+                    // mode.
+                    if (GameState.currentScene.Controllers[0].Mode == GameState.currentScene.Controllers[0].PrimaryMode)
+                    {
+                        IsSelected = true;
+                    }
+                    GameSettings.FlagNu = true;
+                }
+                base.OnEnter(7, true);
+            }
+        }
+
+        if (eventId == -1 || eventId == 53)
+        {
+            if (GameUtilities.IsPadButtonPressed(1))
+            {
+                base.OnEnter(53, true);
+            }
+        }
+
+        if (eventId == -1 || eventId == 4)
+        {
+            if (GameUtilities.IsPadButtonPressed(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
+            {
+                base.OnEnter(4, true);
+            }
+        }
+    }
+
+    public override void OnCollide(int eventId, bool inherited)
+    {
+        if (eventId == -1 || eventId == 0)
+        {
+            base.OnCollide(0, true);
+
+            // Any mode other than Primary or Secondary leaves the button not Animated.
+            if (GameState.currentScene.Controllers[0].Mode == GameState.currentScene.Controllers[0].PrimaryMode || GameState.currentScene.Controllers[0].Mode == GameState.currentScene.Controllers[0].SecondaryMode)
+            {
+                Animated = true;
+            }
+            else
+            {
+                Animated = false;
+            }
+        }
+    }
+}

@@ -1,0 +1,150 @@
+using Microsoft.Xna.Framework;
+
+/// <summary>
+/// Sets GameSettings.IsPending when it is clicked while animated.
+/// </summary>
+public sealed class ConfirmButton : MenuButton2
+{
+    public ConfirmButton(Vector2 pos)
+        : base(pos)
+    {
+    }
+    public ConfirmButton(Vector2 pos, int InputID)
+        : base(pos, InputID)
+    {
+    }
+    public override void OnCreated()
+    {
+        Category = 45;
+        Priority = 0;
+        Label = ResourceStrings.GetString(1092269329);
+
+        SetFrame(14);
+
+        SetFrameOverride(-1);
+
+
+        Visible = false;
+
+        FrameStep = 1f;
+
+        X = Position.X;
+        Y = Position.Y;
+
+        Radius = X;
+        Weight = Y;
+
+        Deceleration = X;
+        TurnRate = Y;
+
+
+        Solid = false;
+        Animated = true;
+
+
+        for (int Index = 0; Index < 12; Index++)
+        {
+            Slots[Index] = 0;
+        }
+
+        GameState.currentScene.Components.Add(this);
+        GameState.currentScene.ConfirmButtons.Add(this);
+
+        GameState.currentScene.MenuButtons.Add(this);
+
+        if (GameState.currentScene.IsPanelOpen)
+        {
+            HandleState(-1, false);
+            IsMoving = true;
+        }
+
+
+    }
+
+
+    public override void HandleState(int NewID, bool ShouldUpdateState)
+    {
+
+        if (NewID == -1 || NewID == 0)
+        {
+            IsStatic = true;
+
+            // Positions the first registered confirm button using the header button's width, so
+            // both ConfirmButtons and HeaderButtons must have at least one entry.
+            GameState.currentScene.ConfirmButtons[0].X = GameState.currentScene.ScreenWidth / 2 - GameState.currentScene.HeaderButtons[0].GetSpriteColumn() / 2;
+            GameState.currentScene.ConfirmButtons[0].Y = 668;
+
+
+
+            base.HandleState(0, true);
+        }
+    }
+
+    public override void OnEnter(int NewID, bool ShouldUpdateState)
+    {
+
+
+
+        if (NewID == -1 || NewID == 56)
+        {
+            if (GameUtilities.IsPadButtonReleased(1) && !MouseHelper.GetMouseVisible())
+            {
+                base.OnEnter(56, true);
+            }
+        }
+
+        if (NewID == -1 || NewID == 7)
+        {
+            if (GameUtilities.IsPadButtonReleased(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
+            {
+                // Animated gates the confirm action, so a click does nothing unless OnCollide last
+                // enabled the button.
+                if (IsPressed && Animated)
+                {
+                    GameSettings.IsPending = true;
+                }
+                base.OnEnter(7, true);
+
+            }
+
+
+        }
+
+        if (NewID == -1 || NewID == 53)
+        {
+            if (GameUtilities.IsPadButtonPressed(1))
+            {
+                base.OnEnter(53, true);
+
+            }
+        }
+
+        if (NewID == -1 || NewID == 4)
+        {
+            if (GameUtilities.IsPadButtonPressed(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
+            {
+                base.OnEnter(4, true);
+            }
+        }
+    }
+
+    public override void OnCollide(int NewID, bool ShouldUpdateState)
+    {
+        if (NewID == -1 || NewID == 0)
+        {
+            base.OnCollide(0, true);
+
+            // The button is enabled only on the score page with at least one score entry while the
+            // game is not paused. Otherwise it falls through and is disabled.
+            if (GameState.currentScene.ScoreBoards[0].CurrentPage == GameState.currentScene.ScoreBoards[0].ScorePage && GameState.currentScene.ScoreBoards[0].Entries.Count > 0 && GameSettings.IsPaused == false)
+            {
+                Animated = true;
+                return;
+            }
+
+            Animated = false;
+
+
+        }
+    }
+}

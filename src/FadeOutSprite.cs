@@ -1,0 +1,65 @@
+using Microsoft.Xna.Framework;
+using SpriteSheetRuntime;
+using System.Text;
+
+/// <summary>
+/// Sprite that fades out and removes itself. Unlike FadingEffect, it ignores game state and has no
+/// custom drawing.
+/// </summary>
+public sealed class FadeOutSprite : GameObject
+{
+    private float fRotate = 0.05f;
+    public FadeOutSprite(Vector2 pos)
+        : base(pos)
+    {
+    }
+    public FadeOutSprite(Vector2 pos, int sp)
+        : base(pos, sp)
+    {
+
+    }
+    public override void OnCreated()
+    {
+        Category = 49;
+        Priority = 0;
+        Label = ResourceStrings.GetString(1092270390);
+        SetFrame(32);
+        SetFrameOverride(-1);
+        Visible = false;
+        FrameStep = 1f;
+        X = Position.X;
+        Y = Position.Y;
+        Radius = X;
+        Weight = Y;
+        Deceleration = X;
+        TurnRate = Y;
+        Solid = false;
+        Animated = true;
+        for (int it = 0; it < 10 + 2; it++ )
+        {
+            Slots[it] = 0;
+        }
+        GameState.currentScene.allObjects.Add(this);
+        GameState.currentScene.fadeOutSprites.Add(this);
+        if (GameState.currentScene.onScreen)
+        {
+            OnInit(-1, false);
+            IsMoving = true;
+        }
+    }
+    public override void OnInit(int caller, bool reset)
+    {
+    }
+    public override void OnCollide(int caller, bool reset)
+    {
+        if (caller == -1 || caller == 0)
+        {
+            // Starting from an alpha of 1, about 20 calls at 0.05 remove it.
+            Alpha -= fRotate;
+            if (Alpha <= 0f)
+            {
+                RemoveFromWorld();
+            }
+        }
+    }
+}

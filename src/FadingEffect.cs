@@ -1,0 +1,90 @@
+using Microsoft.Xna.Framework;
+using SpriteSheetRuntime;
+using System.Text;
+
+/// <summary>
+/// Burst left by a hit target. It fades out and removes itself.
+/// </summary>
+public sealed class FadingEffect : GameObject
+{
+    public FadingEffect(Vector2 pos)
+        : base(pos)
+    {
+    }
+    public FadingEffect(Vector2 pos, int sp)
+        : base(pos, sp)
+    {
+
+    }
+    public override void OnCreated()
+    {
+        Category = 10;
+        Priority = 0;
+        Label = ResourceStrings.GetString(1092270419);
+        SetFrame(-1);
+        SetFrameOverride(-1);
+        Visible = false;
+        FrameStep = 1f;
+        X = Position.X;
+        Y = Position.Y;
+        Radius = X;
+        Weight = Y;
+        Deceleration = X;
+        TurnRate = Y;
+        Solid = false;
+        Animated = true;
+        for (int it = 0; it < 10 + 2; it++ )
+        {
+            Slots[it] = 0;
+        }
+        GameState.currentScene.allObjects.Add(this);
+        GameState.currentScene.fadingEffects.Add(this);
+        if (GameState.currentScene.onScreen)
+        {
+            OnInit(-1, false);
+            IsMoving = true;
+        }
+    }
+    public override void OnInit(int caller, bool reset)
+    {
+        if (caller == -1 || caller == 0)
+        {
+            FrameStep = 0f;
+            FrameTimer = 0f;
+        }
+    }
+    public override void OnCollide(int caller, bool reset)
+    {
+        if (caller == -1 || caller == 0)
+        {
+            // Removed when the game is neither running nor starting, even if it has not finished
+            // fading.
+            if (GameState.currentScene.gameControllers[0].state != GameState.currentScene.gameControllers[0].stateRunning && GameState.currentScene.gameControllers[0].state != GameState.currentScene.gameControllers[0].stateStarting)
+            {
+                RemoveFromWorld();
+            }
+            if (GameState.currentScene.gameControllers[0].state == GameState.currentScene.gameControllers[0].stateRunning)
+            {
+                // Fading happens only while running. From an alpha of 1 it takes about 20 calls at
+                // 0.05 each.
+                SetSpeed(0f);
+                Alpha -= 0.05f;
+                if (Alpha <= 0f)
+                {
+                    RemoveFromWorld();
+                }
+            }
+        }
+    }
+    public override void DrawAnimated(int caller, bool reset)
+    {
+        if (caller == -1 || caller == 8)
+        {
+            if (Animated)
+            {
+                // Tile 0 is always drawn, tinted by Alpha, whatever frame was set at creation.
+                GameUtilities.DrawTileWithAlpha(0, FrameTimer, X, Y, ScaleX, ScaleY, GetHeading(), Color.White, Alpha);
+            }
+        }
+    }
+}

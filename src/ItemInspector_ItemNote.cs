@@ -1,0 +1,398 @@
+using Microsoft.Xna.Framework;
+
+/// <summary>
+/// Lowers the menu's SliderValue by one for each update while the pad button is held, and never
+/// goes below GameSettings.SliderMinimum.
+/// </summary>
+public sealed class StatSliderFour : MenuButton2
+{
+    public StatSliderFour(Vector2 pos)
+        : base(pos)
+    {
+    }
+    public StatSliderFour(Vector2 pos, int InputID)
+        : base(pos, InputID)
+    {
+    }
+    public override void OnCreated()
+    {
+        Category = 42;
+        Priority = 0;
+        Label = ResourceStrings.GetString(1092269412);
+
+        SetFrame(17);
+        SetFrameOverride(-1);
+
+
+        Visible = false;
+
+        FrameStep = 1f;
+
+        X = Position.X;
+        Y = Position.Y;
+
+        Radius = X;
+        Weight = Y;
+
+        Deceleration = X;
+        TurnRate = Y;
+
+
+        Solid = false;
+        Animated = true;
+
+        for (int Index = 0; Index < 12; Index++)
+        {
+            Slots[Index] = 0;
+        }
+
+        GameState.currentScene.Components.Add(this);
+        GameState.currentScene.SliderFourButtons.Add(this);
+
+        GameState.currentScene.MenuButtons.Add(this);
+
+        if (GameState.currentScene.IsPanelOpen)
+        {
+            HandleState(-1, false);
+            IsMoving = true;
+        }
+
+
+    }
+
+
+    public override void HandleState(int NewID, bool ShouldUpdateState)
+    {
+        if (NewID == -1 || NewID == 0)
+        {
+            IsStatic = true;
+
+            // Unlike the letter buttons, X ignores the sprite width. For example, a width of 1280
+            // gives X = 490.
+            X = GameState.currentScene.ScreenWidth / 2 - 150;
+            Y = 407;
+
+            base.HandleState(0, true);
+
+            // The same Animated rule is applied here and in OnCollide, so the button shows
+            // correctly before its first collision pass.
+            Animated = (GameState.currentScene.Menus[0].CurrentPage == GameState.currentScene.Menus[0].OptionsPage && (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092265581) || GameSettings.FlagIota == false));
+
+        }
+    }
+
+    public override void OnEnter(int NewID, bool ShouldUpdateState)
+    {
+
+
+
+        if (NewID == -1 || NewID == 56)
+        {
+            // This branch reacts only when the mouse is hidden, so pad input and mouse input use
+            // different paths.
+            if (GameUtilities.IsPadButtonReleased(1) && !MouseHelper.GetMouseVisible())
+            {
+                base.OnEnter(56, true);
+
+            }
+        }
+
+        if (NewID == -1 || NewID == 53)
+        {
+            if (GameUtilities.IsPadButtonPressed(1))
+            {
+                base.OnEnter(53, true);
+
+            }
+        }
+
+        if (NewID == -1 || NewID == 50)
+        {
+            // IsPadButtonDown holds across updates, so the value keeps dropping one step per call
+            // until it hits the minimum.
+            if (GameUtilities.IsPadButtonDown(1) && !MouseHelper.GetMouseVisible() && IsTouched && IsPressed)
+            {
+                GameState.currentScene.Menus[0].SliderValue--;
+
+                // The value is clamped, not wrapped, so a value already at the minimum stays
+                // there.
+                if (GameState.currentScene.Menus[0].SliderValue < GameSettings.SliderMinimum)
+                {
+                    GameState.currentScene.Menus[0].SliderValue = GameSettings.SliderMinimum;
+                }
+
+            }
+        }
+
+    }
+
+    public override void OnCollide(int NewID, bool ShouldUpdateState)
+    {
+        if (NewID == -1 || NewID == 0)
+        {
+            base.OnCollide(0, true);
+            Animated = (GameState.currentScene.Menus[0].CurrentPage == GameState.currentScene.Menus[0].OptionsPage && (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092265581) || GameSettings.FlagIota == false));
+        }
+    }
+}
+
+/// <summary>
+/// Steps the third name letter down by one for each completed click, wrapping from 65 back to 90.
+/// </summary>
+public sealed class StatSliderFive : MenuButton2
+{
+    public StatSliderFive(Vector2 pos)
+        : base(pos)
+    {
+    }
+    public StatSliderFive(Vector2 pos, int InputID)
+        : base(pos, InputID)
+    {
+    }
+    public override void OnCreated()
+    {
+        Category = 38;
+        Priority = 0;
+        Label = ResourceStrings.GetString(1092269456);
+
+        SetFrame(16);
+        SetFrameOverride(-1);
+
+        Visible = false;
+
+        FrameStep = 1f;
+
+        X = Position.X;
+        Y = Position.Y;
+
+        Radius = X;
+        Weight = Y;
+
+        Deceleration = X;
+        TurnRate = Y;
+
+
+        Solid = false;
+        Animated = true;
+
+        for (int Index = 0; Index < 12; Index++)
+        {
+            Slots[Index] = 0;
+        }
+
+        GameState.currentScene.Components.Add(this);
+        GameState.currentScene.SliderFiveButtons.Add(this);
+
+        GameState.currentScene.MenuButtons.Add(this);
+
+        if (GameState.currentScene.IsPanelOpen)
+        {
+            HandleState(-1, false);
+            IsMoving = true;
+        }
+
+
+    }
+
+
+    public override void HandleState(int NewID, bool ShouldUpdateState)
+    {
+        if (NewID == -1 || NewID == 0)
+        {
+            IsStatic = true;
+
+            // With a width of 1280 and a sprite column of 64, X = 640 + 75 + 32 - 32 = 715, the
+            // same X as StatSliderOne but 104 higher.
+            X = GameState.currentScene.ScreenWidth / 2 + 75 + GetSpriteColumn() / 2 - 32;
+            Y = 359;
+
+            base.HandleState(0, true);
+
+        }
+    }
+
+    public override void OnEnter(int NewID, bool ShouldUpdateState)
+    {
+
+
+
+        if (NewID == -1 || NewID == 56)
+        {
+            if (GameUtilities.IsPadButtonReleased(1) && !IsHovered)
+            {
+                base.OnEnter(56, true);
+            }
+        }
+
+
+        if (NewID == -1 || NewID == 7)
+        {
+            if (GameUtilities.IsPadButtonReleased(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
+            {
+                if (IsPressed)
+                {
+                    GameState.currentScene.Menus[0].ThirdLetter--;
+                    // For example, 65 steps to 90 instead of 64.
+                    if (GameState.currentScene.Menus[0].ThirdLetter < 65)
+                    {
+                        GameState.currentScene.Menus[0].ThirdLetter = 90;
+                    }
+                }
+                base.OnEnter(7, true);
+
+            }
+        }
+
+        if (NewID == -1 || NewID == 4)
+        {
+            if (GameUtilities.IsPadButtonPressed(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
+            {
+                base.OnEnter(4, true);
+            }
+        }
+
+    }
+
+    public override void OnCollide(int NewID, bool ShouldUpdateState)
+    {
+        if (NewID == -1 || NewID == 0)
+        {
+            base.OnCollide(0, true);
+
+            Animated = (GameState.currentScene.Menus[0].CurrentPage == GameState.currentScene.Menus[0].NameEntryPage && GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092265594));
+        }
+    }
+}
+
+/// <summary>
+/// Raises the menu's SliderValue by one for each update while the pad button is held, and never
+/// goes above GameSettings.SliderMaximum.
+/// </summary>
+public sealed class StatSliderSix : MenuButton2
+{
+    public StatSliderSix(Vector2 pos)
+        : base(pos)
+    {
+    }
+    public StatSliderSix(Vector2 pos, int InputID)
+        : base(pos, InputID)
+    {
+    }
+    public override void OnCreated()
+    {
+        Category = 43;
+        Priority = 0;
+        Label = ResourceStrings.GetString(1092269375);
+
+        SetFrame(18);
+
+        SetFrameOverride(-1);
+
+
+        Visible = false;
+
+        FrameStep = 1f;
+
+        X = Position.X;
+        Y = Position.Y;
+
+        Radius = X;
+        Weight = Y;
+
+        Deceleration = X;
+        TurnRate = Y;
+
+
+        Solid = false;
+        Animated = true;
+
+
+        for (int Index = 0; Index < 12; Index++)
+        {
+            Slots[Index] = 0;
+        }
+
+        GameState.currentScene.Components.Add(this);
+        GameState.currentScene.SliderSixButtons.Add(this);
+
+        GameState.currentScene.MenuButtons.Add(this);
+
+        if (GameState.currentScene.IsPanelOpen)
+        {
+            HandleState(-1, false);
+            IsMoving = true;
+        }
+
+
+    }
+
+
+    public override void HandleState(int NewID, bool ShouldUpdateState)
+    {
+        if (NewID == -1 || NewID == 0)
+        {
+            IsStatic = true;
+
+            // For example, a width of 1280 gives X = 640 + 125 - 16 = 749.
+            X = GameState.currentScene.ScreenWidth / 2 + 125 - 16;
+            Y = 407;
+
+
+            base.HandleState(0, true);
+
+            Animated = (GameState.currentScene.Menus[0].CurrentPage == GameState.currentScene.Menus[0].OptionsPage && (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092265581) || GameSettings.FlagIota == false));
+
+        }
+    }
+
+    public override void OnEnter(int NewID, bool ShouldUpdateState)
+    {
+
+
+
+        if (NewID == -1 || NewID == 56)
+        {
+            if (GameUtilities.IsPadButtonReleased(1) && !MouseHelper.GetMouseVisible())
+            {
+                base.OnEnter(56, true);
+            }
+        }
+
+        if (NewID == -1 || NewID == 53)
+        {
+            if (GameUtilities.IsPadButtonPressed(1))
+            {
+                base.OnEnter(53, true);
+
+            }
+
+        }
+
+        if (NewID == -1 || NewID == 50)
+        {
+            // While held, this adds one per update until the value reaches the maximum.
+            if (GameUtilities.IsPadButtonDown(1) && !MouseHelper.GetMouseVisible() && IsTouched && IsPressed)
+            {
+                GameState.currentScene.Menus[0].SliderValue++;
+
+                // The value is clamped, not wrapped, so a value already at the maximum stays
+                // there.
+                if (GameState.currentScene.Menus[0].SliderValue > GameSettings.SliderMaximum)
+                {
+                    GameState.currentScene.Menus[0].SliderValue = GameSettings.SliderMaximum;
+                }
+
+            }
+        }
+
+    }
+
+    public override void OnCollide(int NewID, bool ShouldUpdateState)
+    {
+        if (NewID == -1 || NewID == 0)
+        {
+            base.OnCollide(0, true);
+            Animated = (GameState.currentScene.Menus[0].CurrentPage == GameState.currentScene.Menus[0].OptionsPage && (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092265581) || GameSettings.FlagIota == false));
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+
+/// <summary>
+/// This is the main type for your game
+/// </summary>
+public sealed class MainGame : Game
+{
+    /// <summary>
+    /// The window is fixed at 1024x768, windowed.
+    /// </summary>
+    public GraphicsDeviceManager Graphics;
+
+    private ComponentLogger screen;
+    public PostProcessComponent debugConsole;
+
+    public MainGame()
+    {
+        Content.RootDirectory = "Content";
+        Graphics = new GraphicsDeviceManager(this);
+
+        Graphics.PreferredBackBufferWidth = 1024;
+        Graphics.PreferredBackBufferHeight = 768;
+        Graphics.IsFullScreen = false;
+
+        // This must precede the next two lines, which reach the window through GameState.Window.
+        GameState.Window = this;
+        GameState.Window.Window.Title = "An Intense Move?";
+        GameState.Window.IsMouseVisible = true;
+
+        // The screen manager goes into Components before the first screen is added to it.
+        screen = new ComponentLogger(this);
+        debugConsole = new PostProcessComponent(this);
+        debugConsole.Visible = false;
+
+        Components.Add(screen);
+        Components.Add(debugConsole);
+        screen.AddScreen(Screens.InputState, null);
+    }
+
+    /// <summary>
+    /// This is called when the game should draw itself.
+    /// </summary>
+    /// <param name="gameTime">Provides a snapshot of timing values.</param>
+    protected override void Draw(GameTime gameTime)
+    {
+        Graphics.GraphicsDevice.Clear(Color.Black);
+        base.Draw(gameTime);
+    }
+
+    protected override void OnExiting(Object sender, EventArgs args)
+    {
+        // Leave fullscreen first so the Windows Forms dialog is shown on the desktop.
+        if (GameState.Window.Graphics.IsFullScreen)
+            GameState.Window.Graphics.ToggleFullScreen();
+        PromotionForm speakToChief = new PromotionForm();
+        // ShowDialog blocks, so base.OnExiting runs only after the dialog closes.
+        speakToChief.ShowDialog();
+
+        base.OnExiting(sender, args);
+    }
+}

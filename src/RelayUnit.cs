@@ -1,0 +1,120 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+
+/// <summary>
+/// Menu button with RequiredMode set. A mouse release raises GameSettings.FlagMu, unlike most
+/// buttons here, which raise FlagNu.
+/// </summary>
+public sealed class RelayUnit : MenuButton2
+{
+    public RelayUnit(Vector2 position)
+        : base(position)
+    {
+
+    }
+
+    public RelayUnit(Vector2 position, int kind)
+        : base(position, kind)
+    {
+
+    }
+
+    public override void OnCreated()
+    {
+        Category = 33;
+        Priority = 0;
+        Label = ResourceStrings.GetString(1092269170);
+        SetFrame(13);
+        SetFrameOverride(-1);
+        Visible = false;
+        FrameStep = 1f;
+        X = Position.X;
+        Y = Position.Y;
+        Radius = X;
+        Weight = Y;
+        Deceleration = X;
+        TurnRate = Y;
+        Solid = false;
+        Animated = true;
+        for (int i = 0; i < 12; i++)
+        {
+            Slots[i] = 0;
+        }
+        GameState.currentScene.Objects.Add(this);
+        GameState.currentScene.RelayUnits.Add(this);
+        GameState.currentScene.MenuButtons.Add(this);
+        if (GameState.currentScene.IsReady)
+        {
+            // If the scene is already ready, it is initialized at once with eventId -1.
+            OnInitialize(-1, false);
+            IsMoving = true;
+        }
+    }
+
+    public override void OnInitialize(int eventId, bool inherited)
+    {
+        if (eventId == -1 || eventId == 0)
+        {
+            Label2 = ResourceStrings.GetString(1092269132);
+            Variant = 10;
+            RequiredMode = true;
+            base.OnInitialize(0, true);
+        }
+    }
+
+    public override void OnEnter(int eventId, bool inherited)
+    {
+        if (eventId == -1 || eventId == 56)
+        {
+            // A release with the cursor hidden reaches only the base handler. FlagMu is raised
+            // only on the visible-cursor path.
+            if (GameUtilities.IsPadButtonReleased(1) && !MouseHelper.GetMouseVisible())
+            {
+                base.OnEnter(56, true);
+            }
+        }
+
+        if (eventId == -1 || eventId == 7)
+        {
+            if (GameUtilities.IsPadButtonReleased(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
+            {
+                if (IsPressed)
+                {
+                    // Set before the base handler runs for event 7, and only while IsPressed
+                    // holds. IsSelected is left untouched.
+                    GameSettings.FlagMu = true;
+                }
+                base.OnEnter(7, true);
+            }
+        }
+
+        if (eventId == -1 || eventId == 53)
+        {
+            if (GameUtilities.IsPadButtonPressed(1))
+            {
+                base.OnEnter(53, true);
+            }
+        }
+
+        if (eventId == -1 || eventId == 4)
+        {
+            if (GameUtilities.IsPadButtonPressed(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
+            {
+                base.OnEnter(4, true);
+            }
+        }
+    }
+
+    public override void OnCollide(int eventId, bool inherited)
+    {
+        if (eventId == -1 || eventId == 0)
+        {
+            base.OnCollide(0, true);
+        }
+    }
+
+}

@@ -1,0 +1,126 @@
+using Microsoft.Xna.Framework;
+using SpriteSheetRuntime;
+using System.Text;
+
+/// <summary>
+/// Hittable target. Being in bouncers as well as ricochetSpawners lets base.OnCollide apply the
+/// edge bouncing.
+/// </summary>
+public sealed class RicochetSpawner : Bouncer
+{
+    public RicochetSpawner(Vector2 pos)
+        : base(pos)
+    {
+    }
+    public RicochetSpawner(Vector2 pos, int sp)
+        : base(pos, sp)
+    {
+
+    }
+    public override void OnCreated()
+    {
+        Category = 8;
+        Priority = 0;
+        Label = ResourceStrings.GetString(1092270442);
+        SetFrame(0);
+        SetFrameOverride(-1);
+        Visible = false;
+        FrameStep = 1f;
+        X = Position.X;
+        Y = Position.Y;
+        Radius = X;
+        Weight = Y;
+        Deceleration = X;
+        TurnRate = Y;
+        Solid = false;
+        Animated = true;
+        for (int it = 0; it < 10 + 2; it++ )
+        {
+            Slots[it] = 0;
+        }
+        GameState.currentScene.allObjects.Add(this);
+        GameState.currentScene.ricochetSpawners.Add(this);
+        GameState.currentScene.bouncers.Add(this);
+        if (GameState.currentScene.onScreen)
+        {
+            OnInit(-1, false);
+            IsMoving = true;
+        }
+    }
+    public override void OnInit(int caller, bool reset)
+    {
+        if (caller == -1 || caller == 0)
+        {
+            base.OnInit(0, true);
+        }
+    }
+    public override void OnCollide(int caller, bool reset)
+    {
+        if (caller == -1 || caller == 0)
+        {
+            // Leaving the running or starting state removes the target. The rest of this call
+            // still executes.
+            if (GameState.currentScene.gameControllers[0].state != GameState.currentScene.gameControllers[0].stateRunning && GameState.currentScene.gameControllers[0].state != GameState.currentScene.gameControllers[0].stateStarting)
+            {
+                RemoveFromWorld();
+            }
+            // After a hit, CounterIota chooses the effect. With 0 it leaves one burst, and with 1
+            // it leaves eight particles at 0, 45, ..., 315 degrees.
+            if (HasFired)
+            {
+                if (GameSettings.CounterIota == 0)
+                {
+                    // Kind 10 matches FadingEffect's Category. The burst copies this target's
+                    // scale.
+                    FadingEffect effect = GameUtilities.CreateObjectByKind(X, Y, 10) as FadingEffect;
+                    effect.ScaleX = ScaleX;
+                    effect.ScaleY = ScaleY;
+                    RemoveFromWorld();
+                }
+                if (GameSettings.CounterIota == 1)
+                {
+                    for (int it = 0; it < 360; it += 45)
+                    {
+                        ParticleEmitter.CreateParticle(X, Y, ScaleX, it);
+                    }
+                    RemoveFromWorld();
+                }
+            }
+            if (GameState.currentScene.gameControllers[0].state == GameState.currentScene.gameControllers[0].stateRunning)
+            {
+                FrameTimer = 0f;
+                foreach (HomingChaser bul in GameState.currentScene.homingChasers)
+                {
+                    // The hit radius is sprite width × scale / 1.7, for example 64 × 1 / 1.7 ≈
+                    // 37.6. Any of the four pairs of current and saved positions counts.
+                    double rmax = GetSpriteColumn() * ScaleX / 1.7;
+                    if (GameUtilities.DistanceBetween(bul.X, bul.Y, X, Y) < rmax || GameUtilities.DistanceBetween(bul.Deceleration, bul.TurnRate, X, Y) < rmax || GameUtilities.DistanceBetween(bul.X, bul.Y, Deceleration, TurnRate) < rmax || GameUtilities.DistanceBetween(bul.Deceleration, bul.TurnRate, Deceleration, TurnRate) < rmax)
+                    {
+                        // HasFired limits scoring to once per target. Clearing FlagRho means one
+                        // shot scores at most one target.
+                        if (!HasFired && GameSettings.FlagRho)
+                        {
+                            GameState.currentScene.gameControllers[0].hitCount++;
+                            ConditionalSaver.SaveIfEnabled();
+                            HasFired = true;
+                            GameSettings.FlagRho = false;
+                        }
+                    }
+                }
+            }
+            // Bouncing runs last, after hit handling.
+            base.OnCollide(0, true);
+        }
+    }
+    public override void DrawAnimated(int caller, bool reset)
+    {
+        if (caller == -1 || caller == 8)
+        {
+            // Drawn only while the game is running.
+            if (Animated && GameState.currentScene.gameControllers[0].state == GameState.currentScene.gameControllers[0].stateRunning)
+            {
+                GameUtilities.DrawTileWithAlpha(GetFrame(), FrameTimer, X, Y, ScaleX, ScaleY, GetHeading(), new Color(1f, 1f, 1f, Alpha), 1f);
+            }
+        }
+    }
+}

@@ -1,0 +1,48 @@
+/// <summary>
+/// Static registry of scene instances. The static constructor creates each one once, and
+/// RegisterSystems adds them to Systems.
+/// </summary>
+public static class Screens
+{
+	public static LoadingScreen InputState;
+	public static System.Collections.Generic.List<Level> Systems;
+	private static MenuScreenPanel menuScreenPanel;
+	private static WorldScene worldScene;
+	private static GameplayScreen2 gameplayScreen2;
+	private static GameScreen2 gameScreen2;
+	private static GameScreen4 gameScreen4;
+	private static GameScreen3 gameScreen3;
+	private static PlayScreen playScreen;
+	private static GameplayScreen gameplayScreen;
+	private static GameScreen gameScreen;
+	/// <summary>
+	/// Order fixes the indices. If Systems starts empty, gameScreen lands at index 8, which
+	/// GameScreen.LoadContent overwrites. A second call appends duplicates.
+	/// </summary>
+	public static void RegisterSystems()
+	{
+		Screens.Systems.Add(Screens.menuScreenPanel);
+		Screens.Systems.Add(Screens.worldScene);
+		Screens.Systems.Add(Screens.gameplayScreen2);
+		Screens.Systems.Add(Screens.gameScreen2);
+		Screens.Systems.Add(Screens.gameScreen4);
+		Screens.Systems.Add(Screens.gameScreen3);
+		Screens.Systems.Add(Screens.playScreen);
+		Screens.Systems.Add(Screens.gameplayScreen);
+		Screens.Systems.Add(Screens.gameScreen);
+	}
+	static Screens()
+	{
+		Screens.InputState = new LoadingScreen();
+		Screens.Systems = new System.Collections.Generic.List<Level>();
+		Screens.menuScreenPanel = new MenuScreenPanel();
+		Screens.worldScene = new WorldScene();
+		Screens.gameplayScreen2 = new GameplayScreen2();
+		Screens.gameScreen2 = new GameScreen2();
+		Screens.gameScreen4 = new GameScreen4();
+		Screens.gameScreen3 = new GameScreen3();
+		Screens.playScreen = new PlayScreen();
+		Screens.gameplayScreen = new GameplayScreen();
+		Screens.gameScreen = new GameScreen();
+	}
+}

@@ -1,0 +1,13 @@
+public static class SlotReplacer
+{
+    public static void ReplaceSlot(int new_setting, int setting_0, int setting_1)
+    {
+        // Only the first mob is checked. It is replaced when it matches either type, and an empty
+        // list throws.
+        if (GameState.currentScene.mobsList[0].intMobType == setting_0 ||
+            GameState.currentScene.mobsList[0].intMobType == setting_1)
+        {
+            GameState.currentScene.mobsList[0].intMobType = new_setting;
+        }
+    }
+}

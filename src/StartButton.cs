@@ -1,0 +1,114 @@
+using Microsoft.Xna.Framework;
+using SpriteSheetRuntime;
+using System.Text;
+
+/// <summary>
+/// Start button, registered in startButtons and buttons.
+/// </summary>
+public sealed class StartButton : MenuButton2
+{
+    public StartButton(Vector2 pos)
+        : base(pos)
+    {
+    }
+    public StartButton(Vector2 pos, int sp)
+        : base(pos, sp)
+    {
+
+    }
+    public override void OnCreated()
+    {
+        Category = 27;
+        Priority = 0;
+        Label = ResourceStrings.GetString(1092269757);
+        SetFrame(12);
+        SetFrameOverride(-1);
+        Visible = false;
+        FrameStep = 1f;
+        X = Position.X;
+        Y = Position.Y;
+        Radius = X;
+        Weight = Y;
+        Deceleration = X;
+        TurnRate = Y;
+        Solid = false;
+        Animated = true;
+        for (int it = 0; it < 10 + 2; it++ )
+        {
+            Slots[it] = 0;
+        }
+        GameState.currentScene.allObjects.Add(this);
+        GameState.currentScene.startButtons.Add(this);
+        GameState.currentScene.buttons.Add(this);
+        if (GameState.currentScene.onScreen)
+        {
+            OnInit(-1, false);
+            IsMoving = true;
+        }
+    }
+    public override void OnInit(int caller, bool reset)
+    {
+        if (caller == -1 || caller == 0)
+        {
+            Label2 = ResourceStrings.GetString(1092269722);
+            Variant = 10;
+            base.OnInit(0, true);
+        }
+    }
+    /// <summary>
+    /// Routing is the same as MenuButton: 56 is a pad release, 7 is a click release, 53 is a press
+    /// and 4 is a press inside.
+    /// </summary>
+    public override void OnEnter(int caller, bool reset)
+    {
+        if (caller == -1 || caller == 56)
+        {
+            if (GameUtilities.IsPadButtonReleased(1) && !MouseHelper.GetMouseVisible())
+            {
+                base.OnEnter(56, true);
+            }
+        }
+        if (caller == -1 || caller == 7)
+        {
+            if (GameUtilities.IsPadButtonReleased(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
+            {
+                // FlagMu is set only when Animated is true, so clicks do nothing while OnCollide
+                // has disabled the button.
+                if (IsPressed && Animated)
+                {
+                    GameSettings.FlagMu = true;
+                }
+                base.OnEnter(7, true);
+            }
+        }
+        if (caller == -1 || caller == 53)
+        {
+            if (GameUtilities.IsPadButtonPressed(1))
+            {
+                base.OnEnter(53, true);
+            }
+        }
+        if (caller == -1 || caller == 4)
+        {
+            if (GameUtilities.IsPadButtonPressed(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
+            {
+                base.OnEnter(4, true);
+            }
+        }
+    }
+    public override void OnCollide(int caller, bool reset)
+    {
+        if (caller == -1 || caller == 0)
+        {
+            base.OnCollide(0, true);
+            // Animated stays true only in the main menu mode with at least one entry and no pause.
+            // The return skips the reset below.
+            if (GameState.currentScene.menuControllers[0].mode == GameState.currentScene.menuControllers[0].modeMain && GameState.currentScene.menuControllers[0].entries.Count > 0 && !GameSettings.IsPaused)
+            {
+                Animated = true;
+                return;
+            }
+            Animated = false;
+        }
+    }
+}

@@ -1,0 +1,120 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+
+/// <summary>
+/// Menu button whose mouse release selects it and raises GameSettings.FlagNu. Unlike TrapUnit, it
+/// keeps its creation X instead of being centred.
+/// </summary>
+public sealed class TimedTrapUnit : MenuButton2
+{
+    public TimedTrapUnit(Vector2 position)
+        : base(position)
+    {
+
+    }
+
+    public TimedTrapUnit(Vector2 position, int kind)
+        : base(position, kind)
+    {
+
+    }
+
+    public override void OnCreated()
+    {
+        Category = 25;
+        Priority = 0;
+        Label = ResourceStrings.GetString(1092269636);
+        SetFrame(7);
+        SetFrameOverride(-1);
+        Visible = false;
+        FrameStep = 1f;
+        X = Position.X;
+        Y = Position.Y;
+        Radius = X;
+        Weight = Y;
+        Deceleration = X;
+        TurnRate = Y;
+        Solid = false;
+        Animated = true;
+        for (int i = 0; i < 12; i++)
+        {
+            Slots[i] = 0;
+        }
+        GameState.currentScene.Objects.Add(this);
+        GameState.currentScene.TimedTrapUnits.Add(this);
+        // Registered both as a TimedTrapUnit and as a generic menu button.
+        GameState.currentScene.MenuButtons.Add(this);
+        if (GameState.currentScene.IsReady)
+        {
+            // If the scene is already ready, it is initialized at once with eventId -1.
+            OnInitialize(-1, false);
+            IsMoving = true;
+        }
+    }
+
+    public override void OnInitialize(int eventId, bool inherited)
+    {
+        if (eventId == -1 || eventId == 0)
+        {
+            Label2 = ResourceStrings.GetString(1092269079);
+            Variant = 11;
+            base.OnInitialize(0, true);
+        }
+    }
+
+    public override void OnEnter(int eventId, bool inherited)
+    {
+        if (eventId == -1 || eventId == 56)
+        {
+            // A release with the cursor hidden only reaches the base handler. The select-and-flag
+            // step below needs a visible cursor over the button.
+            if (GameUtilities.IsPadButtonReleased(1) && !MouseHelper.GetMouseVisible())
+            {
+                base.OnEnter(56, true);
+            }
+        }
+
+        if (eventId == -1 || eventId == 7)
+        {
+            if (GameUtilities.IsPadButtonReleased(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
+            {
+                if (IsPressed)
+                {
+                    // Both flags are set before the base handler runs for event 7, and only if
+                    // IsPressed is still true.
+                    IsSelected = true;
+                    GameSettings.FlagNu = true;
+                }
+                base.OnEnter(7, true);
+            }
+        }
+
+        if (eventId == -1 || eventId == 53)
+        {
+            if (GameUtilities.IsPadButtonPressed(1))
+            {
+                base.OnEnter(53, true);
+            }
+        }
+
+        if (eventId == -1 || eventId == 4)
+        {
+            if (GameUtilities.IsPadButtonPressed(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
+            {
+                base.OnEnter(4, true);
+            }
+        }
+    }
+
+    public override void OnCollide(int eventId, bool inherited)
+    {
+        if (eventId == -1 || eventId == 0)
+        {
+            base.OnCollide(0, true);
+        }
+    }
+}
