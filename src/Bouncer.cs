@@ -43,16 +43,16 @@ public class Bouncer : GameObject
         {
             Slots[it] = 0;
         }
-        GameState.currentScene.allObjects.Add(this);
-        GameState.currentScene.bouncers.Add(this);
-        // OnInit and movement start here only if the scene is already on screen.
-        if (GameState.currentScene.onScreen)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Sounds.Add(this);
+        // OnStart and movement start here only if the scene is already on screen.
+        if (GameState.currentScene.IsLoaded)
         {
-            OnInit(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
-    public override void OnInit(int caller, bool reset)
+    public override void OnStart(int caller, bool reset)
     {
         if (caller == -1 || caller == 0)
         {

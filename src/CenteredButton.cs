@@ -38,16 +38,16 @@ public sealed class CenteredButton : MenuButton2
         {
             Slots[it] = 0;
         }
-        GameState.currentScene.allObjects.Add(this);
-        GameState.currentScene.centeredButtons.Add(this);
-        GameState.currentScene.buttons.Add(this);
-        if (GameState.currentScene.onScreen)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Crates.Add(this);
+        GameState.currentScene.Cannons.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
-            OnInit(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
-    public override void OnInit(int caller, bool reset)
+    public override void OnStart(int caller, bool reset)
     {
         if (caller == -1 || caller == 0)
         {
@@ -55,9 +55,9 @@ public sealed class CenteredButton : MenuButton2
             Label2 = ResourceStrings.GetString(1092269811);
             Variant = 10;
             // X = viewWidth/2 − spriteWidth/2, so 1280 and 200 give 540. This must be set before
-            // base.OnInit.
-            X = GameState.currentScene.viewWidth / 2 - GetSpriteColumn() / 2;
-            base.OnInit(0, true);
+            // base.OnStart.
+            X = GameState.currentScene.Width / 2 - GetSpriteColumn() / 2;
+            base.OnStart(0, true);
         }
     }
     /// <summary>

@@ -37,16 +37,16 @@ public sealed class CenteredPanel : MenuButton2
         {
             Slots[it] = 0;
         }
-        GameState.currentScene.allObjects.Add(this);
-        GameState.currentScene.centeredPanels.Add(this);
-        GameState.currentScene.buttons.Add(this);
-        if (GameState.currentScene.onScreen)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Springs.Add(this);
+        GameState.currentScene.Cannons.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
-            OnInit(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
-    public override void OnInit(int caller, bool reset)
+    public override void OnStart(int caller, bool reset)
     {
         if (caller == -1 || caller == 0)
         {
@@ -54,9 +54,9 @@ public sealed class CenteredPanel : MenuButton2
             Label2 = ResourceStrings.GetString(1092269079);
             Variant = 11;
             // Centering uses X = viewWidth/2 − spriteWidth/2, for example 1280/2 − 200/2 = 540.
-            // This is set before base.OnInit.
-            X = GameState.currentScene.viewWidth / 2 - GetSpriteColumn() / 2;
-            base.OnInit(0, true);
+            // This is set before base.OnStart.
+            X = GameState.currentScene.Width / 2 - GetSpriteColumn() / 2;
+            base.OnStart(0, true);
         }
     }
     public override void OnEnter(int caller, bool reset)

@@ -33,15 +33,15 @@ public sealed class CenteredSprite : GameObject
         {
             Slots[i] = 0;
         }
-        GameState.currentScene.AllObjects.Add(this);
-        GameState.currentScene.CenteredSpriteInstances.Add(this);
-        if (GameState.currentScene.HasStarted)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Bonuses.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
-            OnRoomStart(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
-    public override void OnRoomStart(int eventIndex, bool inherited)
+    public override void OnStart(int eventIndex, bool inherited)
     {
         if (eventIndex == -1 || eventIndex == 0)
         {

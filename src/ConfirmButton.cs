@@ -47,14 +47,14 @@ public sealed class ConfirmButton : MenuButton2
             Slots[Index] = 0;
         }
 
-        GameState.currentScene.Components.Add(this);
-        GameState.currentScene.ConfirmButtons.Add(this);
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Platformers.Add(this);
 
-        GameState.currentScene.MenuButtons.Add(this);
+        GameState.currentScene.Cannons.Add(this);
 
-        if (GameState.currentScene.IsPanelOpen)
+        if (GameState.currentScene.IsLoaded)
         {
-            HandleState(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
 
@@ -62,7 +62,7 @@ public sealed class ConfirmButton : MenuButton2
     }
 
 
-    public override void HandleState(int NewID, bool ShouldUpdateState)
+    public override void OnStart(int NewID, bool ShouldUpdateState)
     {
 
         if (NewID == -1 || NewID == 0)
@@ -71,12 +71,12 @@ public sealed class ConfirmButton : MenuButton2
 
             // Positions the first registered confirm button using the header button's width, so
             // both ConfirmButtons and HeaderButtons must have at least one entry.
-            GameState.currentScene.ConfirmButtons[0].X = GameState.currentScene.ScreenWidth / 2 - GameState.currentScene.HeaderButtons[0].GetSpriteColumn() / 2;
-            GameState.currentScene.ConfirmButtons[0].Y = 668;
+            GameState.currentScene.Platformers[0].X = GameState.currentScene.Width / 2 - GameState.currentScene.HeaderButtons[0].GetSpriteColumn() / 2;
+            GameState.currentScene.Platformers[0].Y = 668;
 
 
 
-            base.HandleState(0, true);
+            base.OnStart(0, true);
         }
     }
 

@@ -37,15 +37,15 @@ public sealed class FadingEffect : GameObject
         {
             Slots[it] = 0;
         }
-        GameState.currentScene.allObjects.Add(this);
-        GameState.currentScene.fadingEffects.Add(this);
-        if (GameState.currentScene.onScreen)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Walls.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
-            OnInit(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
-    public override void OnInit(int caller, bool reset)
+    public override void OnStart(int caller, bool reset)
     {
         if (caller == -1 || caller == 0)
         {

@@ -311,194 +311,194 @@ public class GameObject
 	public void RemoveFromWorld()
 	{
 		this.OnRemoved(-1, false);
-		GameState.currentScene.lt.Remove(this);
+		GameState.currentScene.TileList.Remove(this);
 		switch (Category)
 		{
 		case 0:
-			GameState.currentScene.lv.Remove(this as FrameOverlay);
+			GameState.currentScene.Bullets.Remove(this as FrameOverlay);
 			return;
 		case 1:
-			GameState.currentScene.lw.Remove(this as MainMenuScreen);
+			GameState.currentScene.Enemies.Remove(this as MainMenuScreen);
 			return;
 		case 2:
-			GameState.currentScene.lx.Remove(this as PuzzleScreen);
+			GameState.currentScene.Pickups.Remove(this as PuzzleScreen);
 			return;
 		case 3:
-			GameState.currentScene.ly.Remove(this as OptionsScreen);
+			GameState.currentScene.Doors.Remove(this as OptionsScreen);
 			return;
 		case 4:
-			GameState.currentScene.lz.Remove(this as HighScoreScreen);
+			GameState.currentScene.Switches.Remove(this as HighScoreScreen);
 			return;
 		case 5:
-			GameState.currentScene.ma.Remove(this as ScoreHistoryScreen);
+			GameState.currentScene.Platforms.Remove(this as ScoreHistoryScreen);
 			return;
 		case 6:
-			GameState.currentScene.mb.Remove(this as Actor);
+			GameState.currentScene.Ladders.Remove(this as Actor);
 			return;
 		case 7:
-			GameState.currentScene.mc.Remove(this as OptionsMenu);
+			GameState.currentScene.Spawners.Remove(this as OptionsMenu);
 			return;
 		case 8:
-			GameState.currentScene.md.Remove(this as RicochetSpawner);
-			GameState.currentScene.mg.Remove(this as Bouncer);
+			GameState.currentScene.Triggers.Remove(this as RicochetSpawner);
+			GameState.currentScene.Sounds.Remove(this as Bouncer);
 			return;
 		case 9:
-			GameState.currentScene.me.Remove(this as HomingChaser);
+			GameState.currentScene.Projectiles.Remove(this as HomingChaser);
 			return;
 		case 10:
-			GameState.currentScene.mf.Remove(this as FadingEffect);
+			GameState.currentScene.Walls.Remove(this as FadingEffect);
 			return;
 		case 11:
-			GameState.currentScene.mg.Remove(this as Bouncer);
+			GameState.currentScene.Sounds.Remove(this as Bouncer);
 			return;
 		case 12:
-			GameState.currentScene.mh.Remove(this as ValueReadout);
+			GameState.currentScene.Emitters.Remove(this as ValueReadout);
 			return;
 		case 13:
-			GameState.currentScene.mi.Remove(this as LinkedSlider);
+			GameState.currentScene.Checkpoints.Remove(this as LinkedSlider);
 			return;
 		case 14:
-			GameState.currentScene.mj.Remove(this as ToggleButton);
+			GameState.currentScene.Hazards.Remove(this as ToggleButton);
 			return;
 		case 15:
-			GameState.currentScene.mk.Remove(this as ProgressGate);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Signs.Remove(this as ProgressGate);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 16:
-			GameState.currentScene.ml.Remove(this as CenteredSprite);
+			GameState.currentScene.Bonuses.Remove(this as CenteredSprite);
 			return;
 		case 17:
-			GameState.currentScene.mm.Remove(this as PendingSlot);
+			GameState.currentScene.Portals.Remove(this as PendingSlot);
 			return;
 		case 18:
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 19:
-			GameState.currentScene.mo.Remove(this as PlayerUnit);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Bridges.Remove(this as PlayerUnit);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 20:
-			GameState.currentScene.mp.Remove(this as PulseUnit);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Ropes.Remove(this as PulseUnit);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 21:
-			GameState.currentScene.mq.Remove(this as CenteredButton);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Crates.Remove(this as CenteredButton);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 22:
-			GameState.currentScene.mr.Remove(this as CenteredPanel);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Springs.Remove(this as CenteredPanel);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 23:
-			GameState.currentScene.ms.Remove(this as SpikeUnit);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Turrets.Remove(this as SpikeUnit);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 24:
-			GameState.currentScene.mt.Remove(this as TrapUnit);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Lights.Remove(this as TrapUnit);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 25:
-			GameState.currentScene.mu.Remove(this as TimedTrapUnit);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Cameras.Remove(this as TimedTrapUnit);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 26:
-			GameState.currentScene.mv.Remove(this as ActionButton);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Animations.Remove(this as ActionButton);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 27:
-			GameState.currentScene.mw.Remove(this as StartButton);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Effects.Remove(this as StartButton);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 28:
-			GameState.currentScene.mx.Remove(this as ShieldUnit);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Props.Remove(this as ShieldUnit);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 29:
-			GameState.currentScene.my.Remove(this as ActorSprite);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Zones.Remove(this as ActorSprite);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 30:
-			GameState.currentScene.mz.Remove(this as ChainedUnit);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Barriers.Remove(this as ChainedUnit);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 31:
-			GameState.currentScene.na.Remove(this as SwitchUnit);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Rails.Remove(this as SwitchUnit);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 32:
-			GameState.currentScene.nb.Remove(this as HoldUnit);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Fans.Remove(this as HoldUnit);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 33:
-			GameState.currentScene.nc.Remove(this as RelayUnit);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Mirrors.Remove(this as RelayUnit);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 34:
-			GameState.currentScene.nd.Remove(this as BurstUnit);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Anchors.Remove(this as BurstUnit);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 35:
-			GameState.currentScene.ne.Remove(this as PanelControl);
+			GameState.currentScene.Beacons.Remove(this as PanelControl);
 			return;
 		case 36:
-			GameState.currentScene.nf.Remove(this as StatSliderTwo);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Shields.Remove(this as StatSliderTwo);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 37:
-			GameState.currentScene.ng.Remove(this as StatSliderThree);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Wires.Remove(this as StatSliderThree);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 38:
-			GameState.currentScene.nh.Remove(this as StatSliderFive);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Tokens.Remove(this as StatSliderFive);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 39:
-			GameState.currentScene.ni.Remove(this as FirstOptionButton);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Gates.Remove(this as FirstOptionButton);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 40:
-			GameState.currentScene.nj.Remove(this as SecondOptionButton);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Levers.Remove(this as SecondOptionButton);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 41:
-			GameState.currentScene.nk.Remove(this as StatSliderOne);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Pipes.Remove(this as StatSliderOne);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 42:
-			GameState.currentScene.nl.Remove(this as StatSliderFour);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Ramps.Remove(this as StatSliderFour);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 43:
-			GameState.currentScene.nm.Remove(this as StatSliderSix);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Stairs.Remove(this as StatSliderSix);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 44:
-			GameState.currentScene.nn.Remove(this as LeadGuardUnit);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Markers.Remove(this as LeadGuardUnit);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 45:
-			GameState.currentScene.no.Remove(this as ConfirmButton);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Platformers.Remove(this as ConfirmButton);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 46:
-			GameState.currentScene.np.Remove(this as MenuButton);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Buttons.Remove(this as MenuButton);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 47:
-			GameState.currentScene.nq.Remove(this as GlowUnit);
-			GameState.currentScene.mn.Remove(this as MenuButton2);
+			GameState.currentScene.Keys.Remove(this as GlowUnit);
+			GameState.currentScene.Cannons.Remove(this as MenuButton2);
 			return;
 		case 48:
-			GameState.currentScene.nr.Remove(this as DriftingOrb);
+			GameState.currentScene.Vents.Remove(this as DriftingOrb);
 			return;
 		case 49:
-			GameState.currentScene.ns.Remove(this as FadeOutSprite);
+			GameState.currentScene.Chains.Remove(this as FadeOutSprite);
 			return;
 		case 50:
-			GameState.currentScene.nt.Remove(this as ScrollingCredits);
+			GameState.currentScene.Weights.Remove(this as ScrollingCredits);
 			return;
 		case 51:
-			GameState.currentScene.nu.Remove(this as TimedPickup);
+			GameState.currentScene.Nets.Remove(this as TimedPickup);
 			return;
 		default:
 			return;
@@ -532,7 +532,7 @@ public class GameObject
 		this.X = (float)targetX;
 		this.Y = (float)targetY;
 		this.SetSnapshotTaken(false);
-		foreach (GameObject current in GameState.currentScene.lt)
+		foreach (GameObject current in GameState.currentScene.TileList)
 		{
 			if (current.Solid && Collision.ij(this, current))
 			{
@@ -552,7 +552,7 @@ public class GameObject
 	/// </summary>
 	public int FindNearbyId(float x, float y, int category, bool flag, bool excludeSelf)
 	{
-		foreach (GameObject current in GameState.currentScene.lt)
+		foreach (GameObject current in GameState.currentScene.TileList)
 		{
 			if (current.Category == category && (!excludeSelf || current.Id != Id) && Collision.il(current, x, y))
 			{
@@ -695,7 +695,7 @@ public class GameObject
 		switch (num2)
 		{
 		case 0:
-			foreach (FrameOverlay current in GameState.currentScene.lv)
+			foreach (FrameOverlay current in GameState.currentScene.Bullets)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -705,7 +705,7 @@ public class GameObject
 			}
 			break;
 		case 1:
-			foreach (MainMenuScreen current in GameState.currentScene.lw)
+			foreach (MainMenuScreen current in GameState.currentScene.Enemies)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -715,7 +715,7 @@ public class GameObject
 			}
 			break;
 		case 2:
-			foreach (PuzzleScreen current in GameState.currentScene.lx)
+			foreach (PuzzleScreen current in GameState.currentScene.Pickups)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -725,7 +725,7 @@ public class GameObject
 			}
 			break;
 		case 3:
-			foreach (OptionsScreen current in GameState.currentScene.ly)
+			foreach (OptionsScreen current in GameState.currentScene.Doors)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -735,7 +735,7 @@ public class GameObject
 			}
 			break;
 		case 4:
-			foreach (HighScoreScreen current in GameState.currentScene.lz)
+			foreach (HighScoreScreen current in GameState.currentScene.Switches)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -745,7 +745,7 @@ public class GameObject
 			}
 			break;
 		case 5:
-			foreach (ScoreHistoryScreen current in GameState.currentScene.ma)
+			foreach (ScoreHistoryScreen current in GameState.currentScene.Platforms)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -755,7 +755,7 @@ public class GameObject
 			}
 			break;
 		case 6:
-			foreach (Actor current in GameState.currentScene.mb)
+			foreach (Actor current in GameState.currentScene.Ladders)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -765,7 +765,7 @@ public class GameObject
 			}
 			break;
 		case 7:
-			foreach (OptionsMenu current in GameState.currentScene.mc)
+			foreach (OptionsMenu current in GameState.currentScene.Spawners)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -775,7 +775,7 @@ public class GameObject
 			}
 			break;
 		case 8:
-			foreach (RicochetSpawner current in GameState.currentScene.md)
+			foreach (RicochetSpawner current in GameState.currentScene.Triggers)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -785,7 +785,7 @@ public class GameObject
 			}
 			break;
 		case 9:
-			foreach (HomingChaser current in GameState.currentScene.me)
+			foreach (HomingChaser current in GameState.currentScene.Projectiles)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -795,7 +795,7 @@ public class GameObject
 			}
 			break;
 		case 10:
-			foreach (FadingEffect current in GameState.currentScene.mf)
+			foreach (FadingEffect current in GameState.currentScene.Walls)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -805,7 +805,7 @@ public class GameObject
 			}
 			break;
 		case 11:
-			foreach (Bouncer current in GameState.currentScene.mg)
+			foreach (Bouncer current in GameState.currentScene.Sounds)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -815,7 +815,7 @@ public class GameObject
 			}
 			break;
 		case 12:
-			foreach (ValueReadout current in GameState.currentScene.mh)
+			foreach (ValueReadout current in GameState.currentScene.Emitters)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -825,7 +825,7 @@ public class GameObject
 			}
 			break;
 		case 13:
-			foreach (LinkedSlider current in GameState.currentScene.mi)
+			foreach (LinkedSlider current in GameState.currentScene.Checkpoints)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -835,7 +835,7 @@ public class GameObject
 			}
 			break;
 		case 14:
-			foreach (ToggleButton current in GameState.currentScene.mj)
+			foreach (ToggleButton current in GameState.currentScene.Hazards)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -845,7 +845,7 @@ public class GameObject
 			}
 			break;
 		case 15:
-			foreach (ProgressGate current in GameState.currentScene.mk)
+			foreach (ProgressGate current in GameState.currentScene.Signs)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -855,7 +855,7 @@ public class GameObject
 			}
 			break;
 		case 16:
-			foreach (CenteredSprite current in GameState.currentScene.ml)
+			foreach (CenteredSprite current in GameState.currentScene.Bonuses)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -865,7 +865,7 @@ public class GameObject
 			}
 			break;
 		case 17:
-			foreach (PendingSlot current in GameState.currentScene.mm)
+			foreach (PendingSlot current in GameState.currentScene.Portals)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -875,7 +875,7 @@ public class GameObject
 			}
 			break;
 		case 18:
-			foreach (MenuButton2 current in GameState.currentScene.mn)
+			foreach (MenuButton2 current in GameState.currentScene.Cannons)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -885,7 +885,7 @@ public class GameObject
 			}
 			break;
 		case 19:
-			foreach (PlayerUnit current in GameState.currentScene.mo)
+			foreach (PlayerUnit current in GameState.currentScene.Bridges)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -895,7 +895,7 @@ public class GameObject
 			}
 			break;
 		case 20:
-			foreach (PulseUnit current in GameState.currentScene.mp)
+			foreach (PulseUnit current in GameState.currentScene.Ropes)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -905,7 +905,7 @@ public class GameObject
 			}
 			break;
 		case 21:
-			foreach (CenteredButton current in GameState.currentScene.mq)
+			foreach (CenteredButton current in GameState.currentScene.Crates)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -915,7 +915,7 @@ public class GameObject
 			}
 			break;
 		case 22:
-			foreach (CenteredPanel current in GameState.currentScene.mr)
+			foreach (CenteredPanel current in GameState.currentScene.Springs)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -925,7 +925,7 @@ public class GameObject
 			}
 			break;
 		case 23:
-			foreach (SpikeUnit current in GameState.currentScene.ms)
+			foreach (SpikeUnit current in GameState.currentScene.Turrets)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -935,7 +935,7 @@ public class GameObject
 			}
 			break;
 		case 24:
-			foreach (TrapUnit current in GameState.currentScene.mt)
+			foreach (TrapUnit current in GameState.currentScene.Lights)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -945,7 +945,7 @@ public class GameObject
 			}
 			break;
 		case 25:
-			foreach (TimedTrapUnit current in GameState.currentScene.mu)
+			foreach (TimedTrapUnit current in GameState.currentScene.Cameras)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -955,7 +955,7 @@ public class GameObject
 			}
 			break;
 		case 26:
-			foreach (ActionButton current in GameState.currentScene.mv)
+			foreach (ActionButton current in GameState.currentScene.Animations)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -965,7 +965,7 @@ public class GameObject
 			}
 			break;
 		case 27:
-			foreach (StartButton current in GameState.currentScene.mw)
+			foreach (StartButton current in GameState.currentScene.Effects)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -975,7 +975,7 @@ public class GameObject
 			}
 			break;
 		case 28:
-			foreach (ShieldUnit current in GameState.currentScene.mx)
+			foreach (ShieldUnit current in GameState.currentScene.Props)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -985,7 +985,7 @@ public class GameObject
 			}
 			break;
 		case 29:
-			foreach (ActorSprite current in GameState.currentScene.my)
+			foreach (ActorSprite current in GameState.currentScene.Zones)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -995,7 +995,7 @@ public class GameObject
 			}
 			break;
 		case 30:
-			foreach (ChainedUnit current in GameState.currentScene.mz)
+			foreach (ChainedUnit current in GameState.currentScene.Barriers)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1005,7 +1005,7 @@ public class GameObject
 			}
 			break;
 		case 31:
-			foreach (SwitchUnit current in GameState.currentScene.na)
+			foreach (SwitchUnit current in GameState.currentScene.Rails)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1015,7 +1015,7 @@ public class GameObject
 			}
 			break;
 		case 32:
-			foreach (HoldUnit current in GameState.currentScene.nb)
+			foreach (HoldUnit current in GameState.currentScene.Fans)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1025,7 +1025,7 @@ public class GameObject
 			}
 			break;
 		case 33:
-			foreach (RelayUnit current in GameState.currentScene.nc)
+			foreach (RelayUnit current in GameState.currentScene.Mirrors)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1035,7 +1035,7 @@ public class GameObject
 			}
 			break;
 		case 34:
-			foreach (BurstUnit current in GameState.currentScene.nd)
+			foreach (BurstUnit current in GameState.currentScene.Anchors)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1045,7 +1045,7 @@ public class GameObject
 			}
 			break;
 		case 35:
-			foreach (PanelControl current in GameState.currentScene.ne)
+			foreach (PanelControl current in GameState.currentScene.Beacons)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1055,7 +1055,7 @@ public class GameObject
 			}
 			break;
 		case 36:
-			foreach (StatSliderTwo current in GameState.currentScene.nf)
+			foreach (StatSliderTwo current in GameState.currentScene.Shields)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1065,7 +1065,7 @@ public class GameObject
 			}
 			break;
 		case 37:
-			foreach (StatSliderThree current in GameState.currentScene.ng)
+			foreach (StatSliderThree current in GameState.currentScene.Wires)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1075,7 +1075,7 @@ public class GameObject
 			}
 			break;
 		case 38:
-			foreach (StatSliderFive current in GameState.currentScene.nh)
+			foreach (StatSliderFive current in GameState.currentScene.Tokens)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1085,7 +1085,7 @@ public class GameObject
 			}
 			break;
 		case 39:
-			foreach (FirstOptionButton current in GameState.currentScene.ni)
+			foreach (FirstOptionButton current in GameState.currentScene.Gates)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1095,7 +1095,7 @@ public class GameObject
 			}
 			break;
 		case 40:
-			foreach (SecondOptionButton current in GameState.currentScene.nj)
+			foreach (SecondOptionButton current in GameState.currentScene.Levers)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1105,7 +1105,7 @@ public class GameObject
 			}
 			break;
 		case 41:
-			foreach (StatSliderOne current in GameState.currentScene.nk)
+			foreach (StatSliderOne current in GameState.currentScene.Pipes)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1115,7 +1115,7 @@ public class GameObject
 			}
 			break;
 		case 42:
-			foreach (StatSliderFour current in GameState.currentScene.nl)
+			foreach (StatSliderFour current in GameState.currentScene.Ramps)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1125,7 +1125,7 @@ public class GameObject
 			}
 			break;
 		case 43:
-			foreach (StatSliderSix current in GameState.currentScene.nm)
+			foreach (StatSliderSix current in GameState.currentScene.Stairs)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1135,7 +1135,7 @@ public class GameObject
 			}
 			break;
 		case 44:
-			foreach (LeadGuardUnit current in GameState.currentScene.nn)
+			foreach (LeadGuardUnit current in GameState.currentScene.Markers)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1145,7 +1145,7 @@ public class GameObject
 			}
 			break;
 		case 45:
-			foreach (ConfirmButton current in GameState.currentScene.no)
+			foreach (ConfirmButton current in GameState.currentScene.Platformers)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1155,7 +1155,7 @@ public class GameObject
 			}
 			break;
 		case 46:
-			foreach (MenuButton current in GameState.currentScene.np)
+			foreach (MenuButton current in GameState.currentScene.Buttons)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1165,7 +1165,7 @@ public class GameObject
 			}
 			break;
 		case 47:
-			foreach (GlowUnit current in GameState.currentScene.nq)
+			foreach (GlowUnit current in GameState.currentScene.Keys)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1175,7 +1175,7 @@ public class GameObject
 			}
 			break;
 		case 48:
-			foreach (DriftingOrb current in GameState.currentScene.nr)
+			foreach (DriftingOrb current in GameState.currentScene.Vents)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1185,7 +1185,7 @@ public class GameObject
 			}
 			break;
 		case 49:
-			foreach (FadeOutSprite current in GameState.currentScene.ns)
+			foreach (FadeOutSprite current in GameState.currentScene.Chains)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1195,7 +1195,7 @@ public class GameObject
 			}
 			break;
 		case 50:
-			foreach (ScrollingCredits current in GameState.currentScene.nt)
+			foreach (ScrollingCredits current in GameState.currentScene.Weights)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1205,7 +1205,7 @@ public class GameObject
 			}
 			break;
 		case 51:
-			foreach (TimedPickup current in GameState.currentScene.nu)
+			foreach (TimedPickup current in GameState.currentScene.Nets)
 			{
 				double num3 = this.GetRectDistance(current);
 				if (num3 < num)
@@ -1329,6 +1329,10 @@ public class GameObject
 	}
 
 	public virtual void OnCreated()
+	{
+	}
+
+	public virtual void OnStart(int index, bool flag)
 	{
 	}
 

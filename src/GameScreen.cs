@@ -327,22 +327,22 @@ public sealed partial class GameScreen : Level
 					// object stops. The step is PathOffset × rp / 100: PathOffset 4 with rp 50
 					// moves 2 units per frame. Distance is measured from 16 units right of and
 					// below X,Y.
-					if (current.PathOffset > 0.0 && current.PathIndex != current.MovePath.ln.Count)
+					if (current.PathOffset > 0.0 && current.PathIndex != current.MovePath.Children.Count)
 					{
-						current.SetAngle((float)GameUtilities.AngleBetween((object)(current.X + 16f), (object)(current.Y + 16f), (object)current.MovePath.ln[current.PathIndex].rn, (object)current.MovePath.ln[current.PathIndex].ro));
+						current.SetAngle((float)GameUtilities.AngleBetween((object)(current.X + 16f), (object)(current.Y + 16f), (object)current.MovePath.Children[current.PathIndex].X, (object)current.MovePath.Children[current.PathIndex].Y));
 						// Angles are in degrees (0.01745… is π/180). The sine is negated so
 						// positive angles move up the screen.
-						current.X += (float)(System.Math.Cos(0.017453292519943295 * (double)current.GetAngle()) * (current.PathOffset * (current.MovePath.ln[current.PathIndex].rp / 100)));
-						current.Y += (float)(-(System.Math.Sin(0.017453292519943295 * (double)current.GetAngle()) * (current.PathOffset * (current.MovePath.ln[current.PathIndex].rp / 100))));
-						float num = GameUtilities.DistanceBetween((object)(current.X + 16f), (object)(current.Y + 16f), (object)current.MovePath.ln[current.PathIndex].rn, (object)current.MovePath.ln[current.PathIndex].ro);
+						current.X += (float)(System.Math.Cos(0.017453292519943295 * (double)current.GetAngle()) * (current.PathOffset * (current.MovePath.Children[current.PathIndex].Z / 100)));
+						current.Y += (float)(-(System.Math.Sin(0.017453292519943295 * (double)current.GetAngle()) * (current.PathOffset * (current.MovePath.Children[current.PathIndex].Z / 100))));
+						float num = GameUtilities.DistanceBetween((object)(current.X + 16f), (object)(current.Y + 16f), (object)current.MovePath.Children[current.PathIndex].X, (object)current.MovePath.Children[current.PathIndex].Y);
 						// A waypoint counts as reached once it is within one step. Only the last
 						// waypoint snaps exactly; earlier ones keep any overshoot.
-						if ((double)num <= current.PathOffset * (current.MovePath.ln[current.PathIndex].rp / 100))
+						if ((double)num <= current.PathOffset * (current.MovePath.Children[current.PathIndex].Z / 100))
 						{
-							if (current.PathIndex == current.MovePath.ln.Count - 1)
+							if (current.PathIndex == current.MovePath.Children.Count - 1)
 							{
-								current.X = (float)(current.MovePath.ln[current.PathIndex].rn - 16);
-								current.Y = (float)(current.MovePath.ln[current.PathIndex].ro - 16);
+								current.X = (float)(current.MovePath.Children[current.PathIndex].X - 16);
+								current.Y = (float)(current.MovePath.Children[current.PathIndex].Y - 16);
 								// Raising the index to the count ends the path, and the guard
 								// above then skips movement.
 								current.PathIndex++;

@@ -268,23 +268,23 @@ public sealed class GameScreen2 : Level {
                 foreach (GameObject item in TileList) {
                     if (item.MovePath != null) {
                         if (item.PathOffset > 0) {
-                            if (item.PathIndex != item.MovePath.Nodes.Count) {
+                            if (item.PathIndex != item.MovePath.Children.Count) {
                                 // The +16 aims from the object's centre, as for a 32 by 32 sprite.
                                 // Angles are in degrees (0.01745… is pi/180). Y is negated because
                                 // screen Y grows downward.
-                                item.SetAngle((float)(GameUtilities.AngleBetween(item.X + 16f, item.Y + 16f, item.MovePath.Nodes[item.PathIndex].X, item.MovePath.Nodes[item.PathIndex].Y)));
+                                item.SetAngle((float)(GameUtilities.AngleBetween(item.X + 16f, item.Y + 16f, item.MovePath.Children[item.PathIndex].X, item.MovePath.Children[item.PathIndex].Y)));
                                 // The step per frame is PathOffset × node Speed / 100. For
                                 // example, PathOffset 4 and Speed 200 give 8 px.
-                                item.X += ((float)((Math.Cos(0.017453292519943295 * item.GetAngle()) * (item.PathOffset * (item.MovePath.Nodes[item.PathIndex].Speed / 100)))));
-                                item.Y += ((float)(-Math.Sin(0.017453292519943295 * item.GetAngle()) * (item.PathOffset * (item.MovePath.Nodes[item.PathIndex].Speed / 100))));
-                                var distance = GameUtilities.DistanceBetween(item.X + 16f, item.Y + 16f, item.MovePath.Nodes[item.PathIndex].X, item.MovePath.Nodes[item.PathIndex].Y);
+                                item.X += ((float)((Math.Cos(0.017453292519943295 * item.GetAngle()) * (item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100)))));
+                                item.Y += ((float)(-Math.Sin(0.017453292519943295 * item.GetAngle()) * (item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100))));
+                                var distance = GameUtilities.DistanceBetween(item.X + 16f, item.Y + 16f, item.MovePath.Children[item.PathIndex].X, item.MovePath.Children[item.PathIndex].Y);
                                 // Once within one step of the node, the object moves on to the
                                 // next node. At the last node it snaps onto it and PathIndex
                                 // becomes Count, which stops further path movement.
-                                if (distance <= item.PathOffset * (item.MovePath.Nodes[item.PathIndex].Speed / 100)) {
-                                    if (item.PathIndex == item.MovePath.Nodes.Count - 1) {
-                                        item.X = item.MovePath.Nodes[item.PathIndex].X - 16;
-                                        item.Y = item.MovePath.Nodes[item.PathIndex].Y - 16;
+                                if (distance <= item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100)) {
+                                    if (item.PathIndex == item.MovePath.Children.Count - 1) {
+                                        item.X = item.MovePath.Children[item.PathIndex].X - 16;
+                                        item.Y = item.MovePath.Children[item.PathIndex].Y - 16;
                                         item.PathIndex++;
                                     } else {
                                         item.PathIndex++;

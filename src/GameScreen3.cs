@@ -321,25 +321,25 @@ public sealed partial class GameScreen3 : Level
 						// Path movement stops once PathIndex equals the point count, which happens
 						// after the last point is reached. It also stops while PathOffset is not
 						// positive.
-						if (obj.PathOffset > 0d && obj.PathIndex != obj.MovePath.Points.Count)
+						if (obj.PathOffset > 0d && obj.PathIndex != obj.MovePath.Children.Count)
 						{
 							// The object's centre is X+16, Y+16. Angles are in degrees, and
 							// 0.0174... is pi/180. Y is negated because screen Y grows downward.
-							obj.SetAngle((float)GameUtilities.AngleBetween(obj.X + 16f, obj.Y + 16f, obj.MovePath.Points[obj.PathIndex].X, obj.MovePath.Points[obj.PathIndex].Y));
-							obj.X += (float)(Math.Cos(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Points[obj.PathIndex].Speed / 100)));
-							obj.Y += (float)(- (Math.Sin(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Points[obj.PathIndex].Speed / 100))));
+							obj.SetAngle((float)GameUtilities.AngleBetween(obj.X + 16f, obj.Y + 16f, obj.MovePath.Children[obj.PathIndex].X, obj.MovePath.Children[obj.PathIndex].Y));
+							obj.X += (float)(Math.Cos(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100)));
+							obj.Y += (float)(- (Math.Sin(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100))));
 							// The step per frame is PathOffset * Speed / 100, so PathOffset 4 with
 							// Speed 200 moves 8 px. A point counts as reached once it lies within
 							// one step.
-							float distance = GameUtilities.DistanceBetween(obj.X + 16f, obj.Y + 16f, obj.MovePath.Points[obj.PathIndex].X, obj.MovePath.Points[obj.PathIndex].Y);
-							if (distance <= obj.PathOffset * (obj.MovePath.Points[obj.PathIndex].Speed / 100))
+							float distance = GameUtilities.DistanceBetween(obj.X + 16f, obj.Y + 16f, obj.MovePath.Children[obj.PathIndex].X, obj.MovePath.Children[obj.PathIndex].Y);
+							if (distance <= obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100))
 							{
-								if (obj.PathIndex == obj.MovePath.Points.Count - 1)
+								if (obj.PathIndex == obj.MovePath.Children.Count - 1)
 								{
 									// At the last point the centre is snapped onto it, which drops
 									// any overshoot or shortfall.
-									obj.X = obj.MovePath.Points[obj.PathIndex].X - 16;
-									obj.Y = obj.MovePath.Points[obj.PathIndex].Y - 16;
+									obj.X = obj.MovePath.Children[obj.PathIndex].X - 16;
+									obj.Y = obj.MovePath.Children[obj.PathIndex].Y - 16;
 									obj.PathIndex++;
 								}
 								else

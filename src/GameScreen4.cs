@@ -336,36 +336,36 @@ public sealed class GameScreen4 : Level
                     {
                         // A PathOffset of 0 halts the object. A PathIndex equal to the point count
                         // marks a finished path.
-                        if (thing.PathOffset > 0d && thing.PathIndex != thing.MovePath.Points.Count)
+                        if (thing.PathOffset > 0d && thing.PathIndex != thing.MovePath.Children.Count)
                         {
                             // X and Y are offset by 16 so the heading is taken from a point 16 px
                             // in from the object's corner. With X = 100 it aims from 116.
                             thing.SetAngle(
                                 (float)GameUtilities.AngleBetween(thing.X + 16f,
                                     thing.Y + 16f,
-                                    thing.MovePath.Points[thing.PathIndex].X,
-                                    thing.MovePath.Points[thing.PathIndex].Y)
+                                    thing.MovePath.Children[thing.PathIndex].X,
+                                    thing.MovePath.Children[thing.PathIndex].Y)
                                 );
 
                             // 0.0174532... is pi / 180, turning the degree angle into radians. Y
                             // is negated because screen Y grows downward. Step length is
                             // PathOffset * Speed / 100, so PathOffset 4 at Speed 50 moves 2 px.
-                            thing.X += (float)(Math.Cos(0.017453292519943295 * thing.GetAngle()) * (thing.PathOffset * (thing.MovePath.Points[thing.PathIndex].Speed / 100)));
-                            thing.Y += (float)(-(Math.Sin(0.017453292519943295 * thing.GetAngle()) * (thing.PathOffset * (thing.MovePath.Points[thing.PathIndex].Speed / 100))));
+                            thing.X += (float)(Math.Cos(0.017453292519943295 * thing.GetAngle()) * (thing.PathOffset * (thing.MovePath.Children[thing.PathIndex].Z / 100)));
+                            thing.Y += (float)(-(Math.Sin(0.017453292519943295 * thing.GetAngle()) * (thing.PathOffset * (thing.MovePath.Children[thing.PathIndex].Z / 100))));
 
                             float pDist = GameUtilities.DistanceBetween(thing.X + 16f,
                                     thing.Y + 16f,
-                                    thing.MovePath.Points[thing.PathIndex].X,
-                                    thing.MovePath.Points[thing.PathIndex].Y);
+                                    thing.MovePath.Children[thing.PathIndex].X,
+                                    thing.MovePath.Children[thing.PathIndex].Y);
 
                             // A point counts as reached once it is within one step. Only the last
                             // point snaps the object onto it; earlier points keep any overshoot.
-                            if (pDist <= thing.PathOffset * (thing.MovePath.Points[thing.PathIndex].Speed / 100))
+                            if (pDist <= thing.PathOffset * (thing.MovePath.Children[thing.PathIndex].Z / 100))
                             {
-                                if (thing.PathIndex == (thing.MovePath.Points.Count - 1))
+                                if (thing.PathIndex == (thing.MovePath.Children.Count - 1))
                                 {
-                                    thing.X = thing.MovePath.Points[thing.PathIndex].X - 16;
-                                    thing.Y = thing.MovePath.Points[thing.PathIndex].Y - 16;
+                                    thing.X = thing.MovePath.Children[thing.PathIndex].X - 16;
+                                    thing.Y = thing.MovePath.Children[thing.PathIndex].Y - 16;
                                     // Moving the index past the end is what stops the test above
                                     // from moving the object again.
                                     thing.PathIndex++;

@@ -333,26 +333,26 @@ public sealed partial class GameplayScreen : Level
 					{
 						// PathIndex equal to the point count means the path is finished, and the
 						// object stops moving along it.
-						if (go.PathOffset > 0 && go.PathIndex != go.MovePath.pathPoints.Count)
+						if (go.PathOffset > 0 && go.PathIndex != go.MovePath.Children.Count)
 						{
 							// The +16 offset measures from a point 16 units right of and below
 							// X/Y; the -16 on the final snap undoes it.
-							go.SetAngle((float)GameUtilities.AngleBetween(go.X + 16, go.Y + 16, go.MovePath.pathPoints[go.PathIndex].X, go.MovePath.pathPoints[go.PathIndex].Y));
+							go.SetAngle((float)GameUtilities.AngleBetween(go.X + 16, go.Y + 16, go.MovePath.Children[go.PathIndex].X, go.MovePath.Children[go.PathIndex].Y));
 							// Step length is PathOffset * Speed / 100, e.g. PathOffset 4 and Speed
 							// 50 move 2 units per frame. Sin is negated because screen Y grows
 							// downward.
-							go.X += (float)(Math.Cos(3.1415926535897931 / 180 * go.GetAngle()) * (go.PathOffset * (go.MovePath.pathPoints[go.PathIndex].Speed / 100)));
-							go.Y += (float)(-(Math.Sin(3.1415926535897931 / 180 * go.GetAngle()) * (go.PathOffset * (go.MovePath.pathPoints[go.PathIndex].Speed / 100))));
-							float distance = GameUtilities.DistanceBetween(go.X + 16, go.Y + 16, go.MovePath.pathPoints[go.PathIndex].X, go.MovePath.pathPoints[go.PathIndex].Y);
+							go.X += (float)(Math.Cos(3.1415926535897931 / 180 * go.GetAngle()) * (go.PathOffset * (go.MovePath.Children[go.PathIndex].Z / 100)));
+							go.Y += (float)(-(Math.Sin(3.1415926535897931 / 180 * go.GetAngle()) * (go.PathOffset * (go.MovePath.Children[go.PathIndex].Z / 100))));
+							float distance = GameUtilities.DistanceBetween(go.X + 16, go.Y + 16, go.MovePath.Children[go.PathIndex].X, go.MovePath.Children[go.PathIndex].Y);
 							// Once the object is within one step of the point it moves on to the
 							// next point; only the last point is snapped to exactly, which avoids
 							// overshoot at the path end.
-							if (distance <= go.PathOffset * (go.MovePath.pathPoints[go.PathIndex].Speed / 100))
+							if (distance <= go.PathOffset * (go.MovePath.Children[go.PathIndex].Z / 100))
 							{
-								if (go.PathIndex == go.MovePath.pathPoints.Count - 1)
+								if (go.PathIndex == go.MovePath.Children.Count - 1)
 								{
-									go.X = go.MovePath.pathPoints[go.PathIndex].X - 16;
-									go.Y = go.MovePath.pathPoints[go.PathIndex].Y - 16;
+									go.X = go.MovePath.Children[go.PathIndex].X - 16;
+									go.Y = go.MovePath.Children[go.PathIndex].Y - 16;
 									go.PathIndex++;
 								}
 								else

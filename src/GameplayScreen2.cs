@@ -347,21 +347,21 @@ public sealed class GameplayScreen2 : Level
                   // PathOffset scaled by the point's SpeedPercent (a full PathOffset at 100).
                   // Angles are in degrees, and the sine is negated because screen Y grows
                   // downward.
-                  if (obj.PathOffset > 0.0 && obj.PathIndex != obj.MovePath.Points.Count)
+                  if (obj.PathOffset > 0.0 && obj.PathIndex != obj.MovePath.Children.Count)
                   {
-                     obj.SetAngle((Single)GameUtilities.AngleBetween(obj.X + 16f, obj.Y + 16f, obj.MovePath.Points[obj.PathIndex].X, obj.MovePath.Points[obj.PathIndex].Y));
-                     obj.X = obj.X + (Single)(Math.Cos(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Points[obj.PathIndex].SpeedPercent / 100)));
-                     obj.Y = obj.Y + (Single)(-(Math.Sin(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Points[obj.PathIndex].SpeedPercent / 100))));
-                     Single num = GameUtilities.DistanceBetween(obj.X + 16f, obj.Y + 16f, obj.MovePath.Points[obj.PathIndex].X, obj.MovePath.Points[obj.PathIndex].Y);
+                     obj.SetAngle((Single)GameUtilities.AngleBetween(obj.X + 16f, obj.Y + 16f, obj.MovePath.Children[obj.PathIndex].X, obj.MovePath.Children[obj.PathIndex].Y));
+                     obj.X = obj.X + (Single)(Math.Cos(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100)));
+                     obj.Y = obj.Y + (Single)(-(Math.Sin(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100))));
+                     Single num = GameUtilities.DistanceBetween(obj.X + 16f, obj.Y + 16f, obj.MovePath.Children[obj.PathIndex].X, obj.MovePath.Children[obj.PathIndex].Y);
                      // Once within one step of the point, the object moves on to the next point.
                      // At the last point it snaps so its X+16, Y+16 sits exactly on the point.
                      // PathIndex then equals Count, which stops movement through the check above.
-                     if (num <= obj.PathOffset * (obj.MovePath.Points[obj.PathIndex].SpeedPercent / 100)) 
+                     if (num <= obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100)) 
                      {
-                        if (obj.PathIndex == obj.MovePath.Points.Count - 1)
+                        if (obj.PathIndex == obj.MovePath.Children.Count - 1)
                         {
-                           obj.X = obj.MovePath.Points[obj.PathIndex].X - 16;
-                           obj.Y = obj.MovePath.Points[obj.PathIndex].Y - 16;
+                           obj.X = obj.MovePath.Children[obj.PathIndex].X - 16;
+                           obj.Y = obj.MovePath.Children[obj.PathIndex].Y - 16;
                            obj.PathIndex++;
                         }
                         else

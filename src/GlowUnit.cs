@@ -44,25 +44,25 @@ public sealed class GlowUnit : MenuButton2
         {
             Slots[i] = 0;
         }
-        GameState.currentScene.Objects.Add(this);
-        GameState.currentScene.GlowUnits.Add(this);
-        GameState.currentScene.MenuButtons.Add(this);
-        if (GameState.currentScene.IsReady)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Keys.Add(this);
+        GameState.currentScene.Cannons.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
             // If the scene is already ready, it is initialized at once with eventId -1.
-            OnInitialize(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
 
-    public override void OnInitialize(int eventId, bool inherited)
+    public override void OnStart(int eventId, bool inherited)
     {
         if (eventId == -1 || eventId == 0)
         {
             Label2 = ResourceStrings.GetString(1092269892);
             Variant = 31;
             TextColor = Color.Black;
-            base.OnInitialize(0, true);
+            base.OnStart(0, true);
         }
     }
 

@@ -43,18 +43,18 @@ public sealed class HoldUnit : MenuButton2
         {
             Slots[i] = 0;
         }
-        GameState.currentScene.Objects.Add(this);
-        GameState.currentScene.HoldUnits.Add(this);
-        GameState.currentScene.MenuButtons.Add(this);
-        if (GameState.currentScene.IsReady)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Fans.Add(this);
+        GameState.currentScene.Cannons.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
             // If the scene is already ready, it is initialized at once with eventId -1.
-            OnInitialize(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
 
-    public override void OnInitialize(int eventId, bool inherited)
+    public override void OnStart(int eventId, bool inherited)
     {
         if (eventId == -1 || eventId == 0)
         {
@@ -62,7 +62,7 @@ public sealed class HoldUnit : MenuButton2
             Variant = 11;
             // Set before the base initializer runs, so that code already sees the flag.
             AlwaysEnabled = true;
-            base.OnInitialize(0, true);
+            base.OnStart(0, true);
         }
     }
 

@@ -45,15 +45,15 @@ public sealed class HomingChaser : GameObject
         {
             Slots[it] = 0;
         }
-        GameState.currentScene.allObjects.Add(this);
-        GameState.currentScene.homingChasers.Add(this);
-        if (GameState.currentScene.onScreen)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Projectiles.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
-            OnInit(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
-    public override void OnInit(int caller, bool reset)
+    public override void OnStart(int caller, bool reset)
     {
     }
     public override void OnCollide(int caller, bool reset)
@@ -123,7 +123,7 @@ public sealed class HomingChaser : GameObject
             }
             // Recomputed every call and used only to pick the draw color.
             TouchingSpawner = false;
-            foreach (RicochetSpawner spawner in GameState.currentScene.ricochetSpawners)
+            foreach (RicochetSpawner spawner in GameState.currentScene.Triggers)
             {
                 // This uses /1.8, smaller than the /1.7 hit radius. A 64-pixel sprite at scale 1
                 // gives 35.6 against 37.6.

@@ -46,14 +46,14 @@ public sealed class StatSliderFour : MenuButton2
             Slots[Index] = 0;
         }
 
-        GameState.currentScene.Components.Add(this);
-        GameState.currentScene.SliderFourButtons.Add(this);
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Ramps.Add(this);
 
-        GameState.currentScene.MenuButtons.Add(this);
+        GameState.currentScene.Cannons.Add(this);
 
-        if (GameState.currentScene.IsPanelOpen)
+        if (GameState.currentScene.IsLoaded)
         {
-            HandleState(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
 
@@ -61,7 +61,7 @@ public sealed class StatSliderFour : MenuButton2
     }
 
 
-    public override void HandleState(int NewID, bool ShouldUpdateState)
+    public override void OnStart(int NewID, bool ShouldUpdateState)
     {
         if (NewID == -1 || NewID == 0)
         {
@@ -69,10 +69,10 @@ public sealed class StatSliderFour : MenuButton2
 
             // Unlike the letter buttons, X ignores the sprite width. For example, a width of 1280
             // gives X = 490.
-            X = GameState.currentScene.ScreenWidth / 2 - 150;
+            X = GameState.currentScene.Width / 2 - 150;
             Y = 407;
 
-            base.HandleState(0, true);
+            base.OnStart(0, true);
 
             // The same Animated rule is applied here and in OnCollide, so the button shows
             // correctly before its first collision pass.
@@ -180,14 +180,14 @@ public sealed class StatSliderFive : MenuButton2
             Slots[Index] = 0;
         }
 
-        GameState.currentScene.Components.Add(this);
-        GameState.currentScene.SliderFiveButtons.Add(this);
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Tokens.Add(this);
 
-        GameState.currentScene.MenuButtons.Add(this);
+        GameState.currentScene.Cannons.Add(this);
 
-        if (GameState.currentScene.IsPanelOpen)
+        if (GameState.currentScene.IsLoaded)
         {
-            HandleState(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
 
@@ -195,7 +195,7 @@ public sealed class StatSliderFive : MenuButton2
     }
 
 
-    public override void HandleState(int NewID, bool ShouldUpdateState)
+    public override void OnStart(int NewID, bool ShouldUpdateState)
     {
         if (NewID == -1 || NewID == 0)
         {
@@ -203,10 +203,10 @@ public sealed class StatSliderFive : MenuButton2
 
             // With a width of 1280 and a sprite column of 64, X = 640 + 75 + 32 - 32 = 715, the
             // same X as StatSliderOne but 104 higher.
-            X = GameState.currentScene.ScreenWidth / 2 + 75 + GetSpriteColumn() / 2 - 32;
+            X = GameState.currentScene.Width / 2 + 75 + GetSpriteColumn() / 2 - 32;
             Y = 359;
 
-            base.HandleState(0, true);
+            base.OnStart(0, true);
 
         }
     }
@@ -312,14 +312,14 @@ public sealed class StatSliderSix : MenuButton2
             Slots[Index] = 0;
         }
 
-        GameState.currentScene.Components.Add(this);
-        GameState.currentScene.SliderSixButtons.Add(this);
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Stairs.Add(this);
 
-        GameState.currentScene.MenuButtons.Add(this);
+        GameState.currentScene.Cannons.Add(this);
 
-        if (GameState.currentScene.IsPanelOpen)
+        if (GameState.currentScene.IsLoaded)
         {
-            HandleState(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
 
@@ -327,18 +327,18 @@ public sealed class StatSliderSix : MenuButton2
     }
 
 
-    public override void HandleState(int NewID, bool ShouldUpdateState)
+    public override void OnStart(int NewID, bool ShouldUpdateState)
     {
         if (NewID == -1 || NewID == 0)
         {
             IsStatic = true;
 
             // For example, a width of 1280 gives X = 640 + 125 - 16 = 749.
-            X = GameState.currentScene.ScreenWidth / 2 + 125 - 16;
+            X = GameState.currentScene.Width / 2 + 125 - 16;
             Y = 407;
 
 
-            base.HandleState(0, true);
+            base.OnStart(0, true);
 
             Animated = (GameState.currentScene.Menus[0].CurrentPage == GameState.currentScene.Menus[0].OptionsPage && (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092265581) || GameSettings.FlagIota == false));
 

@@ -46,19 +46,19 @@ public sealed class LeadGuardUnit : MenuButton2
         }
         // It joins three scene lists, so it is reached both as a LeadGuardUnit and as a generic
         // menu button.
-        GameState.currentScene.Objects.Add(this);
-        GameState.currentScene.LeadGuardUnits.Add(this);
-        GameState.currentScene.MenuButtons.Add(this);
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Markers.Add(this);
+        GameState.currentScene.Cannons.Add(this);
         // If the scene is already ready, initialization runs here at once. An eventId of -1
-        // matches every branch of OnInitialize.
-        if (GameState.currentScene.IsReady)
+        // matches every branch of OnStart.
+        if (GameState.currentScene.IsLoaded)
         {
-            OnInitialize(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
 
-    public override void OnInitialize(int eventId, bool inherited)
+    public override void OnStart(int eventId, bool inherited)
     {
         // An eventId of -1 runs every handled branch, while a specific id runs only its own.
         if (eventId == -1 || eventId == 0)
@@ -67,9 +67,9 @@ public sealed class LeadGuardUnit : MenuButton2
             // This positions the first registered LeadGuardUnit, which is not necessarily this
             // instance. For example, ScreenWidth 800 and sprite column 200 give X = 400 - 100 =
             // 300.
-            GameState.currentScene.LeadGuardUnits[0].X = (GameState.currentScene.ScreenWidth / 2) - (GameState.currentScene.LeadGuardUnits[0].GetSpriteColumn() / 2);
-            GameState.currentScene.LeadGuardUnits[0].Y = 340f;
-            base.OnInitialize(0, true);
+            GameState.currentScene.Markers[0].X = (GameState.currentScene.Width / 2) - (GameState.currentScene.Markers[0].GetSpriteColumn() / 2);
+            GameState.currentScene.Markers[0].Y = 340f;
+            base.OnStart(0, true);
         }
     }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
@@ -55,9 +54,11 @@ public sealed class MainGame : Game
         // Leave fullscreen first so the Windows Forms dialog is shown on the desktop.
         if (GameState.Window.Graphics.IsFullScreen)
             GameState.Window.Graphics.ToggleFullScreen();
+#if WINDOWS
         PromotionForm speakToChief = new PromotionForm();
         // ShowDialog blocks, so base.OnExiting runs only after the dialog closes.
         speakToChief.ShowDialog();
+#endif
 
         base.OnExiting(sender, args);
     }

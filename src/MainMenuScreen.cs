@@ -48,15 +48,15 @@ public sealed class MainMenuScreen : GameObject
         {
             Slots[i] = 0;
         }
-        GameState.currentScene.AllObjects.Add(this);
-        GameState.currentScene.MainMenuScreenInstances.Add(this);
-        if (GameState.currentScene.HasStarted)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Enemies.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
-            OnRoomStart(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
-    public override void OnRoomStart(int eventIndex, bool inherited)
+    public override void OnStart(int eventIndex, bool inherited)
     {
         if (eventIndex == -1 || eventIndex == 0)
         {
@@ -198,8 +198,10 @@ public sealed class MainMenuScreen : GameObject
                                     {
                                         GameState.Window.Graphics.ToggleFullScreen();
                                     }
+#if WINDOWS
                                     PromotionForm promotionForm = new PromotionForm();
                                     promotionForm.ShowDialog();
+#endif
                                     GameState.Window.Exit();
                                 }
                             }
@@ -226,8 +228,10 @@ public sealed class MainMenuScreen : GameObject
                             {
                                 GameState.Window.Graphics.ToggleFullScreen();
                             }
+#if WINDOWS
                             PromotionForm promotionForm = new PromotionForm();
                             promotionForm.ShowDialog();
+#endif
                             GameState.Window.Exit();
                         }
                     }

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using System.Media;
 using System.Xml.Serialization;
-using System.Windows.Forms;
 
 public static class MediumPathBuilder
 {

@@ -37,24 +37,24 @@ public sealed class MenuButton : MenuButton2
         {
             Slots[it] = 0;
         }
-        GameState.currentScene.allObjects.Add(this);
-        GameState.currentScene.menuButtons.Add(this);
-        GameState.currentScene.buttons.Add(this);
-        if (GameState.currentScene.onScreen)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Buttons.Add(this);
+        GameState.currentScene.Cannons.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
-            OnInit(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
-    public override void OnInit(int caller, bool reset)
+    public override void OnStart(int caller, bool reset)
     {
         if (caller == -1 || caller == 0)
         {
             Label2 = ResourceStrings.GetString(1092269892);
             Variant = 31;
             TextColor = Color.Black;
-            // These fields are set before base.OnInit runs with caller 0.
-            base.OnInit(0, true);
+            // These fields are set before base.OnStart runs with caller 0.
+            base.OnStart(0, true);
         }
     }
     /// <summary>

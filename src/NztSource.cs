@@ -373,11 +373,11 @@ public class MenuButton2 : GameObject
 
         // The button is added to both Objects and Buttons, so removing it means removing it from
         // both lists.
-        GameState.currentScene.Objects.Add(this);
-        GameState.currentScene.Buttons.Add(this);
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Cannons.Add(this);
 
         // OnStart runs here only when the button is created while the scene is already running.
-        if (GameState.currentScene.IsRunning)
+        if (GameState.currentScene.IsLoaded)
         {
             OnStart(-1, false);
             IsMoving = true;
@@ -639,14 +639,14 @@ public sealed class SpriteDrawer
 
         // The view index comes from nextScene, but the view itself is looked up in currentScene.
         // When the index is -1, the whole scene maps one to one onto a port of the same size.
-        if (GameState.nextScene.ViewIndex != -1)
+        if (GameState.nextScene.Timer != -1)
         {
-            viewX = GameState.currentScene.Views[GameState.nextScene.ViewIndex].Area.X;
-            viewY = GameState.currentScene.Views[GameState.nextScene.ViewIndex].Area.Y;
-            viewWidth = GameState.currentScene.Views[GameState.nextScene.ViewIndex].Area.Width;
-            viewHeight = GameState.currentScene.Views[GameState.nextScene.ViewIndex].Area.Height;
-            portWidth = GameState.currentScene.Views[GameState.nextScene.ViewIndex].Port.Width;
-            portHeight = GameState.currentScene.Views[GameState.nextScene.ViewIndex].Port.Height;
+            viewX = GameState.currentScene.Particles[GameState.nextScene.Timer].Bounds.X;
+            viewY = GameState.currentScene.Particles[GameState.nextScene.Timer].Bounds.Y;
+            viewWidth = GameState.currentScene.Particles[GameState.nextScene.Timer].Bounds.Width;
+            viewHeight = GameState.currentScene.Particles[GameState.nextScene.Timer].Bounds.Height;
+            portWidth = GameState.currentScene.Particles[GameState.nextScene.Timer].Viewport.Width;
+            portHeight = GameState.currentScene.Particles[GameState.nextScene.Timer].Viewport.Height;
         }
         else
         {
@@ -713,11 +713,11 @@ public sealed class FirstOptionButton : MenuButton2
             Slots[i] = 0;
         }
 
-        GameState.currentScene.Objects.Add(this);
-        GameState.currentScene.FirstOptionButtons.Add(this);
-        GameState.currentScene.Buttons.Add(this);
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Gates.Add(this);
+        GameState.currentScene.Cannons.Add(this);
 
-        if (GameState.currentScene.IsRunning)
+        if (GameState.currentScene.IsLoaded)
         {
             OnStart(-1, false);
             IsMoving = true;
@@ -839,11 +839,11 @@ public sealed class SecondOptionButton : MenuButton2
             Slots[i] = 0;
         }
 
-        GameState.currentScene.Objects.Add(this);
-        GameState.currentScene.SecondOptionButtons.Add(this);
-        GameState.currentScene.Buttons.Add(this);
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Levers.Add(this);
+        GameState.currentScene.Cannons.Add(this);
 
-        if (GameState.currentScene.IsRunning)
+        if (GameState.currentScene.IsLoaded)
         {
             OnStart(-1, false);
             IsMoving = true;

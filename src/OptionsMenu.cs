@@ -8,7 +8,7 @@ using Microsoft.Xna.Framework;
 public sealed class OptionsMenu : GameObject
 {
     /// <summary>
-    /// DrawRow places row n at y = RowTop + n * RowSpacing. OnCreateEvent writes 150 and 34 out by
+    /// DrawRow places row n at y = RowTop + n * RowSpacing. OnStart writes 150 and 34 out by
     /// hand, so changing these values means changing those too, or the switches will no longer line
     /// up with their rows.
     /// </summary>
@@ -47,17 +47,17 @@ public sealed class OptionsMenu : GameObject
         {
             Slots[i] = 0;
         }
-        GameState.currentScene.AllObjects.Add(this);
-        GameState.currentScene.OptionsMenus.Add(this);
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Spawners.Add(this);
         // An object made after the scene has started runs its create event here at once.
-        if (GameState.currentScene.IsStarted)
+        if (GameState.currentScene.IsLoaded)
         {
-            OnCreateEvent(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
 
-    public override void OnCreateEvent(int eventIndex, bool inherited)
+    public override void OnStart(int eventIndex, bool inherited)
     {
         if (eventIndex == -1 || eventIndex == 0)
         {
@@ -327,7 +327,7 @@ public sealed class OptionsMenu : GameObject
                 GameUtilities.SetTextAlignY(0);
                 GameUtilities.SetDrawColor(Color.White);
                 GameUtilities.SetFont(14);
-                GameUtilities.DrawTextAt(GameState.currentScene.ViewWidth / 2 - 100, 55, ResourceStrings.GetString(1092257532));
+                GameUtilities.DrawTextAt(GameState.currentScene.Width / 2 - 100, 55, ResourceStrings.GetString(1092257532));
                 GameUtilities.SetTextAlignX(0);
                 GameUtilities.SetTextAlignY(0);
                 GameUtilities.SetFont(13);

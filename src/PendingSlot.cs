@@ -44,12 +44,12 @@ public sealed class PendingSlot : GameObject
         {
             Slots[i] = 0;
         }
-        GameState.currentScene.Objects.Add(this);
-        GameState.currentScene.PendingSlots.Add(this);
-        if (GameState.currentScene.IsReady)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Portals.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
-            // No OnInitialize override exists here, so this call reaches the base implementation.
-            OnInitialize(-1, false);
+            // No OnStart override exists here, so this call reaches the base implementation.
+            OnStart(-1, false);
             IsMoving = true;
         }
     }

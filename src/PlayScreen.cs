@@ -356,26 +356,26 @@ public sealed class PlayScreen : Level
             // An object moves along its path only while PathOffset is positive and PathIndex has
             // not run past the last waypoint. Once the last waypoint is reached, PathIndex equals
             // Count and the object stays put.
-            if ((((System.Double) (item.PathOffset)) > 0) && (item.PathIndex != item.MovePath.ln.Count)) {
+            if ((((System.Double) (item.PathOffset)) > 0) && (item.PathIndex != item.MovePath.Children.Count)) {
               // X+16, Y+16 is treated as the object's centre, so heading and distance are measured
               // from the centre to the waypoint.
-              item.SetAngle((System.Single) (GameUtilities.AngleBetween(((System.Object) ((item.X + 16))), ((System.Object) ((item.Y + 16))), ((System.Object) (item.MovePath.ln[item.PathIndex].rn)), ((System.Object) (item.MovePath.ln[item.PathIndex].ro)))));
+              item.SetAngle((System.Single) (GameUtilities.AngleBetween(((System.Object) ((item.X + 16))), ((System.Object) ((item.Y + 16))), ((System.Object) (item.MovePath.Children[item.PathIndex].X)), ((System.Object) (item.MovePath.Children[item.PathIndex].Y)))));
               
               // The angle is in degrees, and 0.0174532925 is pi/180. Y uses -sin because screen Y
               // grows downward, so 90 degrees moves up.
-              item.X = ((System.Single) ((item.X + (((System.Double) (System.Math.Cos(0.017453292519943295 * ((System.Double) (item.GetAngle()))))) * ((System.Double) ((item.PathOffset * (item.MovePath.ln[item.PathIndex].rp / 100)))))))); 
-              item.Y = ((System.Single) ((item.Y + (-((System.Double) (System.Math.Sin(0.017453292519943295 * ((System.Double) (item.GetAngle()))))) * ((System.Double) ((item.PathOffset * (item.MovePath.ln[item.PathIndex].rp / 100))))))));
+              item.X = ((System.Single) ((item.X + (((System.Double) (System.Math.Cos(0.017453292519943295 * ((System.Double) (item.GetAngle()))))) * ((System.Double) ((item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100)))))))); 
+              item.Y = ((System.Single) ((item.Y + (-((System.Double) (System.Math.Sin(0.017453292519943295 * ((System.Double) (item.GetAngle()))))) * ((System.Double) ((item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100))))))));
                                                         
-              System.Single distance = GameUtilities.DistanceBetween(((System.Object) ((item.X + 16))), ((System.Object) ((item.Y + 16))), ((System.Object) (item.MovePath.ln[item.PathIndex].rn)), ((System.Object) (item.MovePath.ln[item.PathIndex].ro)));
+              System.Single distance = GameUtilities.DistanceBetween(((System.Object) ((item.X + 16))), ((System.Object) ((item.Y + 16))), ((System.Object) (item.MovePath.Children[item.PathIndex].X)), ((System.Object) (item.MovePath.Children[item.PathIndex].Y)));
 
               // A waypoint counts as reached when the remaining distance is no more than one step.
               // Only the last waypoint snaps the position. Intermediate ones keep any overshoot.
-              if (((System.Double) (distance)) <= ((System.Double) ((item.PathOffset * (item.MovePath.ln[item.PathIndex].rp / 100))))) {
-                if (item.PathIndex == (item.MovePath.ln.Count - 1)) {
+              if (((System.Double) (distance)) <= ((System.Double) ((item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100))))) {
+                if (item.PathIndex == (item.MovePath.Children.Count - 1)) {
                   // The object's centre is snapped onto the final waypoint by setting its top-left
                   // 16 pixels back on each axis.
-                  item.X = ((System.Single) (item.MovePath.ln[item.PathIndex].rn - 16));
-                  item.Y = ((System.Single) (item.MovePath.ln[item.PathIndex].ro - 16));
+                  item.X = ((System.Single) (item.MovePath.Children[item.PathIndex].X - 16));
+                  item.Y = ((System.Single) (item.MovePath.Children[item.PathIndex].Y - 16));
 
                   item.PathIndex++;
                 } else {

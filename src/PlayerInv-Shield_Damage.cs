@@ -50,16 +50,16 @@ public sealed class StatSliderOne : MenuButton2
             Slots[Index] = 0;
         }
 
-        GameState.currentScene.Components.Add(this);
-        GameState.currentScene.SliderOneButtons.Add(this);
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Pipes.Add(this);
 
-        GameState.currentScene.MenuButtons.Add(this);
+        GameState.currentScene.Cannons.Add(this);
 
-        // If the panel is already open, the button is placed at once. HandleState(-1) takes the
+        // If the panel is already open, the button is placed at once. OnStart(-1) takes the
         // same branch as state 0.
-        if (GameState.currentScene.IsPanelOpen)
+        if (GameState.currentScene.IsLoaded)
         {
-            HandleState(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
 
@@ -67,7 +67,7 @@ public sealed class StatSliderOne : MenuButton2
     }
 
 
-    public override void HandleState(int NewID, bool ShouldUpdateState)
+    public override void OnStart(int NewID, bool ShouldUpdateState)
     {
         if (NewID == -1 || NewID == 0)
         {
@@ -75,10 +75,10 @@ public sealed class StatSliderOne : MenuButton2
 
             // This X depends on the sprite width. For example, with a width of 1280 and a sprite
             // column of 64, X = 640 + 75 + 32 - 32 = 715.
-            X = GameState.currentScene.ScreenWidth / 2 + 75 + GetSpriteColumn() / 2 - 32;
+            X = GameState.currentScene.Width / 2 + 75 + GetSpriteColumn() / 2 - 32;
             Y = 463;
 
-            base.HandleState(0, true);
+            base.OnStart(0, true);
         }
     }
 
@@ -190,14 +190,14 @@ public sealed class StatSliderTwo : MenuButton2
             Slots[Index] = 0;
         }
 
-        GameState.currentScene.Components.Add(this);
-        GameState.currentScene.SliderTwoButtons.Add(this);
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Shields.Add(this);
 
-        GameState.currentScene.MenuButtons.Add(this);
+        GameState.currentScene.Cannons.Add(this);
 
-        if (GameState.currentScene.IsPanelOpen)
+        if (GameState.currentScene.IsLoaded)
         {
-            HandleState(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
 
@@ -205,17 +205,17 @@ public sealed class StatSliderTwo : MenuButton2
     }
 
 
-    public override void HandleState(int NewID, bool ShouldUpdateState)
+    public override void OnStart(int NewID, bool ShouldUpdateState)
     {
         if (NewID == -1 || NewID == 0)
         {
             IsStatic = true;
 
             // With a width of 1280 and a sprite column of 64, X = 640 - 75 + 32 - 32 = 565.
-            X = GameState.currentScene.ScreenWidth / 2 - 75 + GetSpriteColumn() / 2 - 32;
+            X = GameState.currentScene.Width / 2 - 75 + GetSpriteColumn() / 2 - 32;
             Y = 359;
 
-            base.HandleState(0, true);
+            base.OnStart(0, true);
 
         }
     }
@@ -317,14 +317,14 @@ public sealed class StatSliderThree : MenuButton2
             Slots[Index] = 0;
         }
 
-        GameState.currentScene.Components.Add(this);
-        GameState.currentScene.SliderThreeButtons.Add(this);
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Wires.Add(this);
 
-        GameState.currentScene.MenuButtons.Add(this);
+        GameState.currentScene.Cannons.Add(this);
 
-        if (GameState.currentScene.IsPanelOpen)
+        if (GameState.currentScene.IsLoaded)
         {
-            HandleState(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
 
@@ -332,7 +332,7 @@ public sealed class StatSliderThree : MenuButton2
     }
 
 
-    public override void HandleState(int NewID, bool ShouldUpdateState)
+    public override void OnStart(int NewID, bool ShouldUpdateState)
     {
         if (NewID == -1 || NewID == 0)
         {
@@ -340,11 +340,11 @@ public sealed class StatSliderThree : MenuButton2
 
             // This button sits 75 to the right of StatSliderTwo: with a width of 1280 and a column
             // of 64, X = 640.
-            X = GameState.currentScene.ScreenWidth / 2 + GetSpriteColumn() / 2 - 32;
+            X = GameState.currentScene.Width / 2 + GetSpriteColumn() / 2 - 32;
             Y = 359;
 
 
-            base.HandleState(0, true);
+            base.OnStart(0, true);
 
 
 

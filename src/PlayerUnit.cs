@@ -45,17 +45,17 @@ public sealed class PlayerUnit : MenuButton2
       // themselves.
       if (GameState.currentScene.IsLoaded)
       {
-         this.OnCreateEvent(-1, false);
+         this.OnStart(-1, false);
          this.IsMoving = true;
       }
    }
-   public override void OnCreateEvent(Int32 m, Boolean playChromeSound)
+   public override void OnStart(Int32 m, Boolean playChromeSound)
    {
       if (m == -1 || m == 0)
       {
          this.Label2 = ResourceStrings.GetString(1092270027);
          this.Variant = 9;
-         base.OnCreateEvent(0, true);
+         base.OnStart(0, true);
       }
    }
    /// <summary>

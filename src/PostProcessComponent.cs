@@ -13,6 +13,21 @@ public sealed partial class PostProcessComponent : DrawableGameComponent
     private RenderTarget2D renderTarget2;
     private PostProcessSettings settings;
     private PassKind showBuffer = PassKind.Final;
+
+    /// <summary>
+    /// Which pass's result is shown. The two sets of names stand for the same four values.
+    /// </summary>
+    public enum PassKind
+    {
+        None = 0,
+        Extract = 0,
+        Low = 1,
+        BlurHorizontal = 1,
+        Medium = 2,
+        BlurVertical = 2,
+        High = 3,
+        Final = 3,
+    }
     public PostProcessComponent(Game game) : base(game)
     {
         // Fail here with a clear argument name instead of inside the base constructor.

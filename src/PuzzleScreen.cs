@@ -50,7 +50,7 @@ public sealed class PuzzleScreen : GameObject
     private bool isRanked;
     public bool isTicking;
     /// <summary>
-    /// -1 matches no state, so neither update nor draw does anything until OnAppear sets a state.
+    /// -1 matches no state, so neither update nor draw does anything until OnStart sets a state.
     /// </summary>
     public int CurrentState = -1;
     public int StateMenu = 1;
@@ -128,7 +128,7 @@ public sealed class PuzzleScreen : GameObject
 
     /// <summary>
     /// Registers this object with the scene's objects and input receivers. When the scene starts
-    /// immediately, it runs OnAppear at once. Slots 0 to 11 are cleared, so Slots needs at least 12
+    /// immediately, it runs OnStart at once. Slots 0 to 11 are cleared, so Slots needs at least 12
     /// entries.
     /// </summary>
     public override void OnCreated()
@@ -152,11 +152,11 @@ public sealed class PuzzleScreen : GameObject
         {
             Slots[i] = 0;
         }
-        GameState.currentScene.Objects.Add(this);
-        GameState.currentScene.InputReceivers.Add(this);
-        if (GameState.currentScene.StartsImmediately)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Pickups.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
-            OnAppear(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
@@ -165,7 +165,7 @@ public sealed class PuzzleScreen : GameObject
     /// Runs only for match -1 or 0. The three path sets are rebuilt on every appearance, then the
     /// screen enters name entry or the level menu.
     /// </summary>
-    public override void OnAppear(int match, bool sync)
+    public override void OnStart(int match, bool sync)
     {
         if (match == -1 || match == 0)
         {
@@ -188,8 +188,8 @@ public sealed class PuzzleScreen : GameObject
             }
             MouseHelper.SetMouseVisible(false);
             GameState.currentScene.Cursors[0].CursorMode = 2;
-            GameState.currentScene.Cursors[0].X = GameState.currentScene.ScreenWidth / 2;
-            GameState.currentScene.Cursors[0].Y = GameState.currentScene.ScreenHeight / 2;
+            GameState.currentScene.Cursors[0].X = GameState.currentScene.Width / 2;
+            GameState.currentScene.Cursors[0].Y = GameState.currentScene.Height / 2;
             // next state
             CurrentState = StateMenu;
         }
@@ -430,8 +430,8 @@ public sealed class PuzzleScreen : GameObject
                     }
                     // The game cursor starts centred on screen.
                     GameState.currentScene.Cursors[0].CursorMode = 2;
-                    GameState.currentScene.Cursors[0].X = GameState.currentScene.ScreenWidth / 2;
-                    GameState.currentScene.Cursors[0].Y = GameState.currentScene.ScreenHeight / 2;
+                    GameState.currentScene.Cursors[0].X = GameState.currentScene.Width / 2;
+                    GameState.currentScene.Cursors[0].Y = GameState.currentScene.Height / 2;
                     // next state
                     CurrentState = StateRunning;
                     return;
@@ -486,7 +486,7 @@ public sealed class PuzzleScreen : GameObject
                     displayedTime = timeStart * remaining + timeEnd * done;
                 }
                 // spawn targets up to the wanted count
-                for (int wanted = GameUtilities.ToInt(spawnTarget), count = GameState.currentScene.Targets.Count; count < wanted; count++)
+                for (int wanted = GameUtilities.ToInt(spawnTarget), count = GameState.currentScene.Triggers.Count; count < wanted; count++)
                 {
                     // Half of 240 scaled, so a scale of 1.5 gives 180. Each spawn position starts
                     // one radius in from the frame edge, and the random span is narrowed by two
@@ -630,12 +630,12 @@ public sealed class PuzzleScreen : GameObject
                     case 0:
                         MouseHelper.SetMouseVisible(false);
                         GameState.currentScene.Cursors[0].CursorMode = 2;
-                        float width = GameUtilities.ToSingle(GameState.currentScene.ScreenWidth);
-                        float height = GameUtilities.ToSingle(GameState.currentScene.ScreenHeight);
+                        float width = GameUtilities.ToSingle(GameState.currentScene.Width);
+                        float height = GameUtilities.ToSingle(GameState.currentScene.Height);
                         // Resume places the cursor at random in the middle 60% of the screen. On a
                         // 1280-wide screen, X starts at 256 and spans up to 768 more.
-                        GameState.currentScene.Cursors[0].X = GameUtilities.NextRandom(GameUtilities.ToInt(width * 0.6f)) + GameState.currentScene.ScreenWidth * 0.2f;
-                        GameState.currentScene.Cursors[0].Y = GameUtilities.NextRandom(GameUtilities.ToInt(height * 0.6f)) + GameState.currentScene.ScreenHeight * 0.2f;
+                        GameState.currentScene.Cursors[0].X = GameUtilities.NextRandom(GameUtilities.ToInt(width * 0.6f)) + GameState.currentScene.Width * 0.2f;
+                        GameState.currentScene.Cursors[0].Y = GameUtilities.NextRandom(GameUtilities.ToInt(height * 0.6f)) + GameState.currentScene.Height * 0.2f;
                         // FlagPi and FlagRho are cleared on the way back to play.
                         GameSettings.FlagPi = false;
                         GameSettings.FlagRho = false;
@@ -653,8 +653,8 @@ public sealed class PuzzleScreen : GameObject
                         {
                             MouseHelper.SetMouseVisible(false);
                             GameState.currentScene.Cursors[0].CursorMode = 2;
-                            GameState.currentScene.Cursors[0].X = GameState.currentScene.ScreenWidth / 2;
-                            GameState.currentScene.Cursors[0].Y = GameState.currentScene.ScreenHeight / 2;
+                            GameState.currentScene.Cursors[0].X = GameState.currentScene.Width / 2;
+                            GameState.currentScene.Cursors[0].Y = GameState.currentScene.Height / 2;
                             // next state
                             CurrentState = StateMenu;
                         }
@@ -789,8 +789,8 @@ public sealed class PuzzleScreen : GameObject
                         case 0:
                             MouseHelper.SetMouseVisible(false);
                             GameState.currentScene.Cursors[0].CursorMode = 2;
-                            GameState.currentScene.Cursors[0].X = GameState.currentScene.ScreenWidth / 2;
-                            GameState.currentScene.Cursors[0].Y = GameState.currentScene.ScreenHeight / 2;
+                            GameState.currentScene.Cursors[0].X = GameState.currentScene.Width / 2;
+                            GameState.currentScene.Cursors[0].Y = GameState.currentScene.Height / 2;
                             // next state
                             CurrentState = StateMenu;
                             break;
@@ -820,7 +820,7 @@ public sealed class PuzzleScreen : GameObject
         {
             if (Animated)
             {
-                int centerX = GameState.currentScene.ScreenWidth / 2;
+                int centerX = GameState.currentScene.Width / 2;
                 if (CurrentState == StateEditCode)
                 {
                     // title
@@ -943,7 +943,7 @@ public sealed class PuzzleScreen : GameObject
                     // Bars are 461 wide and centred; on a 1280-wide screen they start at 640 - 230
                     // = 410. Rows are 36 apart with 32-high bars, leaving 4 pixels between them.
                     // row counts only the bars actually drawn.
-                    int cx = GameState.currentScene.ScreenWidth / 2 - cw / 2;
+                    int cx = GameState.currentScene.Width / 2 - cw / 2;
                     int cy = 80;
                     int ing = 36;
                     int ch = 32;
@@ -1016,7 +1016,7 @@ public sealed class PuzzleScreen : GameObject
                         GameUtilities.SetDrawColor(Color.White);
                         // Whole seconds at 60 ticks per second, so 754 ticks shows 12.
                         GameUtilities.DrawTextAt(105, 70, GameUtilities.FloorValue(elapsedTicks / 60f).ToString());
-                        GameUtilities.DrawTextAt(105, GameState.currentScene.ScreenHeight - 126, GameUtilities.ToInt(displayedTime).ToString() + ResourceStrings.GetString(1092272092));
+                        GameUtilities.DrawTextAt(105, GameState.currentScene.Height - 126, GameUtilities.ToInt(displayedTime).ToString() + ResourceStrings.GetString(1092272092));
                     }
                     if (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092265581))
                     {
@@ -1076,7 +1076,7 @@ public sealed class PuzzleScreen : GameObject
                         GameUtilities.SetTextAlignX(0);
                         GameUtilities.SetDrawColor(Color.White);
                         GameUtilities.DrawTextAt(105, 70, IntFormatter.Format(ComputeScore()));
-                        GameUtilities.DrawTextAt(105, GameState.currentScene.ScreenHeight - 126, GameUtilities.ToInt(displayedTime).ToString() + ResourceStrings.GetString(1092272092));
+                        GameUtilities.DrawTextAt(105, GameState.currentScene.Height - 126, GameUtilities.ToInt(displayedTime).ToString() + ResourceStrings.GetString(1092272092));
                     }
                     // play area frame
                     GameUtilities.SetDrawColor(Color.LightGreen);
@@ -1093,7 +1093,7 @@ public sealed class PuzzleScreen : GameObject
                     GameUtilities.DrawTextAt(centerX, 150, ResourceStrings.GetString(1092271996));
                     // menu
                     int cxx = 0;
-                    int cwx = GameState.currentScene.ScreenWidth / 2;
+                    int cwx = GameState.currentScene.Width / 2;
                     int cyx = 300;
                     int chx = 35;
                     GameUtilities.SetFont(4);
@@ -1129,7 +1129,7 @@ public sealed class PuzzleScreen : GameObject
                 {
                     GameUtilities.SetTextAlignX(1);
                     GameUtilities.SetTextAlignY(1);
-                    GameUtilities.DrawTextAt(centerX, GameState.currentScene.ScreenHeight / 2, ResourceStrings.GetString(1092271940));
+                    GameUtilities.DrawTextAt(centerX, GameState.currentScene.Height / 2, ResourceStrings.GetString(1092271940));
                     GameUtilities.SetTextAlignX(0);
                     GameUtilities.SetTextAlignY(0);
                 }
@@ -1184,7 +1184,7 @@ public sealed class PuzzleScreen : GameObject
                         }
                         // menu
                         int cxy = 0;
-                        int cwy = GameState.currentScene.ScreenWidth / 2;
+                        int cwy = GameState.currentScene.Width / 2;
                         int cyy = 400;
                         int chy = 35;
                         GameUtilities.SetFont(5);
@@ -1260,7 +1260,7 @@ public sealed class PuzzleScreen : GameObject
                         GameUtilities.DrawTextAt(centerX, 300, ResourceStrings.GetString(1092256130) + bestText + bestUnit);
                         // menu
                         int cxz = 0;
-                        int cwz = GameState.currentScene.ScreenWidth / 2;
+                        int cwz = GameState.currentScene.Width / 2;
                         int cyz = 420;
                         int chz = 35;
                         GameUtilities.SetFont(5);

@@ -38,20 +38,20 @@ public sealed class RicochetSpawner : Bouncer
         {
             Slots[it] = 0;
         }
-        GameState.currentScene.allObjects.Add(this);
-        GameState.currentScene.ricochetSpawners.Add(this);
-        GameState.currentScene.bouncers.Add(this);
-        if (GameState.currentScene.onScreen)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Triggers.Add(this);
+        GameState.currentScene.Sounds.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
-            OnInit(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
-    public override void OnInit(int caller, bool reset)
+    public override void OnStart(int caller, bool reset)
     {
         if (caller == -1 || caller == 0)
         {
-            base.OnInit(0, true);
+            base.OnStart(0, true);
         }
     }
     public override void OnCollide(int caller, bool reset)
@@ -89,7 +89,7 @@ public sealed class RicochetSpawner : Bouncer
             if (GameState.currentScene.gameControllers[0].state == GameState.currentScene.gameControllers[0].stateRunning)
             {
                 FrameTimer = 0f;
-                foreach (HomingChaser bul in GameState.currentScene.homingChasers)
+                foreach (HomingChaser bul in GameState.currentScene.Projectiles)
                 {
                     // The hit radius is sprite width × scale / 1.7, for example 64 × 1 / 1.7 ≈
                     // 37.6. Any of the four pairs of current and saved positions counts.

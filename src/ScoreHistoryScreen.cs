@@ -26,7 +26,7 @@ public sealed class ScoreHistoryScreen : GameObject
     public int MaxScore = -999999999;
     /// <summary>
     /// At -1 this matches neither ModeList nor ModeGraph, so nothing is handled or drawn until
-    /// OnRoomStart sets a mode.
+    /// OnStart sets a mode.
     /// </summary>
     public int currentMode = -1;
     public int ModeGraph = 1;
@@ -59,7 +59,7 @@ public sealed class ScoreHistoryScreen : GameObject
     {
     }
     /// <summary>
-    /// When the scene has already started, its room-start event has passed, so OnRoomStart is
+    /// When the scene has already started, its room-start event has passed, so OnStart is
     /// called here so that late-created objects still get their start setup.
     /// </summary>
     public override void OnCreated()
@@ -83,15 +83,15 @@ public sealed class ScoreHistoryScreen : GameObject
         {
             Slots[i] = 0;
         }
-        GameState.currentScene.AllObjects.Add(this);
-        GameState.currentScene.ScoreHistoryScreenInstances.Add(this);
-        if (GameState.currentScene.HasStarted)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Platforms.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
-            OnRoomStart(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
-    public override void OnRoomStart(int eventIndex, bool inherited)
+    public override void OnStart(int eventIndex, bool inherited)
     {
         if (eventIndex == -1 || eventIndex == 0)
         {

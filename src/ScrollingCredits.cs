@@ -11,7 +11,7 @@ public sealed class ScrollingCredits : GameObject
     /// This field initializer reads currentScene during construction, so a scene must already
     /// exist.
     /// </summary>
-    public float ScrollOffset = GameState.currentScene.viewHeight;
+    public float ScrollOffset = GameState.currentScene.Height;
     public ScrollingCredits(Vector2 pos)
         : base(pos)
     {
@@ -42,11 +42,11 @@ public sealed class ScrollingCredits : GameObject
         {
             Slots[it] = 0;
         }
-        GameState.currentScene.allObjects.Add(this);
-        GameState.currentScene.scrollingCredits.Add(this);
-        if (GameState.currentScene.onScreen)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Weights.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
-            OnInit(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
@@ -78,7 +78,7 @@ public sealed class ScrollingCredits : GameObject
             if (Animated)
             {
                 // Each line's x is the horizontal center of the view.
-                float width = GameState.currentScene.viewWidth / 2;
+                float width = GameState.currentScene.Width / 2;
                 float sudanarasi = 0f;
                 // The line index counts in 48-pixel steps, so y = ScrollOffset + index × 48. Index
                 // 3 at offset 100 gives 244.

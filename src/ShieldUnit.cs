@@ -44,19 +44,19 @@ public sealed class ShieldUnit : MenuButton2
         {
             Slots[i] = 0;
         }
-        GameState.currentScene.Objects.Add(this);
-        GameState.currentScene.ShieldUnits.Add(this);
-        GameState.currentScene.MenuButtons.Add(this);
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Props.Add(this);
+        GameState.currentScene.Cannons.Add(this);
         // If the scene is already ready, it is initialized immediately with eventId -1, which runs
         // every branch.
-        if (GameState.currentScene.IsReady)
+        if (GameState.currentScene.IsLoaded)
         {
-            OnInitialize(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
 
-    public override void OnInitialize(int eventId, bool inherited)
+    public override void OnStart(int eventId, bool inherited)
     {
         if (eventId == -1 || eventId == 0)
         {
@@ -65,8 +65,8 @@ public sealed class ShieldUnit : MenuButton2
             Variant = 10;
             // Centres the button. For example, ScreenWidth 640 and sprite column 120 give X = 320
             // - 60 = 260. Y keeps the creation position.
-            X = (GameState.currentScene.ScreenWidth / 2) - (this.GetSpriteColumn() / 2);
-            base.OnInitialize(0, true);
+            X = (GameState.currentScene.Width / 2) - (this.GetSpriteColumn() / 2);
+            base.OnStart(0, true);
         }
     }
 

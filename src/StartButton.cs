@@ -37,22 +37,22 @@ public sealed class StartButton : MenuButton2
         {
             Slots[it] = 0;
         }
-        GameState.currentScene.allObjects.Add(this);
-        GameState.currentScene.startButtons.Add(this);
-        GameState.currentScene.buttons.Add(this);
-        if (GameState.currentScene.onScreen)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Effects.Add(this);
+        GameState.currentScene.Cannons.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
-            OnInit(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
-    public override void OnInit(int caller, bool reset)
+    public override void OnStart(int caller, bool reset)
     {
         if (caller == -1 || caller == 0)
         {
             Label2 = ResourceStrings.GetString(1092269722);
             Variant = 10;
-            base.OnInit(0, true);
+            base.OnStart(0, true);
         }
     }
     /// <summary>

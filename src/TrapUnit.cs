@@ -44,18 +44,18 @@ public sealed class TrapUnit : MenuButton2
         {
             Slots[i] = 0;
         }
-        GameState.currentScene.Objects.Add(this);
-        GameState.currentScene.TrapUnits.Add(this);
-        GameState.currentScene.MenuButtons.Add(this);
-        if (GameState.currentScene.IsReady)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Lights.Add(this);
+        GameState.currentScene.Cannons.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
             // If the scene is already ready, it is initialized at once with eventId -1.
-            OnInitialize(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
 
-    public override void OnInitialize(int eventId, bool inherited)
+    public override void OnStart(int eventId, bool inherited)
     {
         if (eventId == -1 || eventId == 0)
         {
@@ -64,8 +64,8 @@ public sealed class TrapUnit : MenuButton2
             Variant = 11;
             // Centres the button. For example, ScreenWidth 1024 and sprite column 256 give X = 512
             // - 128 = 384.
-            X = (GameState.currentScene.ScreenWidth / 2) - (this.GetSpriteColumn() / 2);
-            base.OnInitialize(0, true);
+            X = (GameState.currentScene.Width / 2) - (this.GetSpriteColumn() / 2);
+            base.OnStart(0, true);
         }
     }
 

@@ -381,27 +381,27 @@ public sealed partial class WorldScene : Level
 					{
 						if(item.PathOffset > 0d)
 						{
-							if(item.PathIndex != item.MovePath.ln.Count)
+							if(item.PathIndex != item.MovePath.Children.Count)
 							{
 								// Distances and angles are measured from X+16, Y+16, and arrival
 								// places X,Y 16 pixels before the point, so that offset position
 								// is what lands on each point.
-								item.SetAngle((float)GameUtilities.AngleBetween(item.X + 16f, item.Y + 16f, item.MovePath.ln[item.PathIndex].rn, item.MovePath.ln[item.PathIndex].ro));
+								item.SetAngle((float)GameUtilities.AngleBetween(item.X + 16f, item.Y + 16f, item.MovePath.Children[item.PathIndex].X, item.MovePath.Children[item.PathIndex].Y));
 								// The step is PathOffset scaled by the point's rp as a percentage:
 								// PathOffset 4 with rp 50 moves 2 pixels a frame. Angles are in
 								// degrees, and Y is subtracted because screen Y grows downward.
-								item.X += (float)(Math.Cos(Math.PI / 180 * item.GetAngle()) * (item.PathOffset * (item.MovePath.ln[item.PathIndex].rp / 100)));
-								item.Y -= (float)(Math.Sin(Math.PI / 180 * item.GetAngle()) * (item.PathOffset * (item.MovePath.ln[item.PathIndex].rp / 100)));
-								float tempLocationDistance = GameUtilities.DistanceBetween(item.X + 16f, item.Y + 16f, item.MovePath.ln[item.PathIndex].rn, item.MovePath.ln[item.PathIndex].ro);
+								item.X += (float)(Math.Cos(Math.PI / 180 * item.GetAngle()) * (item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100)));
+								item.Y -= (float)(Math.Sin(Math.PI / 180 * item.GetAngle()) * (item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100)));
+								float tempLocationDistance = GameUtilities.DistanceBetween(item.X + 16f, item.Y + 16f, item.MovePath.Children[item.PathIndex].X, item.MovePath.Children[item.PathIndex].Y);
 								
 								//if the destination location is reached, then continue to the next destination
-								if((tempLocationDistance <= item.PathOffset * (item.MovePath.ln[item.PathIndex].rp / 100)))
+								if((tempLocationDistance <= item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100)))
 								{
 									//if the final point has been reached, then jump to the end location
-									if(item.PathIndex == item.MovePath.ln.Count - 1)
+									if(item.PathIndex == item.MovePath.Children.Count - 1)
 									{
-										item.X = item.MovePath.ln[item.PathIndex].rn - 16;
-										item.Y = item.MovePath.ln[item.PathIndex].ro - 16;
+										item.X = item.MovePath.Children[item.PathIndex].X - 16;
+										item.Y = item.MovePath.Children[item.PathIndex].Y - 16;
 										item.PathIndex++;
 									}
 									else

@@ -47,11 +47,11 @@ public sealed class DriftingOrb : GameObject
         {
             Slots[i] = 0;
         }
-        GameState.currentScene.AllObjects.Add(this);
-        GameState.currentScene.DriftingOrbs.Add(this);
-        if (GameState.currentScene.IsStarted)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Vents.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
-            OnCreateEvent(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
@@ -65,7 +65,7 @@ public sealed class DriftingOrb : GameObject
         targetY = minY + GameUtilities.NextRandom(GameUtilities.ToInt(maxY - minY));
     }
 
-    public override void OnCreateEvent(int eventIndex, bool inherited)
+    public override void OnStart(int eventIndex, bool inherited)
     {
         if (eventIndex == -1 || eventIndex == 0)
         {
@@ -79,7 +79,7 @@ public sealed class DriftingOrb : GameObject
             MoveTowards(targetX, targetY, startSpeed);
             // OnCreated adds the orb to DriftingOrbs before calling this, so the count includes
             // itself. Only the orb that sees exactly two takes the second colour set.
-            if (GameState.currentScene.DriftingOrbs.Count == 2)
+            if (GameState.currentScene.Vents.Count == 2)
             {
                 useAltColor = true;
             }
@@ -161,23 +161,23 @@ public sealed class ProgressGate : MenuButton2
         {
             Slots[i] = 0;
         }
-        GameState.currentScene.AllObjects.Add(this);
-        GameState.currentScene.ProgressGates.Add(this);
-        GameState.currentScene.MenuButtons.Add(this);
-        if (GameState.currentScene.IsStarted)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Signs.Add(this);
+        GameState.currentScene.Cannons.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
-            OnCreateEvent(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
 
-    public override void OnCreateEvent(int eventIndex, bool inherited)
+    public override void OnStart(int eventIndex, bool inherited)
     {
         if (eventIndex == -1 || eventIndex == 0)
         {
             // Cleared before the base create event so that the base sees it false.
             RequiredMode = false;
-            base.OnCreateEvent(0, true);
+            base.OnStart(0, true);
         }
     }
 

@@ -47,16 +47,16 @@ public sealed class ValueReadout : GameObject
         {
             Slots[i] = 0;
         }
-        GameState.currentScene.AllObjects.Add(this);
-        GameState.currentScene.ValueReadouts.Add(this);
-        if (GameState.currentScene.IsStarted)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Emitters.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
-            OnCreateEvent(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
 
-    public override void OnCreateEvent(int eventIndex, bool inherited)
+    public override void OnStart(int eventIndex, bool inherited)
     {
         if (eventIndex == -1 || eventIndex == 0)
         {
@@ -221,16 +221,16 @@ public sealed class ToggleButton : GameObject
         {
             Slots[i] = 0;
         }
-        GameState.currentScene.AllObjects.Add(this);
-        GameState.currentScene.ToggleButtons.Add(this);
-        if (GameState.currentScene.IsStarted)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Hazards.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
-            OnCreateEvent(-1, false);
+            OnStart(-1, false);
             IsMoving = true;
         }
     }
 
-    public override void OnCreateEvent(int eventIndex, bool inherited)
+    public override void OnStart(int eventIndex, bool inherited)
     {
         if (eventIndex == -1 || eventIndex == 0)
         {

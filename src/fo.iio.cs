@@ -56,9 +56,9 @@ public sealed class OptionsScreen : GameObject
         {
             Slots[slot] = 0;
         }
-        GameState.currentScene.AllObjects.Add(this);
-        GameState.currentScene.OptionsScreens.Add(this);
-        if (GameState.currentScene.HasStarted)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Doors.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
             OnStart(-1, false);
             IsMoving = true;
@@ -867,9 +867,9 @@ public sealed class FrameOverlay : GameObject
         {
             Slots[slot] = 0;
         }
-        GameState.currentScene.AllObjects.Add(this);
-        GameState.currentScene.FrameOverlays.Add(this);
-        if (GameState.currentScene.HasStarted)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Bullets.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
             OnStart(-1, false);
             IsMoving = true;
@@ -997,9 +997,9 @@ public sealed class HighScoreScreen : GameObject
         {
             Slots[slot] = 0;
         }
-        GameState.currentScene.AllObjects.Add(this);
-        GameState.currentScene.HighScoreScreens.Add(this);
-        if (GameState.currentScene.HasStarted)
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Switches.Add(this);
+        if (GameState.currentScene.IsLoaded)
         {
             OnStart(-1, false);
             IsMoving = true;
