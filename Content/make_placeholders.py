@@ -2,8 +2,8 @@
 """Writes the blank placeholder .xnb files that the game loads, one per asset name the code asks for.
 
 The asset names are the ResourceStrings tokens (the id's digits) found in the Content.Load calls of
-src/Fonts.cs, src/NztSource.cs and src/PostProcessComponent.cs. Sprite sheets are one flat colour,
-as wide as their frames side by side; fonts are box glyphs for printable ASCII with '?' as default;
+src/Fonts.cs, src/NztSource.cs, src/SpriteRegistry.cs and src/PostProcessComponent.cs. Sprite sheets are
+one flat colour, as wide as their frames side by side (a background, which is drawn stretched, is 4x4); fonts are box glyphs for printable ASCII with '?' as default;
 sounds are 0.1 s of silence; effects are MonoGame's own SpriteEffect bytes.
 Usage: python3 Content/make_placeholders.py path/to/MonoGame.Framework.dll
 """
@@ -107,18 +107,21 @@ def main():
     nzt = read('NztSource.cs')
     sheets = re.findall(r'new Microsoft\.Xna\.Framework\.Vector2\([^)]*\), GameState\.Window\.Content\.Load<SpriteSheetRuntime\.SpriteSheet>\(ResourceStrings\.GetString\((\d+)\)\), (\d+), (\d+), new Microsoft\.Xna\.Framework\.Vector4\([^)]*\), (\d+),', nzt)
     sounds = re.findall(r'Load<Microsoft\.Xna\.Framework\.Audio\.SoundEffect>\(ResourceStrings\.GetString\((\d+)\)\)', nzt)
+    backgrounds = re.findall(r'new SpriteSpec\(\d+, ResourceStrings\.GetString\(\d+\), GameState\.Window\.Content\.Load<SpriteSheetRuntime\.SpriteSheet>\(ResourceStrings\.GetString\((\d+)\)\)', read('SpriteRegistry.cs'))
     effects = re.findall(r'Load<Effect>\(ResourceStrings\.GetString\((\d+)\)\)', read('PostProcessComponent.cs'))
     for name in fonts:
         write(name, font())
     for i, (name, width, height, frames) in enumerate(sheets):
         colour = [64 + (i * 53) % 192, 64 + (i * 97) % 192, 64 + (i * 29) % 192, 255]
         write(name, sprite_sheet(max(1, int(width) * int(frames)), max(1, int(height)), colour))
+    for name in backgrounds:
+        write(name, sprite_sheet(4, 4, [40, 40, 56, 255]))
     for name in sounds:
         write(name, sound())
     effect = sprite_effect(sys.argv[1])
     for name in effects:
         write(name, effect)
-    print(len(fonts), 'fonts,', len(sheets), 'sprite sheets,', len(sounds), 'sounds,', len(effects), 'effects')
+    print(len(fonts), 'fonts,', len(sheets) + len(backgrounds), 'sprite sheets,', len(sounds), 'sounds,', len(effects), 'effects')
 
 
 if __name__ == '__main__':

@@ -3,7 +3,7 @@ using SpriteSheetRuntime;
 using System.Text;
 
 /// <summary>
-/// Registered in actionButtons and buttons. It uses the same Label2 resource and Variant 11 as
+/// Registered in Animations and Cannons. It uses the same Label2 resource and Variant 11 as
 /// CenteredPanel but keeps its placed X.
 /// </summary>
 public sealed class ActionButton : MenuButton2
@@ -71,13 +71,13 @@ public sealed class ActionButton : MenuButton2
         }
         if (caller == -1 || caller == 7)
         {
-            if (GameUtilities.IsPadButtonReleased(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
+            if (GameUtilities.IsPadButtonReleased(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
             {
                 // FlagNu is set in any menu mode, but IsSelected only in the main mode. Unlike
                 // CenteredPanel, IsPressed is left set.
                 if (IsPressed)
                 {
-                    if (GameState.currentScene.menuControllers[0].mode == GameState.currentScene.menuControllers[0].modeMain)
+                    if (GameState.currentScene.Platforms[0].currentMode == GameState.currentScene.Platforms[0].ModeList)
                     {
                         IsSelected = true;
                     }
@@ -95,7 +95,7 @@ public sealed class ActionButton : MenuButton2
         }
         if (caller == -1 || caller == 4)
         {
-            if (GameUtilities.IsPadButtonPressed(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
+            if (GameUtilities.IsPadButtonPressed(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
             {
                 base.OnEnter(4, true);
             }

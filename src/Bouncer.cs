@@ -3,8 +3,8 @@ using SpriteSheetRuntime;
 using System.Text;
 
 /// <summary>
-/// Target that moves inside the play area and reflects off its edges. It adds itself to allObjects
-/// and bouncers, and subclasses also add it to their own list.
+/// Target that moves inside the play area and reflects off its edges. It adds itself to TileList
+/// and Sounds, and subclasses also add it to their own list.
 /// </summary>
 public class Bouncer : GameObject
 {

@@ -39,4 +39,18 @@ public struct BoundingRect
             MaxY = (float)Math.Max(MaxY, point.Y);
         }
     }
+    /// <summary>
+    /// True when the point lies inside the box or on its edge.
+    /// </summary>
+    public bool Overlaps(Vector2 point)
+    {
+        return point.X >= MinX && point.X <= MaxX && point.Y >= MinY && point.Y <= MaxY;
+    }
+    /// <summary>
+    /// True when the two boxes share at least one point; boxes that only touch count.
+    /// </summary>
+    public bool Overlaps(BoundingRect other)
+    {
+        return MinX <= other.MaxX && MaxX >= other.MinX && MinY <= other.MaxY && MaxY >= other.MinY;
+    }
 }

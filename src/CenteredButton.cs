@@ -3,8 +3,8 @@ using SpriteSheetRuntime;
 using System.Text;
 
 /// <summary>
-/// Button centered across the view, with Variant 10. It is registered in centeredButtons and
-/// buttons.
+/// Button centered across the view, with Variant 10. It is registered in Crates and
+/// Cannons.
 /// </summary>
 public sealed class CenteredButton : MenuButton2
 {
@@ -54,7 +54,7 @@ public sealed class CenteredButton : MenuButton2
             RequiredMode = true;
             Label2 = ResourceStrings.GetString(1092269811);
             Variant = 10;
-            // X = viewWidth/2 − spriteWidth/2, so 1280 and 200 give 540. This must be set before
+            // X = Width/2 − spriteWidth/2, so 1280 and 200 give 540. This must be set before
             // base.OnStart.
             X = GameState.currentScene.Width / 2 - GetSpriteColumn() / 2;
             base.OnStart(0, true);
@@ -75,7 +75,7 @@ public sealed class CenteredButton : MenuButton2
         }
         if (caller == -1 || caller == 7)
         {
-            if (GameUtilities.IsPadButtonReleased(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
+            if (GameUtilities.IsPadButtonReleased(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
             {
                 base.OnEnter(7, true);
             }
@@ -89,7 +89,7 @@ public sealed class CenteredButton : MenuButton2
         }
         if (caller == -1 || caller == 4)
         {
-            if (GameUtilities.IsPadButtonPressed(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
+            if (GameUtilities.IsPadButtonPressed(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
             {
                 base.OnEnter(4, true);
             }

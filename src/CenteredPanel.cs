@@ -3,7 +3,7 @@ using SpriteSheetRuntime;
 using System.Text;
 
 /// <summary>
-/// Panel centered across the view. It is registered in centeredPanels and buttons.
+/// Panel centered across the view. It is registered in Springs and Cannons.
 /// </summary>
 public sealed class CenteredPanel : MenuButton2
 {
@@ -53,7 +53,7 @@ public sealed class CenteredPanel : MenuButton2
             RequiredMode = true;
             Label2 = ResourceStrings.GetString(1092269079);
             Variant = 11;
-            // Centering uses X = viewWidth/2 − spriteWidth/2, for example 1280/2 − 200/2 = 540.
+            // Centering uses X = Width/2 − spriteWidth/2, for example 1280/2 − 200/2 = 540.
             // This is set before base.OnStart.
             X = GameState.currentScene.Width / 2 - GetSpriteColumn() / 2;
             base.OnStart(0, true);
@@ -71,7 +71,7 @@ public sealed class CenteredPanel : MenuButton2
         }
         if (caller == -1 || caller == 7)
         {
-            if (GameUtilities.IsPadButtonReleased(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
+            if (GameUtilities.IsPadButtonReleased(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
             {
                 // A release on a pressed panel selects it and clears IsPressed before the base
                 // handles it. It also sets FlagNu, which makes ScrollingCredits leave early.
@@ -93,7 +93,7 @@ public sealed class CenteredPanel : MenuButton2
         }
         if (caller == -1 || caller == 4)
         {
-            if (GameUtilities.IsPadButtonPressed(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
+            if (GameUtilities.IsPadButtonPressed(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
             {
                 base.OnEnter(4, true);
             }

@@ -7,7 +7,7 @@ using Microsoft.Xna.Framework.Media;
 
 /// <summary>
 /// Menu button whose selection depends on the first controller's mode. A touch release can also
-/// select it in SecondaryMode when the footer text matches.
+/// select it in StateMenu when the footer text matches.
 /// </summary>
 public sealed class ChainedUnit : MenuButton2
 {
@@ -75,13 +75,13 @@ public sealed class ChainedUnit : MenuButton2
                 // neither mode test selects the button.
                 if (IsTouched && IsPressed)
                 {
-                    if (GameState.currentScene.Controllers[0].Mode == GameState.currentScene.Controllers[0].PrimaryMode)
+                    if (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateEditCode)
                     {
                         IsSelected = true;
                     }
-                    // Selection in SecondaryMode is possible only on this touch path, and only
+                    // Selection in StateMenu is possible only on this touch path, and only
                     // when LocalizedFooter equals this resource string.
-                    if (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092269064) && GameState.currentScene.Controllers[0].Mode == GameState.currentScene.Controllers[0].SecondaryMode)
+                    if (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092269064) && GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateMenu)
                     {
                         IsSelected = true;
                     }
@@ -97,9 +97,9 @@ public sealed class ChainedUnit : MenuButton2
             {
                 if (IsPressed)
                 {
-                    // Mouse release: only PrimaryMode selects, and FlagNu is raised regardless of
+                    // Mouse release: only StateEditCode selects, and FlagNu is raised regardless of
                     // mode.
-                    if (GameState.currentScene.Controllers[0].Mode == GameState.currentScene.Controllers[0].PrimaryMode)
+                    if (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateEditCode)
                     {
                         IsSelected = true;
                     }
@@ -132,8 +132,8 @@ public sealed class ChainedUnit : MenuButton2
         {
             base.OnCollide(0, true);
 
-            // Any mode other than Primary or Secondary leaves the button not Animated.
-            if (GameState.currentScene.Controllers[0].Mode == GameState.currentScene.Controllers[0].PrimaryMode || GameState.currentScene.Controllers[0].Mode == GameState.currentScene.Controllers[0].SecondaryMode)
+            // Any mode other than StateEditCode or StateMenu leaves the button not Animated.
+            if (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateEditCode || GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateMenu)
             {
                 Animated = true;
             }

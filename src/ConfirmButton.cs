@@ -69,9 +69,9 @@ public sealed class ConfirmButton : MenuButton2
         {
             IsStatic = true;
 
-            // Positions the first registered confirm button using the header button's width, so
-            // both ConfirmButtons and HeaderButtons must have at least one entry.
-            GameState.currentScene.Platformers[0].X = GameState.currentScene.Width / 2 - GameState.currentScene.HeaderButtons[0].GetSpriteColumn() / 2;
+            // Positions the first registered confirm button using its own width, so Platformers
+            // must have at least one entry.
+            GameState.currentScene.Platformers[0].X = GameState.currentScene.Width / 2 - GameState.currentScene.Platformers[0].GetSpriteColumn() / 2;
             GameState.currentScene.Platformers[0].Y = 668;
 
 
@@ -136,7 +136,7 @@ public sealed class ConfirmButton : MenuButton2
 
             // The button is enabled only on the score page with at least one score entry while the
             // game is not paused. Otherwise it falls through and is disabled.
-            if (GameState.currentScene.ScoreBoards[0].CurrentPage == GameState.currentScene.ScoreBoards[0].ScorePage && GameState.currentScene.ScoreBoards[0].Entries.Count > 0 && GameSettings.IsPaused == false)
+            if (GameState.currentScene.Platforms[0].currentMode == GameState.currentScene.Platforms[0].ModeList && GameState.currentScene.Platforms[0].Entries.Count > 0 && GameSettings.IsPaused == false)
             {
                 Animated = true;
                 return;

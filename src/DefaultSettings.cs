@@ -5,20 +5,20 @@ public static class DefaultSettings
     /// </summary>
     public static void Apply()
     {
-        GameSettings.DefaultSetting1 = 1;
-        GameSettings.DefaultSetting2 = 1000;
-        GameSettings.DefaultSetting3 = 30;
-        GameSettings.DefaultSetting4 = 300;
-        GameSettings.DefaultSetting5 = 0;
-        GameSettings.DefaultSetting6 = 100;
-        GameSettings.DefaultSetting7 = 0;
-        GameSettings.DefaultSetting8 = 100;
-        GameSettings.DefaultSetting9 = 1;
-        GameSettings.DefaultSetting10 = 10;
-        GameSettings.DefaultSetting11 = 1;
-        GameSettings.DefaultSetting12 = 1000;
-        GameSettings.DefaultSetting13 = 0;
-        GameSettings.DefaultSetting14 = 100;
+        GameSettings.OptionMinimum = 1;
+        GameSettings.OptionMaximum = 1000;
+        GameSettings.GroupOneMinimum = 30;
+        GameSettings.GroupOneMaximum = 300;
+        GameSettings.GroupTwoMinimum = 0;
+        GameSettings.GroupTwoMaximum = 100;
+        GameSettings.GroupThreeMinimum = 0;
+        GameSettings.GroupThreeMaximum = 100;
+        GameSettings.GroupFourMinimum = 1;
+        GameSettings.GroupFourMaximum = 10;
+        GameSettings.GroupFiveMinimum = 1;
+        GameSettings.GroupFiveMaximum = 1000;
+        GameSettings.GroupSixMinimum = 0;
+        GameSettings.GroupSixMaximum = 100;
         GameSettings.ActiveSetting1 = 120;
         GameSettings.ActiveSetting2 = true;
         GameSettings.ActiveSetting3 = 150;
@@ -37,20 +37,20 @@ public static class DefaultSettings
         GameSettings.ActiveSetting16 = false;
         GameSettings.ActiveSetting17 = 85;
         GameSettings.ActiveSetting18 = 200;
-        GameSettings.ActiveSetting19 = 30;
+        GameSettings.ScoreAttackSeconds = 30;
         // Backups are taken after the active values are set, so they receive 120, 150, 50, 0, 100,
         // 0, 100, 1 and 3. The boolean settings are not backed up.
-        GameSettings.BackupSetting1 = GameSettings.ActiveSetting1;
-        GameSettings.BackupSetting2 = GameSettings.ActiveSetting3;
-        GameSettings.BackupSetting3 = GameSettings.ActiveSetting4;
-        GameSettings.BackupSetting4 = GameSettings.ActiveSetting6;
-        GameSettings.BackupSetting5 = GameSettings.ActiveSetting7;
-        GameSettings.BackupSetting6 = GameSettings.ActiveSetting9;
-        GameSettings.BackupSetting7 = GameSettings.ActiveSetting10;
-        GameSettings.BackupSetting8 = GameSettings.ActiveSetting12;
-        GameSettings.BackupSetting9 = GameSettings.ActiveSetting13;
+        GameSettings.ScoreAttackTarget = GameSettings.ActiveSetting1;
+        GameSettings.ScoreAttackScaleStart = GameSettings.ActiveSetting3;
+        GameSettings.ScoreAttackScaleEnd = GameSettings.ActiveSetting4;
+        GameSettings.ScoreAttackRotationStart = GameSettings.ActiveSetting6;
+        GameSettings.ScoreAttackRotationEnd = GameSettings.ActiveSetting7;
+        GameSettings.ScoreAttackAlphaStart = GameSettings.ActiveSetting9;
+        GameSettings.ScoreAttackAlphaEnd = GameSettings.ActiveSetting10;
+        GameSettings.ScoreAttackSpeedStart = GameSettings.ActiveSetting12;
+        GameSettings.ScoreAttackSpeedEnd = GameSettings.ActiveSetting13;
 
-        // In debug mode the Stored, Flag and Counter fields keep whatever values they held before
+        // In debug mode the TimeAttack, Flag and Counter fields keep whatever values they held before
         // this call.
         if (GameSettings.IsDebugMode)
         {

@@ -59,11 +59,11 @@ public sealed class FadingEffect : GameObject
         {
             // Removed when the game is neither running nor starting, even if it has not finished
             // fading.
-            if (GameState.currentScene.gameControllers[0].state != GameState.currentScene.gameControllers[0].stateRunning && GameState.currentScene.gameControllers[0].state != GameState.currentScene.gameControllers[0].stateStarting)
+            if (GameState.currentScene.Pickups[0].CurrentState != GameState.currentScene.Pickups[0].StateRunning && GameState.currentScene.Pickups[0].CurrentState != GameState.currentScene.Pickups[0].StatePaused)
             {
                 RemoveFromWorld();
             }
-            if (GameState.currentScene.gameControllers[0].state == GameState.currentScene.gameControllers[0].stateRunning)
+            if (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateRunning)
             {
                 // Fading happens only while running. From an alpha of 1 it takes about 20 calls at
                 // 0.05 each.

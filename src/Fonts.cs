@@ -132,6 +132,8 @@ public static class Fonts
 		AllFonts.Add(Font33);
 		Font34 = GameState.Window.Content.Load<SpriteFont>(ResourceStrings.GetString(1092265095));
 		AllFonts.Add(Font34);
+		// The first font is the default one, which the screen manager hands to screens.
+		GameState.defaultFont = Font01;
 	}
 
 	#endregion

@@ -279,34 +279,34 @@ public class GameObject
 	}
 
 	/// <summary>
-	/// Advances GameState.aek and takes the new value as Id. OnCreated runs last, so overrides see
+	/// Advances GameState.nextInstanceId and takes the new value as Id. OnCreated runs last, so overrides see
 	/// Position and Id. Because it is a virtual call from a constructor, a derived constructor's
 	/// body has not run yet.
 	/// </summary>
 	public GameObject(Vector2 position)
 	{
 		Position = position;
-		GameState.aek++;
-		Id = GameState.aek;
+		GameState.nextInstanceId++;
+		Id = GameState.nextInstanceId;
 		this.OnCreated();
 	}
 
 	/// <summary>
-	/// Still advances GameState.aek, but keeps the given id, so two objects can share an Id.
+	/// Still advances GameState.nextInstanceId, but keeps the given id, so two objects can share an Id.
 	/// </summary>
 	public GameObject(Vector2 position, int id)
 	{
 		Position = position;
-		GameState.aek++;
+		GameState.nextInstanceId++;
 		Id = id;
 		this.OnCreated();
 	}
 
 	/// <summary>
-	/// OnRemoved runs first, while the object is still in every list. Then it is removed from lt
+	/// OnRemoved runs first, while the object is still in every list. Then it is removed from TileList
 	/// and from the list for its Category. "this as T" yields null when the runtime type differs,
 	/// and List.Remove then finds nothing, so Category must match the type. Several categories are
-	/// also removed from mn. Categories outside 0..51 are removed from lt only.
+	/// also removed from Cannons. Categories outside 0..51 are removed from TileList only.
 	/// </summary>
 	public void RemoveFromWorld()
 	{
@@ -522,7 +522,7 @@ public class GameObject
 
 	/// <summary>
 	/// This only probes. X and Y are always restored, so the object never moves here. The target is
-	/// rejected when Collision.ij returns true for any Solid object in lt, and the search stops at
+	/// rejected when Collision.Intersects returns true for any Solid object in TileList, and the search stops at
 	/// the first such object.
 	/// </summary>
 	public bool TryMoveTo(double targetX, double targetY)
@@ -534,7 +534,7 @@ public class GameObject
 		this.SetSnapshotTaken(false);
 		foreach (GameObject current in GameState.currentScene.TileList)
 		{
-			if (current.Solid && Collision.ij(this, current))
+			if (current.Solid && Collision.Intersects(this, current))
 			{
 				this.X = oldX;
 				this.Y = oldY;
@@ -547,14 +547,14 @@ public class GameObject
 	}
 
 	/// <summary>
-	/// Returns the Id of the first match in lt order, or -1. excludeSelf compares Ids, so it also
+	/// Returns the Id of the first match in TileList order, or -1. excludeSelf compares Ids, so it also
 	/// skips any other object that shares this one's Id.
 	/// </summary>
 	public int FindNearbyId(float x, float y, int category, bool flag, bool excludeSelf)
 	{
 		foreach (GameObject current in GameState.currentScene.TileList)
 		{
-			if (current.Category == category && (!excludeSelf || current.Id != Id) && Collision.il(current, x, y))
+			if (current.Category == category && (!excludeSelf || current.Id != Id) && Collision.ContainsPoint(current, x, y))
 			{
 				return current.Id;
 			}
@@ -663,7 +663,7 @@ public class GameObject
 		float num3 = num;
 		float num4 = num2;
 		// Must run before the Min and Max fields below are read.
-		Collision.ij(this);
+		Collision.UpdateBounds(this);
 		if (num < (float)this.MinX)
 		{
 			num3 = (float)this.MinX;
@@ -1226,9 +1226,9 @@ public class GameObject
 	/// </summary>
 	public double GetRectDistance(GameObject other)
 	{
-		// Collision.ij runs on both objects before their Min and Max fields are read.
-		Collision.ij(this);
-		Collision.ij(other);
+		// Collision.UpdateBounds runs on both objects before their Min and Max fields are read.
+		Collision.UpdateBounds(this);
+		Collision.UpdateBounds(other);
 		double num = GameUtilities.MinOf(new double[]
 		{
 			this.MinY,

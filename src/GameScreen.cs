@@ -246,7 +246,7 @@ public sealed partial class GameScreen : Level
 		}
 		if (KeyboardPoller.F4KeyPressed)
 		{
-			GameState.Window.lj.ToggleFullScreen();
+			GameState.Window.Graphics.ToggleFullScreen();
 			// Rebuilt after the toggle so the batch uses the current GraphicsDevice.
 			this.primitiveBatch = new PrimitiveBatch(this.ScreenManager().GraphicsDevice);
 		}
@@ -324,7 +324,7 @@ public sealed partial class GameScreen : Level
 				if (current.MovePath != null)
 				{
 					// PathIndex equal to the waypoint count means the path is finished, and the
-					// object stops. The step is PathOffset × rp / 100: PathOffset 4 with rp 50
+					// object stops. The step is PathOffset × Z / 100: PathOffset 4 with Z 50
 					// moves 2 units per frame. Distance is measured from 16 units right of and
 					// below X,Y.
 					if (current.PathOffset > 0.0 && current.PathIndex != current.MovePath.Children.Count)
@@ -332,12 +332,12 @@ public sealed partial class GameScreen : Level
 						current.SetAngle((float)GameUtilities.AngleBetween((object)(current.X + 16f), (object)(current.Y + 16f), (object)current.MovePath.Children[current.PathIndex].X, (object)current.MovePath.Children[current.PathIndex].Y));
 						// Angles are in degrees (0.01745… is π/180). The sine is negated so
 						// positive angles move up the screen.
-						current.X += (float)(System.Math.Cos(0.017453292519943295 * (double)current.GetAngle()) * (current.PathOffset * (current.MovePath.Children[current.PathIndex].Z / 100)));
-						current.Y += (float)(-(System.Math.Sin(0.017453292519943295 * (double)current.GetAngle()) * (current.PathOffset * (current.MovePath.Children[current.PathIndex].Z / 100))));
+						current.X += (float)(System.Math.Cos(0.017453292519943295 * (double)current.GetAngle()) * (current.PathOffset * (current.MovePath.Children[current.PathIndex].Z / 100.0)));
+						current.Y += (float)(-(System.Math.Sin(0.017453292519943295 * (double)current.GetAngle()) * (current.PathOffset * (current.MovePath.Children[current.PathIndex].Z / 100.0))));
 						float num = GameUtilities.DistanceBetween((object)(current.X + 16f), (object)(current.Y + 16f), (object)current.MovePath.Children[current.PathIndex].X, (object)current.MovePath.Children[current.PathIndex].Y);
 						// A waypoint counts as reached once it is within one step. Only the last
 						// waypoint snaps exactly; earlier ones keep any overshoot.
-						if ((double)num <= current.PathOffset * (current.MovePath.Children[current.PathIndex].Z / 100))
+						if ((double)num <= current.PathOffset * (current.MovePath.Children[current.PathIndex].Z / 100.0))
 						{
 							if (current.PathIndex == current.MovePath.Children.Count - 1)
 							{
@@ -413,7 +413,7 @@ public sealed partial class GameScreen : Level
 			}
 			foreach (SpriteSpecWithSpeed sprite in this.Sprites)
 			{
-				sprite.__n84ba19e1ada07b911e5198e6();
+				sprite.Update();
 			}
 			this.Tiles = this.TileList.ToArray();
 			for (int j = 0; j < this.Tiles.Length; j++)
@@ -518,9 +518,10 @@ public sealed partial class GameScreen : Level
 		{
 			return;
 		}
-		GameState.Window.ll.bhn();
+		GameState.Window.debugConsole.BeginDraw();
 		GameState.UpdateFps(a);
-		GameState.Window.Window.Title = this.Title;
+		// MonoGame's SDL window cannot take an empty title, so a blank one is shown as a space.
+		GameState.Window.Window.Title = this.Title == string.Empty ? " " : this.Title;
 		if (this.IsDirty)
 		{
 			// CameraPosition doubles as the clear colour, with components on 0–255. The default
@@ -616,7 +617,7 @@ public sealed partial class GameScreen : Level
 					{
 						if (this.Sprites[j] != null)
 						{
-							this.Sprites[j].__n48f966ace859706502a6b117();
+							this.Sprites[j].Draw();
 						}
 					}
 					this.Tiles = this.TileList.ToArray();
@@ -626,7 +627,7 @@ public sealed partial class GameScreen : Level
 					}
 					for (int j = 0; j < this.Decals.Count; j++)
 					{
-						this.Decals[j].__n1d7ece150eee5ee13af702ce();
+						this.Decals[j].DrawSprite();
 					}
 					this.SpriteBatch.End();
 				}
@@ -641,7 +642,7 @@ public sealed partial class GameScreen : Level
 			{
 				if (this.Sprites[i] != null)
 				{
-					this.Sprites[i].__n48f966ace859706502a6b117();
+					this.Sprites[i].Draw();
 				}
 			}
 			this.Tiles = this.TileList.ToArray();
@@ -651,14 +652,14 @@ public sealed partial class GameScreen : Level
 			}
 			for (int i = 0; i < this.Decals.Count; i++)
 			{
-				this.Decals[i].__n1d7ece150eee5ee13af702ce();
+				this.Decals[i].DrawSprite();
 			}
 			this.SpriteBatch.End();
 		}
 		// Fades over the scene during a transition.
 		if (this.TransitionPosition() > 0f)
 		{
-			this.ScreenManager().aqn(255 - this.Alpha());
+			this.ScreenManager().FadeBackBufferToBlack(255 - this.Alpha());
 		}
 	}
 	/// <summary>
@@ -672,10 +673,24 @@ public sealed partial class GameScreen : Level
 	private sealed partial class SegmentCapture
 	{
 		public AnimationTrack currentEntry;
+		/// <summary>
+		/// The track waits while an object's Id equals the head of its Frames.
+		/// </summary>
+		public bool ape(GameObject o)
+		{
+			return o.Id == this.currentEntry.Frames[0];
+		}
 	}
 	private sealed partial class LayoutCapture
 	{
 		public int slotIndex;
 		public GameScreen owner;
+		/// <summary>
+		/// The object the current view follows: its Id equals the view's Layer.
+		/// </summary>
+		public bool aph(GameObject o)
+		{
+			return o.Id == this.owner.Particles[this.slotIndex].Layer;
+		}
 	}
 }

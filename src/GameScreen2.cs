@@ -275,13 +275,13 @@ public sealed class GameScreen2 : Level {
                                 item.SetAngle((float)(GameUtilities.AngleBetween(item.X + 16f, item.Y + 16f, item.MovePath.Children[item.PathIndex].X, item.MovePath.Children[item.PathIndex].Y)));
                                 // The step per frame is PathOffset × node Speed / 100. For
                                 // example, PathOffset 4 and Speed 200 give 8 px.
-                                item.X += ((float)((Math.Cos(0.017453292519943295 * item.GetAngle()) * (item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100)))));
-                                item.Y += ((float)(-Math.Sin(0.017453292519943295 * item.GetAngle()) * (item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100))));
+                                item.X += ((float)((Math.Cos(0.017453292519943295 * item.GetAngle()) * (item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100.0)))));
+                                item.Y += ((float)(-Math.Sin(0.017453292519943295 * item.GetAngle()) * (item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100.0))));
                                 var distance = GameUtilities.DistanceBetween(item.X + 16f, item.Y + 16f, item.MovePath.Children[item.PathIndex].X, item.MovePath.Children[item.PathIndex].Y);
                                 // Once within one step of the node, the object moves on to the
                                 // next node. At the last node it snaps onto it and PathIndex
                                 // becomes Count, which stops further path movement.
-                                if (distance <= item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100)) {
+                                if (distance <= item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100.0)) {
                                     if (item.PathIndex == item.MovePath.Children.Count - 1) {
                                         item.X = item.MovePath.Children[item.PathIndex].X - 16;
                                         item.Y = item.MovePath.Children[item.PathIndex].Y - 16;
@@ -341,7 +341,7 @@ public sealed class GameScreen2 : Level {
                 }
                 // Backgrounds scroll after objects move, so both use the same frame's positions.
                 foreach (SpriteSpecWithSpeed background in Sprites) {
-                    background.Scroll();
+                    background.Update();
                 }
                 Tiles = (TileList.ToArray());
                 for (var index = 0; index < Tiles.Length; index++) {
@@ -371,7 +371,7 @@ public sealed class GameScreen2 : Level {
                 }
                 // Each track counts frames in Loops. Once Loops reaches Speed + Height, for
                 // example 10 + 5 = 15, the head of Frames is dropped. The head stays only while it
-                // differs from TotalLoops and some object's Solid equals it. After a drop, Loops
+                // differs from TotalLoops and some object's Id equals it. After a drop, Loops
                 // restarts and TotalLoops takes the new head. Elapsed wraps at Height.
                 foreach (AnimationTrack track in GameState.effects) {
                     track.Loops++;
@@ -379,7 +379,7 @@ public sealed class GameScreen2 : Level {
                     track.Elapsed++;
                     if ((track.Loops >= (track.Speed + track.Height))) {
                         if ((track.Frames.Count > 0)) {
-                            var waiting = (track.Frames[0] != track.TotalLoops) && TileList.Any(item => item.Solid == track.Frames[0]);
+                            var waiting = (track.Frames[0] != track.TotalLoops) && TileList.Any(item => item.Id == track.Frames[0]);
                             if (!waiting) {
                                 track.Frames.RemoveAt(0);
                                 track.Loops = 0;
@@ -422,9 +422,10 @@ public sealed class GameScreen2 : Level {
     public override void Draw(GameTime gameTime) {
         // Nothing is drawn until Update has run the start pass.
         if (this.IsPaused) {
-            GameState.Window.FrameTimer.Tick();
+            GameState.Window.debugConsole.BeginDraw();
             GameState.UpdateFps(gameTime);
-            GameState.Window.Window.Title = this.Title;
+            // MonoGame's SDL window cannot take an empty title, so a blank one is shown as a space.
+            GameState.Window.Window.Title = this.Title == string.Empty ? " " : this.Title;
             if (this.IsDirty) {
                 // For example, CameraPosition (255, 128, 0) clears to (1, about 0.5, 0).
                 this.ScreenManager().GraphicsDevice.Clear(new Microsoft.Xna.Framework.Color(this.CameraPosition.X / 255f, this.CameraPosition.Y / 255f, this.CameraPosition.Z / 255f));
@@ -436,14 +437,14 @@ public sealed class GameScreen2 : Level {
             this.TileList = (from GameObject item in this.TileList orderby -item.Priority select item).ToList();
             if ((this.ShowHud == true)) {
                 // Timer holds the view being drawn; only views with IsScalable set are drawn. A
-                // view whose Layer is not -1 follows the first object whose Kind equals it. The
+                // view whose Layer is not -1 follows the first object whose Id equals it. The
                 // target is kept at least Origin from each edge. A BaseSize of -1 snaps the view;
                 // otherwise it moves BaseSize per frame.
                 for (var view = 0; (view < 8); view++) {
                     this.Timer = view;
                     if (this.Particles[view].IsScalable) {
                         if ((this.Particles[view].Layer != -1)) {
-                            var target = this.TileList.FirstOrDefault((item) => (item.Kind == this.Particles[view].Layer));
+                            var target = this.TileList.FirstOrDefault((item) => (item.Id == this.Particles[view].Layer));
                             if ((target != null)) {
                                 if ((this.Particles[view].Bounds.X > (Math.Floor(((float)(target.X))) - this.Particles[view].Origin.X))) {
                                     if ((this.Particles[view].BaseSize.X == -1f)) {
@@ -484,7 +485,7 @@ public sealed class GameScreen2 : Level {
                         this.ScreenManager().GraphicsDevice.Viewport = this.Particles[this.Timer].Viewport;
                         for (var layer = 0; (layer < 8); layer++) {
                             if (this.Sprites[layer] != null) {
-                                this.Sprites[layer].DrawBehind();
+                                this.Sprites[layer].Draw();
                             }
                         }
                         // Event 8 draws objects between the backgrounds behind them and the decals
@@ -494,7 +495,7 @@ public sealed class GameScreen2 : Level {
                             GameState.DispatchEvent(Tiles[index], 8, -1, false);
                         }
                         for (var decal = 0; (decal < Decals.Count); decal++) {
-                            this.Decals[decal].DrawInFront();
+                            this.Decals[decal].DrawSprite();
                         }
                         this.SpriteBatch.End();
                     }
@@ -505,7 +506,7 @@ public sealed class GameScreen2 : Level {
                 this.Timer = -1;
                 for (var layer = 0; (layer < 8); layer++) {
                     if (this.Sprites[layer] != null) {
-                        this.Sprites[layer].DrawBehind();
+                        this.Sprites[layer].Draw();
                     }
                 }
                 Tiles = (TileList.ToArray());
@@ -513,7 +514,7 @@ public sealed class GameScreen2 : Level {
                     GameState.DispatchEvent(Tiles[index], 8, -1, false);
                 }
                 for (var decal = 0; (decal < this.Decals.Count); decal++) {
-                    this.Decals[decal].DrawInFront();
+                    this.Decals[decal].DrawSprite();
                 }
                 this.SpriteBatch.End();
             }

@@ -237,7 +237,7 @@ public sealed partial class GameScreen3 : Level
 		{
 			if (KeyboardPoller.F4KeyPressed)
 			{
-				GameState.Window.WindowManager.ToggleFullScreen();
+				GameState.Window.Graphics.ToggleFullScreen();
 				// The batch is rebuilt on the graphics device after the display mode changes.
 				primitiveBatch = new PrimitiveBatch(ScreenManager().GraphicsDevice);
 			}
@@ -326,13 +326,13 @@ public sealed partial class GameScreen3 : Level
 							// The object's centre is X+16, Y+16. Angles are in degrees, and
 							// 0.0174... is pi/180. Y is negated because screen Y grows downward.
 							obj.SetAngle((float)GameUtilities.AngleBetween(obj.X + 16f, obj.Y + 16f, obj.MovePath.Children[obj.PathIndex].X, obj.MovePath.Children[obj.PathIndex].Y));
-							obj.X += (float)(Math.Cos(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100)));
-							obj.Y += (float)(- (Math.Sin(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100))));
+							obj.X += (float)(Math.Cos(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100.0)));
+							obj.Y += (float)(- (Math.Sin(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100.0))));
 							// The step per frame is PathOffset * Speed / 100, so PathOffset 4 with
 							// Speed 200 moves 8 px. A point counts as reached once it lies within
 							// one step.
 							float distance = GameUtilities.DistanceBetween(obj.X + 16f, obj.Y + 16f, obj.MovePath.Children[obj.PathIndex].X, obj.MovePath.Children[obj.PathIndex].Y);
-							if (distance <= obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100))
+							if (distance <= obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100.0))
 							{
 								if (obj.PathIndex == obj.MovePath.Children.Count - 1)
 								{
@@ -511,9 +511,10 @@ public sealed partial class GameScreen3 : Level
 		// Nothing is drawn until the first Update has finished setup.
 		if (IsPaused)
 		{
-			GameState.Window.Renderer.BeginDraw();
+			GameState.Window.debugConsole.BeginDraw();
 			GameState.UpdateFps(gameTime);
-			GameState.Window.Window.Title = Title;
+			// MonoGame's SDL window cannot take an empty title, so a blank one is shown as a space.
+			GameState.Window.Window.Title = Title == string.Empty ? " " : Title;
 			if (IsDirty)
 			{
 				// CameraPosition holds colour channels from 0 to 255, and dividing by 255 gives
@@ -619,7 +620,7 @@ public sealed partial class GameScreen3 : Level
 						}
 						for (int k = 0; k < Decals.Count; k++)
 						{
-							Decals[k].Draw();
+							Decals[k].DrawSprite();
 						}
 						SpriteBatch.End();
 					}
@@ -644,7 +645,7 @@ public sealed partial class GameScreen3 : Level
 				}
 				for (int i = 0; i < Decals.Count; i++)
 				{
-					Decals[i].Draw();
+					Decals[i].DrawSprite();
 				}
 				SpriteBatch.End();
 			}
@@ -662,6 +663,13 @@ public sealed partial class GameScreen3 : Level
 		/// track.
 		/// </summary>
 		public AnimationTrack group;
+		/// <summary>
+		/// The track waits while an object's Id equals the head of its Frames.
+		/// </summary>
+		public bool IsBlocking(GameObject o)
+		{
+			return o.Id == group.Frames[0];
+		}
 	}
 	private sealed partial class SlotScope
 	{
@@ -671,6 +679,13 @@ public sealed partial class GameScreen3 : Level
 		/// </summary>
 		public int slotIndex;
 		public GameScreen3 owner;
+		/// <summary>
+		/// The object the current view follows: its Id equals the view's Layer.
+		/// </summary>
+		public bool IsViewTarget(GameObject o)
+		{
+			return o.Id == owner.Particles[slotIndex].Layer;
+		}
 	}
 }
 #pragma warning restore 1591

@@ -251,7 +251,7 @@ public sealed class GameScreen4 : Level
         {
             if (KeyboardPoller.F4KeyPressed)
             {
-                GameState.Window.GraphicsManager.ToggleFullScreen();
+                GameState.Window.Graphics.ToggleFullScreen();
                 // The batch is rebuilt against the device after the mode switch.
                 primitiveBatch = new PrimitiveBatch(ScreenManager().GraphicsDevice);
             }
@@ -350,8 +350,8 @@ public sealed class GameScreen4 : Level
                             // 0.0174532... is pi / 180, turning the degree angle into radians. Y
                             // is negated because screen Y grows downward. Step length is
                             // PathOffset * Speed / 100, so PathOffset 4 at Speed 50 moves 2 px.
-                            thing.X += (float)(Math.Cos(0.017453292519943295 * thing.GetAngle()) * (thing.PathOffset * (thing.MovePath.Children[thing.PathIndex].Z / 100)));
-                            thing.Y += (float)(-(Math.Sin(0.017453292519943295 * thing.GetAngle()) * (thing.PathOffset * (thing.MovePath.Children[thing.PathIndex].Z / 100))));
+                            thing.X += (float)(Math.Cos(0.017453292519943295 * thing.GetAngle()) * (thing.PathOffset * (thing.MovePath.Children[thing.PathIndex].Z / 100.0)));
+                            thing.Y += (float)(-(Math.Sin(0.017453292519943295 * thing.GetAngle()) * (thing.PathOffset * (thing.MovePath.Children[thing.PathIndex].Z / 100.0))));
 
                             float pDist = GameUtilities.DistanceBetween(thing.X + 16f,
                                     thing.Y + 16f,
@@ -360,7 +360,7 @@ public sealed class GameScreen4 : Level
 
                             // A point counts as reached once it is within one step. Only the last
                             // point snaps the object onto it; earlier points keep any overshoot.
-                            if (pDist <= thing.PathOffset * (thing.MovePath.Children[thing.PathIndex].Z / 100))
+                            if (pDist <= thing.PathOffset * (thing.MovePath.Children[thing.PathIndex].Z / 100.0))
                             {
                                 if (thing.PathIndex == (thing.MovePath.Children.Count - 1))
                                 {
@@ -472,7 +472,7 @@ public sealed class GameScreen4 : Level
 
                 // Each track pops its front frame once Loops reaches Speed + Height; with Speed 5
                 // and Height 3 that is the 8th frame. The pop is held back while the front frame
-                // differs from TotalLoops and an object with the track's Id is still in TileList.
+                // differs from TotalLoops and an object whose Id equals it is still in TileList.
                 // Loops is not reset while held, so the pop happens on the first frame the hold
                 // lifts.
                 foreach (AnimationTrack entry in GameState.effects)
@@ -483,7 +483,7 @@ public sealed class GameScreen4 : Level
 
                     if (entry.Loops >= entry.Speed + entry.Height && entry.Frames.Count > 0)
                     {
-                        if (!(entry.Frames[0] != entry.TotalLoops && ListExtensions.Any(TileList, x => x.Id == entry.Id)))
+                        if (!(entry.Frames[0] != entry.TotalLoops && ListExtensions.Any(TileList, x => x.Id == entry.Frames[0])))
                         {
                             entry.Frames.RemoveAt(0);
 
@@ -537,10 +537,11 @@ public sealed class GameScreen4 : Level
         // Nothing is drawn until the first Update has run the one-time branch.
         if (IsPaused)
         {
-            GameState.Window.RenderManager.ResetMainRenderTarget();
+            GameState.Window.debugConsole.BeginDraw();
 
             GameState.UpdateFps(gameTime);
-            GameState.Window.Window.Title = Title;
+            // MonoGame's SDL window cannot take an empty title, so a blank one is shown as a space.
+            GameState.Window.Window.Title = Title == string.Empty ? " " : Title;
 
             // CameraPosition holds a 0–255 colour. Dividing by 255 gives the 0–1 floats Color
             // expects, so (255, 128, 0) clears to about (1, 0.5, 0).
@@ -627,7 +628,7 @@ public sealed class GameScreen4 : Level
 
                         for (int x = 0; x < Decals.Count; x++)
                         {
-                            Decals[x].Render();
+                            Decals[x].DrawSprite();
                         }
                         SpriteBatch.End();
                     }
@@ -651,7 +652,7 @@ public sealed class GameScreen4 : Level
 
                 for (int x = 0; x < Decals.Count; x++)
                 {
-                    Decals[x].Render();
+                    Decals[x].DrawSprite();
                 }
                 SpriteBatch.End();
             }

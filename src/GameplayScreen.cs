@@ -219,7 +219,7 @@ public sealed partial class GameplayScreen : Level
 			Particles[5] = new ViewportState(false, 0, 0, 640, 480, new Rectangle(0, 0, 640, 480), -1, new Vector2(32, 32), new Vector2(-1, -1));
 			Particles[6] = new ViewportState(false, 0, 0, 640, 480, new Rectangle(0, 0, 640, 480), -1, new Vector2(32, 32), new Vector2(-1, -1));
 			Particles[7] = new ViewportState(false, 0, 0, 640, 480, new Rectangle(0, 0, 640, 480), -1, new Vector2(32, 32), new Vector2(-1, -1));
-			Sprites[0] = new SpriteSpecWithSpeed(0, ResourceStrings.GetString(1092264441), SpriteRegistry.Entries[0].Texture, true, false, true, true, 1024, 772, false, new Vector2(0, 0), new Vector2(0, 0));
+			Sprites[0] = new SpriteSpecWithSpeed(0, ResourceStrings.GetString(1092264441), SpriteRegistry.Entries[0].Sheet, true, false, true, true, 1024, 772, false, new Vector2(0, 0), new Vector2(0, 0));
 			Sprites[1] = new SpriteSpecWithSpeed(-1, ResourceStrings.GetString(1092266009), null, false, false, true, true, 0, 0, false, new Vector2(0, 0), new Vector2(0, 0));
 			Sprites[2] = new SpriteSpecWithSpeed(-1, ResourceStrings.GetString(1092266009), null, false, false, true, true, 0, 0, false, new Vector2(0, 0), new Vector2(0, 0));
 			Sprites[3] = new SpriteSpecWithSpeed(-1, ResourceStrings.GetString(1092266009), null, false, false, true, true, 0, 0, false, new Vector2(0, 0), new Vector2(0, 0));
@@ -341,13 +341,13 @@ public sealed partial class GameplayScreen : Level
 							// Step length is PathOffset * Speed / 100, e.g. PathOffset 4 and Speed
 							// 50 move 2 units per frame. Sin is negated because screen Y grows
 							// downward.
-							go.X += (float)(Math.Cos(3.1415926535897931 / 180 * go.GetAngle()) * (go.PathOffset * (go.MovePath.Children[go.PathIndex].Z / 100)));
-							go.Y += (float)(-(Math.Sin(3.1415926535897931 / 180 * go.GetAngle()) * (go.PathOffset * (go.MovePath.Children[go.PathIndex].Z / 100))));
+							go.X += (float)(Math.Cos(3.1415926535897931 / 180 * go.GetAngle()) * (go.PathOffset * (go.MovePath.Children[go.PathIndex].Z / 100.0)));
+							go.Y += (float)(-(Math.Sin(3.1415926535897931 / 180 * go.GetAngle()) * (go.PathOffset * (go.MovePath.Children[go.PathIndex].Z / 100.0))));
 							float distance = GameUtilities.DistanceBetween(go.X + 16, go.Y + 16, go.MovePath.Children[go.PathIndex].X, go.MovePath.Children[go.PathIndex].Y);
 							// Once the object is within one step of the point it moves on to the
 							// next point; only the last point is snapped to exactly, which avoids
 							// overshoot at the path end.
-							if (distance <= go.PathOffset * (go.MovePath.Children[go.PathIndex].Z / 100))
+							if (distance <= go.PathOffset * (go.MovePath.Children[go.PathIndex].Z / 100.0))
 							{
 								if (go.PathIndex == go.MovePath.Children.Count - 1)
 								{
@@ -515,9 +515,10 @@ public sealed partial class GameplayScreen : Level
 		// Nothing is drawn until the first Update has set IsPaused.
 		if (IsPaused)
 		{
-			GameState.Window.CheckAssets.BreakThread();
+			GameState.Window.debugConsole.BeginDraw();
 			GameState.UpdateFps(gameTime);
-			GameState.Window.Window.Title = Title;
+			// MonoGame's SDL window cannot take an empty title, so a blank one is shown as a space.
+			GameState.Window.Window.Title = Title == string.Empty ? " " : Title;
 			if (IsDirty)
 			{
 				// Color's float constructor expects 0 to 1, so each CameraPosition component is
@@ -612,7 +613,7 @@ public sealed partial class GameplayScreen : Level
 						}
 						for (int j = 0; j < Decals.Count; j++)
 						{
-							Decals[j].Draw();
+							Decals[j].DrawSprite();
 						}
 						SpriteBatch.End();
 					}
@@ -636,7 +637,7 @@ public sealed partial class GameplayScreen : Level
 				}
 				for (int j = 0; j < Decals.Count; j++)
 				{
-					Decals[j].Draw();
+					Decals[j].DrawSprite();
 				}
 				SpriteBatch.End();
 			}
@@ -652,5 +653,12 @@ public sealed partial class GameplayScreen : Level
 	private sealed partial class TimerScope
 	{
 		public AnimationTrack Timer;
+		/// <summary>
+		/// The track waits while an object's Id equals the head of its Frames.
+		/// </summary>
+		public bool Matches(GameObject o)
+		{
+			return o.Id == Timer.Frames[0];
+		}
 	}
 }

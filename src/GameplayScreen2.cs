@@ -350,13 +350,13 @@ public sealed class GameplayScreen2 : Level
                   if (obj.PathOffset > 0.0 && obj.PathIndex != obj.MovePath.Children.Count)
                   {
                      obj.SetAngle((Single)GameUtilities.AngleBetween(obj.X + 16f, obj.Y + 16f, obj.MovePath.Children[obj.PathIndex].X, obj.MovePath.Children[obj.PathIndex].Y));
-                     obj.X = obj.X + (Single)(Math.Cos(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100)));
-                     obj.Y = obj.Y + (Single)(-(Math.Sin(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100))));
+                     obj.X = obj.X + (Single)(Math.Cos(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100.0)));
+                     obj.Y = obj.Y + (Single)(-(Math.Sin(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100.0))));
                      Single num = GameUtilities.DistanceBetween(obj.X + 16f, obj.Y + 16f, obj.MovePath.Children[obj.PathIndex].X, obj.MovePath.Children[obj.PathIndex].Y);
                      // Once within one step of the point, the object moves on to the next point.
                      // At the last point it snaps so its X+16, Y+16 sits exactly on the point.
                      // PathIndex then equals Count, which stops movement through the check above.
-                     if (num <= obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100)) 
+                     if (num <= obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100.0)) 
                      {
                         if (obj.PathIndex == obj.MovePath.Children.Count - 1)
                         {
@@ -429,7 +429,7 @@ public sealed class GameplayScreen2 : Level
             }
             foreach (SpriteSpecWithSpeed sprite in this.Sprites)
             {
-               sprite.Advance();
+               sprite.Update();
             }
             this.Tiles = this.TileList.ToArray();
             for (Int32 i = 0; i < this.Tiles.Length; i++)
@@ -475,7 +475,7 @@ public sealed class GameplayScreen2 : Level
                   selector.Elapsed = selector.Elapsed + 1;
                   if (selector.Loops >= selector.Speed + selector.Height && selector.Frames.Count > 0)
                   {
-                     if (selector.Frames[0] == selector.TotalLoops || !ListExtensions.Any(this.TileList, (GameObject t) => t.Id == selector.TotalLoops.Id))
+                     if (selector.Frames[0] == selector.TotalLoops || !ListExtensions.Any(this.TileList, (GameObject t) => t.Id == selector.Frames[0]))
                      {
                         selector.Frames.RemoveAt(0);
                         selector.Loops = 0;
@@ -526,9 +526,10 @@ public sealed class GameplayScreen2 : Level
       // Nothing is drawn until the first Update has run the one-time setup.
       if (this.IsPaused)
       {
-         GameState.Window.Bloom.BeginDraw();
+         GameState.Window.debugConsole.BeginDraw();
          GameState.UpdateFps(gameTime);
-         GameState.Window.Window.Title = this.Title;
+         // MonoGame's SDL window cannot take an empty title, so a blank one is shown as a space.
+         GameState.Window.Window.Title = this.Title == string.Empty ? " " : this.Title;
          if (this.IsDirty)
          {
             // CameraPosition holds 0–255 channel values. For example, (255, 128, 0) clears to
@@ -628,7 +629,7 @@ public sealed class GameplayScreen2 : Level
 
                   for (Int32 l = 0; l < this.Decals.Count; l++)
                   {
-                     this.Decals[l].Render();
+                     this.Decals[l].DrawSprite();
                   }
                   this.SpriteBatch.End();
                }
@@ -653,7 +654,7 @@ public sealed class GameplayScreen2 : Level
              }
              for (Int32 k = 0; k < this.Decals.Count; k++)
              {
-                 this.Decals[k].Render();
+                 this.Decals[k].DrawSprite();
              }
              this.SpriteBatch.End();
          }

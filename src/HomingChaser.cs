@@ -62,10 +62,10 @@ public sealed class HomingChaser : GameObject
         {
             // A shot counts only when tracking is on, the game is running and FlagRho is set.
             // ApplyThree runs before the increment.
-            if (GameState.currentScene.gameControllers[0].trackShots && GameState.currentScene.gameControllers[0].state == GameState.currentScene.gameControllers[0].stateRunning && GameSettings.FlagRho)
+            if (GameState.currentScene.Pickups[0].isTicking && GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateRunning && GameSettings.FlagRho)
             {
                 LayerThreeReset.ApplyThree();
-                GameState.currentScene.gameControllers[0].shotCount++;
+                GameState.currentScene.Pickups[0].secondaryCount++;
             }
         }
         if (caller == -1 || caller == 1)
@@ -78,7 +78,7 @@ public sealed class HomingChaser : GameObject
                 float moveX = 0f;
                 float moveY = 0f;
                 // Sensitivity is a percentage, so 100 gives 1.0 and 50 gives 0.5.
-                float sensitivity = GameUtilities.ToSingle(GameState.currentScene.gameControllers[0].sensitivity) / GameUtilities.ToSingle(100);
+                float sensitivity = GameUtilities.ToSingle(GameState.currentScene.Projectiles[0].ChaseFactor) / GameUtilities.ToSingle(100);
                 if (GameSettings.SelectedIndex == 0)
                 {
                     // With index 0 the move is the mouse delta minus ElapsedSeconds and

@@ -4,82 +4,82 @@ using SpriteSheetRuntime;
 public static class InputSettingsTracker
 {
     /// <summary>
-    /// Compares each InputOption value with its SavedInputOption partner of the same number, from 1
+    /// Compares each ActiveSetting value with its TimeAttack partner in the same position, from 1
     /// to 18. Returns true at the first pair that differs, and false only when all eighteen match.
     /// The order does not affect the result. A new input option needs its own pair added here, or a
     /// change to it will not be reported.
     /// </summary>
     public static bool HasInputChanged()
     {
-        if (GameSettings.InputOption1 != GameSettings.SavedInputOption1)
+        if (GameSettings.ActiveSetting1 != GameSettings.TimeAttackTarget)
         {
             return true;
         }
-        if (GameSettings.InputOption2 != GameSettings.SavedInputOption2)
+        if (GameSettings.ActiveSetting2 != GameSettings.TimeAttackScaleEnabled)
         {
             return true;
         }
-        if (GameSettings.InputOption3 != GameSettings.SavedInputOption3)
+        if (GameSettings.ActiveSetting3 != GameSettings.TimeAttackScaleStart)
         {
             return true;
         }
-        if (GameSettings.InputOption4 != GameSettings.SavedInputOption4)
+        if (GameSettings.ActiveSetting4 != GameSettings.TimeAttackScaleEnd)
         {
             return true;
         }
-        if (GameSettings.InputOption5 != GameSettings.SavedInputOption5)
+        if (GameSettings.ActiveSetting5 != GameSettings.TimeAttackRotationEnabled)
         {
             return true;
         }
-        if (GameSettings.InputOption6 != GameSettings.SavedInputOption6)
+        if (GameSettings.ActiveSetting6 != GameSettings.TimeAttackRotationStart)
         {
             return true;
         }
-        if (GameSettings.InputOption7 != GameSettings.SavedInputOption7)
+        if (GameSettings.ActiveSetting7 != GameSettings.TimeAttackRotationEnd)
         {
             return true;
         }
-        if (GameSettings.InputOption8 != GameSettings.SavedInputOption8)
+        if (GameSettings.ActiveSetting8 != GameSettings.TimeAttackAlphaEnabled)
         {
             return true;
         }
-        if (GameSettings.InputOption9 != GameSettings.SavedInputOption9)
+        if (GameSettings.ActiveSetting9 != GameSettings.TimeAttackAlphaStart)
         {
             return true;
         }
-        if (GameSettings.InputOption10 != GameSettings.SavedInputOption10)
+        if (GameSettings.ActiveSetting10 != GameSettings.TimeAttackAlphaEnd)
         {
             return true;
         }
-        if (GameSettings.InputOption11 != GameSettings.SavedInputOption11)
+        if (GameSettings.ActiveSetting11 != GameSettings.TimeAttackSpeedEnabled)
         {
             return true;
         }
-        if (GameSettings.InputOption12 != GameSettings.SavedInputOption12)
+        if (GameSettings.ActiveSetting12 != GameSettings.TimeAttackSpeedStart)
         {
             return true;
         }
-        if (GameSettings.InputOption13 != GameSettings.SavedInputOption13)
+        if (GameSettings.ActiveSetting13 != GameSettings.TimeAttackSpeedEnd)
         {
             return true;
         }
-        if (GameSettings.InputOption14 != GameSettings.SavedInputOption14)
+        if (GameSettings.ActiveSetting14 != GameSettings.TimeAttackMoveEnabled)
         {
             return true;
         }
-        if (GameSettings.InputOption15 != GameSettings.SavedInputOption15)
+        if (GameSettings.ActiveSetting15 != GameSettings.TimeAttackMoveThreshold)
         {
             return true;
         }
-        if (GameSettings.InputOption16 != GameSettings.SavedInputOption16)
+        if (GameSettings.ActiveSetting16 != GameSettings.TimeAttackTimeEnabled)
         {
             return true;
         }
-        if (GameSettings.InputOption17 != GameSettings.SavedInputOption17)
+        if (GameSettings.ActiveSetting17 != GameSettings.TimeAttackTimeStart)
         {
             return true;
         }
-        if (GameSettings.InputOption18 != GameSettings.SavedInputOption18)
+        if (GameSettings.ActiveSetting18 != GameSettings.TimeAttackTimeEnd)
         {
             return true;
         }

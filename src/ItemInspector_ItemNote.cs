@@ -1,7 +1,7 @@
 using Microsoft.Xna.Framework;
 
 /// <summary>
-/// Lowers the menu's SliderValue by one for each update while the pad button is held, and never
+/// Lowers the menu's SelectedLevel by one for each update while the pad button is held, and never
 /// goes below GameSettings.SliderMinimum.
 /// </summary>
 public sealed class StatSliderFour : MenuButton2
@@ -76,7 +76,7 @@ public sealed class StatSliderFour : MenuButton2
 
             // The same Animated rule is applied here and in OnCollide, so the button shows
             // correctly before its first collision pass.
-            Animated = (GameState.currentScene.Menus[0].CurrentPage == GameState.currentScene.Menus[0].OptionsPage && (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092265581) || GameSettings.FlagIota == false));
+            Animated = (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateMenu && (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092265581) || GameSettings.TimeAttackTimeEnabled == false));
 
         }
     }
@@ -112,13 +112,13 @@ public sealed class StatSliderFour : MenuButton2
             // until it hits the minimum.
             if (GameUtilities.IsPadButtonDown(1) && !MouseHelper.GetMouseVisible() && IsTouched && IsPressed)
             {
-                GameState.currentScene.Menus[0].SliderValue--;
+                GameState.currentScene.Pickups[0].SelectedLevel--;
 
                 // The value is clamped, not wrapped, so a value already at the minimum stays
                 // there.
-                if (GameState.currentScene.Menus[0].SliderValue < GameSettings.SliderMinimum)
+                if (GameState.currentScene.Pickups[0].SelectedLevel < GameSettings.SliderMinimum)
                 {
-                    GameState.currentScene.Menus[0].SliderValue = GameSettings.SliderMinimum;
+                    GameState.currentScene.Pickups[0].SelectedLevel = GameSettings.SliderMinimum;
                 }
 
             }
@@ -131,7 +131,7 @@ public sealed class StatSliderFour : MenuButton2
         if (NewID == -1 || NewID == 0)
         {
             base.OnCollide(0, true);
-            Animated = (GameState.currentScene.Menus[0].CurrentPage == GameState.currentScene.Menus[0].OptionsPage && (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092265581) || GameSettings.FlagIota == false));
+            Animated = (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateMenu && (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092265581) || GameSettings.TimeAttackTimeEnabled == false));
         }
     }
 }
@@ -231,11 +231,11 @@ public sealed class StatSliderFive : MenuButton2
             {
                 if (IsPressed)
                 {
-                    GameState.currentScene.Menus[0].ThirdLetter--;
+                    GameState.currentScene.Pickups[0].ThirdLetter--;
                     // For example, 65 steps to 90 instead of 64.
-                    if (GameState.currentScene.Menus[0].ThirdLetter < 65)
+                    if (GameState.currentScene.Pickups[0].ThirdLetter < 65)
                     {
-                        GameState.currentScene.Menus[0].ThirdLetter = 90;
+                        GameState.currentScene.Pickups[0].ThirdLetter = 90;
                     }
                 }
                 base.OnEnter(7, true);
@@ -259,13 +259,13 @@ public sealed class StatSliderFive : MenuButton2
         {
             base.OnCollide(0, true);
 
-            Animated = (GameState.currentScene.Menus[0].CurrentPage == GameState.currentScene.Menus[0].NameEntryPage && GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092265594));
+            Animated = (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateEditCode && GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092265594));
         }
     }
 }
 
 /// <summary>
-/// Raises the menu's SliderValue by one for each update while the pad button is held, and never
+/// Raises the menu's SelectedLevel by one for each update while the pad button is held, and never
 /// goes above GameSettings.SliderMaximum.
 /// </summary>
 public sealed class StatSliderSix : MenuButton2
@@ -340,7 +340,7 @@ public sealed class StatSliderSix : MenuButton2
 
             base.OnStart(0, true);
 
-            Animated = (GameState.currentScene.Menus[0].CurrentPage == GameState.currentScene.Menus[0].OptionsPage && (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092265581) || GameSettings.FlagIota == false));
+            Animated = (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateMenu && (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092265581) || GameSettings.TimeAttackTimeEnabled == false));
 
         }
     }
@@ -373,13 +373,13 @@ public sealed class StatSliderSix : MenuButton2
             // While held, this adds one per update until the value reaches the maximum.
             if (GameUtilities.IsPadButtonDown(1) && !MouseHelper.GetMouseVisible() && IsTouched && IsPressed)
             {
-                GameState.currentScene.Menus[0].SliderValue++;
+                GameState.currentScene.Pickups[0].SelectedLevel++;
 
                 // The value is clamped, not wrapped, so a value already at the maximum stays
                 // there.
-                if (GameState.currentScene.Menus[0].SliderValue > GameSettings.SliderMaximum)
+                if (GameState.currentScene.Pickups[0].SelectedLevel > GameSettings.SliderMaximum)
                 {
-                    GameState.currentScene.Menus[0].SliderValue = GameSettings.SliderMaximum;
+                    GameState.currentScene.Pickups[0].SelectedLevel = GameSettings.SliderMaximum;
                 }
 
             }
@@ -392,7 +392,7 @@ public sealed class StatSliderSix : MenuButton2
         if (NewID == -1 || NewID == 0)
         {
             base.OnCollide(0, true);
-            Animated = (GameState.currentScene.Menus[0].CurrentPage == GameState.currentScene.Menus[0].OptionsPage && (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092265581) || GameSettings.FlagIota == false));
+            Animated = (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateMenu && (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092265581) || GameSettings.TimeAttackTimeEnabled == false));
         }
     }
 }

@@ -65,7 +65,7 @@ public sealed class LeadGuardUnit : MenuButton2
         {
             IsStatic = true;
             // This positions the first registered LeadGuardUnit, which is not necessarily this
-            // instance. For example, ScreenWidth 800 and sprite column 200 give X = 400 - 100 =
+            // instance. For example, Width 800 and sprite column 200 give X = 400 - 100 =
             // 300.
             GameState.currentScene.Markers[0].X = (GameState.currentScene.Width / 2) - (GameState.currentScene.Markers[0].GetSpriteColumn() / 2);
             GameState.currentScene.Markers[0].Y = 340f;
@@ -119,9 +119,9 @@ public sealed class LeadGuardUnit : MenuButton2
         if (eventId == -1 || eventId == 0)
         {
             base.OnCollide(0, true);
-            // Animated only on the last round of the first session, with at least one result and
+            // Animated only in the list mode of the first score history, with at least one result and
             // the game not paused.
-            if (GameState.currentScene.Sessions[0].CurrentRound == GameState.currentScene.Sessions[0].LastRound && GameState.currentScene.Sessions[0].Results.Count > 0 && GameSettings.IsPaused == false)
+            if (GameState.currentScene.Platforms[0].currentMode == GameState.currentScene.Platforms[0].ModeList && GameState.currentScene.Platforms[0].Entries.Count > 0 && GameSettings.IsPaused == false)
             {
                 Animated = true;
             }

@@ -114,7 +114,7 @@ public class Level : Screen
         // "Content" matches the game's root directory.
         if (Content == null)
             Content = new ContentManager(ScreenManager().Game.Services, "Content");
-        SpriteBatch = ScreenManager().SpriteBatch();
+        SpriteBatch = ScreenManager().GetSpriteBatch();
     }
 
     /// <summary>

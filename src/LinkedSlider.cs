@@ -1,7 +1,12 @@
 using Microsoft.Xna.Framework;
 
+/// <summary>
+/// Slider that a ValueReadout makes at its own position; Link is the readout that owns it.
+/// </summary>
 public sealed class LinkedSlider : GameObject
 {
+    public ValueReadout Link;
+
     public LinkedSlider(Vector2 position)
         : base(position)
     {
@@ -10,5 +15,34 @@ public sealed class LinkedSlider : GameObject
     public LinkedSlider(Vector2 position, int kind)
         : base(position, kind)
     {
+    }
+
+    public override void OnCreated()
+    {
+        Category = 13;
+        Priority = 0;
+        SetFrame(-1);
+        SetFrameOverride(-1);
+        Visible = false;
+        FrameStep = 1f;
+        X = Position.X;
+        Y = Position.Y;
+        Radius = X;
+        Weight = Y;
+        Deceleration = X;
+        TurnRate = Y;
+        Solid = false;
+        Animated = true;
+        for (int i = 0; i < 12; i++)
+        {
+            Slots[i] = 0;
+        }
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Checkpoints.Add(this);
+        if (GameState.currentScene.IsLoaded)
+        {
+            OnStart(-1, false);
+            IsMoving = true;
+        }
     }
 }

@@ -3,7 +3,7 @@ using SpriteSheetRuntime;
 using System.Text;
 
 /// <summary>
-/// Main menu button. It is registered in menuButtons and in the shared buttons list.
+/// Main menu button. It is registered in Buttons and in the shared Cannons list.
 /// </summary>
 public sealed class MenuButton : MenuButton2
 {
@@ -73,7 +73,7 @@ public sealed class MenuButton : MenuButton2
         }
         if (caller == -1 || caller == 7)
         {
-            if (GameUtilities.IsPadButtonReleased(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
+            if (GameUtilities.IsPadButtonReleased(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
             {
                 // CopySecondary runs only if IsPressed is still set when the release arrives.
                 if (IsPressed)
@@ -92,7 +92,7 @@ public sealed class MenuButton : MenuButton2
         }
         if (caller == -1 || caller == 4)
         {
-            if (GameUtilities.IsPadButtonPressed(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
+            if (GameUtilities.IsPadButtonPressed(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
             {
                 base.OnEnter(4, true);
             }

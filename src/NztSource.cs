@@ -371,7 +371,7 @@ public class MenuButton2 : GameObject
             Slots[i] = 0;
         }
 
-        // The button is added to both Objects and Buttons, so removing it means removing it from
+        // The button is added to both TileList and Cannons, so removing it means removing it from
         // both lists.
         GameState.currentScene.TileList.Add(this);
         GameState.currentScene.Cannons.Add(this);
@@ -410,7 +410,7 @@ public class MenuButton2 : GameObject
         {
             // A mouse press counts only with the mouse visible, the button enabled and the
             // subtitle check passing. Each accepted press clears GameSettings.FlagPi.
-            if (GameUtilities.IsPadButtonPressed(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible() && Animated && GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092265594))
+            if (GameUtilities.IsPadButtonPressed(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible() && Animated && GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092265594))
             {
                 IsPressed = true;
                 GameSettings.FlagPi = false;
@@ -419,7 +419,7 @@ public class MenuButton2 : GameObject
 
         if (eventId == -1 || eventId == 7)
         {
-            if (GameUtilities.IsPadButtonReleased(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
+            if (GameUtilities.IsPadButtonReleased(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
             {
                 IsPressed = false;
             }
@@ -470,11 +470,11 @@ public class MenuButton2 : GameObject
                 float bottom = Y + GetSpriteRow();
 
                 // While the mouse is hidden, hover follows the first scene cursor, so the scene
-                // must then have at least one entry in Cursors.
+                // must then have at least one entry in Projectiles.
                 if (!MouseHelper.GetMouseVisible())
                 {
-                    MouseX = GameState.currentScene.Cursors[0].X;
-                    MouseY = GameState.currentScene.Cursors[0].Y;
+                    MouseX = GameState.currentScene.Projectiles[0].X;
+                    MouseY = GameState.currentScene.Projectiles[0].Y;
                 }
                 else
                 {
@@ -538,10 +538,10 @@ public class MenuButton2 : GameObject
             {
                 // Each cursor in turn becomes this button's Parent and takes this button as its
                 // own Parent. After the loop, Parent is the last cursor.
-                for (int i = 0; i < GameState.currentScene.Cursors.Count; i++)
+                for (int i = 0; i < GameState.currentScene.Projectiles.Count; i++)
                 {
-                    Parent = GameState.currentScene.Cursors[i];
-                    GameState.currentScene.Cursors[i].Parent = this;
+                    Parent = GameState.currentScene.Projectiles[i];
+                    GameState.currentScene.Projectiles[i].Parent = this;
 
                     if (Collision.Intersects(this, Parent))
                     {
@@ -675,7 +675,7 @@ public sealed class SpriteDrawer
 }
 
 /// <summary>
-/// An option button that advances profile 0's FirstKey by one letter on each completed click.
+/// An option button that advances Pickups[0]'s FirstLetter by one letter on each completed click.
 /// </summary>
 public sealed class FirstOptionButton : MenuButton2
 {
@@ -758,19 +758,19 @@ public sealed class FirstOptionButton : MenuButton2
 
         if (eventId == -1 || eventId == 7)
         {
-            if (GameUtilities.IsPadButtonReleased(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
+            if (GameUtilities.IsPadButtonReleased(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
             {
                 // This check must run before the base call below, because base.OnEnter(7) clears
                 // IsPressed and the increment would then never happen.
                 if (IsPressed)
                 {
-                    GameState.currentScene.Profiles[0].FirstKey++;
+                    GameState.currentScene.Pickups[0].FirstLetter++;
 
                     // In ASCII, 65 is 'A' and 90 is 'Z', so the key cycles through the capital
                     // letters. For example, 90 becomes 91 on increment and wraps to 65.
-                    if (GameState.currentScene.Profiles[0].FirstKey > 90)
+                    if (GameState.currentScene.Pickups[0].FirstLetter > 90)
                     {
-                        GameState.currentScene.Profiles[0].FirstKey = 65;
+                        GameState.currentScene.Pickups[0].FirstLetter = 65;
                     }
                 }
 
@@ -782,7 +782,7 @@ public sealed class FirstOptionButton : MenuButton2
         {
             // The base handler repeats the pointer test and adds the enabled, mouse-visible and
             // subtitle checks.
-            if (GameUtilities.IsPadButtonPressed(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
+            if (GameUtilities.IsPadButtonPressed(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
             {
                 base.OnEnter(4, true);
             }
@@ -796,15 +796,15 @@ public sealed class FirstOptionButton : MenuButton2
             base.OnCollide(0, true);
             // This replaces the Animated value that base.OnCollide just set, so RequiredMode and
             // AlwaysEnabled have no lasting effect on these buttons. They stay enabled only while
-            // profile 0's Mode equals its EditMode and the subtitle check holds. The base hover
+            // Pickups[0]'s CurrentState equals its StateEditCode and the subtitle check holds. The base hover
             // and frame update has already run with the earlier value.
-            Animated = GameState.currentScene.Profiles[0].Mode == GameState.currentScene.Profiles[0].EditMode && GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092265594);
+            Animated = GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateEditCode && GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092265594);
         }
     }
 }
 
 /// <summary>
-/// Same as FirstOptionButton, but it cycles profile 0's SecondKey and sits 75 further right.
+/// Same as FirstOptionButton, but it cycles Pickups[0]'s SecondLetter and sits 75 further right.
 /// </summary>
 public sealed class SecondOptionButton : MenuButton2
 {
@@ -874,16 +874,16 @@ public sealed class SecondOptionButton : MenuButton2
 
         if (eventId == -1 || eventId == 7)
         {
-            if (GameUtilities.IsPadButtonReleased(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
+            if (GameUtilities.IsPadButtonReleased(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
             {
                 if (IsPressed)
                 {
-                    // Wraps from 'Z' back to 'A' below, in the same way as FirstKey.
-                    GameState.currentScene.Profiles[0].SecondKey++;
+                    // Wraps from 'Z' back to 'A' below, in the same way as FirstLetter.
+                    GameState.currentScene.Pickups[0].SecondLetter++;
 
-                    if (GameState.currentScene.Profiles[0].SecondKey > 90)
+                    if (GameState.currentScene.Pickups[0].SecondLetter > 90)
                     {
-                        GameState.currentScene.Profiles[0].SecondKey = 65;
+                        GameState.currentScene.Pickups[0].SecondLetter = 65;
                     }
                 }
 
@@ -893,7 +893,7 @@ public sealed class SecondOptionButton : MenuButton2
 
         if (eventId == -1 || eventId == 4)
         {
-            if (GameUtilities.IsPadButtonPressed(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
+            if (GameUtilities.IsPadButtonPressed(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
             {
                 base.OnEnter(4, true);
             }
@@ -905,7 +905,7 @@ public sealed class SecondOptionButton : MenuButton2
         if (eventId == -1 || eventId == 0)
         {
             base.OnCollide(0, true);
-            Animated = GameState.currentScene.Profiles[0].Mode == GameState.currentScene.Profiles[0].EditMode && GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092265594);
+            Animated = GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateEditCode && GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092265594);
         }
     }
 }

@@ -1,5 +1,8 @@
 using Microsoft.Xna.Framework;
 
+/// <summary>
+/// Plain scene object of category 35; it is added to TileList and Beacons but not to Cannons.
+/// </summary>
 public sealed class PanelControl : GameObject
 {
     public PanelControl(Vector2 position)
@@ -10,5 +13,34 @@ public sealed class PanelControl : GameObject
     public PanelControl(Vector2 position, int kind)
         : base(position, kind)
     {
+    }
+
+    public override void OnCreated()
+    {
+        Category = 35;
+        Priority = 0;
+        SetFrame(-1);
+        SetFrameOverride(-1);
+        Visible = false;
+        FrameStep = 1f;
+        X = Position.X;
+        Y = Position.Y;
+        Radius = X;
+        Weight = Y;
+        Deceleration = X;
+        TurnRate = Y;
+        Solid = false;
+        Animated = true;
+        for (int i = 0; i < 12; i++)
+        {
+            Slots[i] = 0;
+        }
+        GameState.currentScene.TileList.Add(this);
+        GameState.currentScene.Beacons.Add(this);
+        if (GameState.currentScene.IsLoaded)
+        {
+            OnStart(-1, false);
+            IsMoving = true;
+        }
     }
 }

@@ -6,8 +6,8 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
 /// <summary>
-/// Plain scene object rather than a menu button. It is added to Objects and PendingSlots but never
-/// to MenuButtons, and SetFrame gets -1.
+/// Plain scene object rather than a menu button. It is added to TileList and Portals but never
+/// to Cannons, and SetFrame gets -1.
 /// </summary>
 public sealed class PendingSlot : GameObject
 {

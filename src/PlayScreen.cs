@@ -263,7 +263,7 @@ public sealed class PlayScreen : Level
     if (this.IsActive() == true) {
       if (KeyboardPoller.F4KeyPressed == true) {
         // The primitive batch is rebuilt against the graphics device after the full-screen toggle.
-        GameState.Window.lj.ToggleFullScreen();
+        GameState.Window.Graphics.ToggleFullScreen();
         this.primitiveBatch = new PrimitiveBatch(this.ScreenManager().GraphicsDevice);
       }
 
@@ -363,14 +363,14 @@ public sealed class PlayScreen : Level
               
               // The angle is in degrees, and 0.0174532925 is pi/180. Y uses -sin because screen Y
               // grows downward, so 90 degrees moves up.
-              item.X = ((System.Single) ((item.X + (((System.Double) (System.Math.Cos(0.017453292519943295 * ((System.Double) (item.GetAngle()))))) * ((System.Double) ((item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100)))))))); 
-              item.Y = ((System.Single) ((item.Y + (-((System.Double) (System.Math.Sin(0.017453292519943295 * ((System.Double) (item.GetAngle()))))) * ((System.Double) ((item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100))))))));
+              item.X = ((System.Single) ((item.X + (((System.Double) (System.Math.Cos(0.017453292519943295 * ((System.Double) (item.GetAngle()))))) * ((System.Double) ((item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100.0)))))))); 
+              item.Y = ((System.Single) ((item.Y + (-((System.Double) (System.Math.Sin(0.017453292519943295 * ((System.Double) (item.GetAngle()))))) * ((System.Double) ((item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100.0))))))));
                                                         
               System.Single distance = GameUtilities.DistanceBetween(((System.Object) ((item.X + 16))), ((System.Object) ((item.Y + 16))), ((System.Object) (item.MovePath.Children[item.PathIndex].X)), ((System.Object) (item.MovePath.Children[item.PathIndex].Y)));
 
               // A waypoint counts as reached when the remaining distance is no more than one step.
               // Only the last waypoint snaps the position. Intermediate ones keep any overshoot.
-              if (((System.Double) (distance)) <= ((System.Double) ((item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100))))) {
+              if (((System.Double) (distance)) <= ((System.Double) ((item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100.0))))) {
                 if (item.PathIndex == (item.MovePath.Children.Count - 1)) {
                   // The object's centre is snapped onto the final waypoint by setting its top-left
                   // 16 pixels back on each axis.
@@ -430,7 +430,7 @@ public sealed class PlayScreen : Level
         }
 
         foreach (SpriteSpecWithSpeed sprite in this.Sprites) {
-          sprite.__n84ba19e1ada07b911e5198e6();
+          sprite.Update();
         }
 
         this.Tiles = this.TileList.ToArray();
@@ -476,10 +476,10 @@ public sealed class PlayScreen : Level
           if ((track.Loops >= (track.Speed + track.Height)) && (track.Frames.Count > 0)) {
             System.Boolean isBlocked = false;
             // The head entry is never blocked while it equals TotalLoops. Otherwise it waits as
-            // long as any object's bbq equals it.
+            // long as any object's Id equals it.
             if (track.Frames[0] != track.TotalLoops) {
               isBlocked = ListExtensions.Any(this.TileList, delegate(GameObject tile) {
-                return ((System.Boolean) (tile.bbq == track.Frames[0]));
+                return ((System.Boolean) (tile.Id == track.Frames[0]));
               });
             }
             if (isBlocked == false) {
@@ -526,11 +526,12 @@ public sealed class PlayScreen : Level
   {
     // Nothing is drawn until the first Update has sent the start-up events.
     if (this.IsPaused == true) {
-      GameState.Window.ll.bhn();
+      GameState.Window.debugConsole.BeginDraw();
 
       GameState.UpdateFps(gameTime);
 
-      GameState.Window.Window.Title = this.Title;
+      // MonoGame's SDL window cannot take an empty title, so a blank one is shown as a space.
+      GameState.Window.Window.Title = this.Title == string.Empty ? " " : this.Title;
       
       // The clear colour comes from CameraPosition read as 0-255 channels. For example, (255, 128,
       // 0) gives (1, about 0.5, 0), and the zero vector gives black.
@@ -602,7 +603,7 @@ public sealed class PlayScreen : Level
             {
               for (System.Int32 spriteIndex = 0; spriteIndex < 8; spriteIndex++) {
                 if (this.Sprites[spriteIndex] != null) {
-                  this.Sprites[spriteIndex].__n48f966ace859706502a6b117();
+                  this.Sprites[spriteIndex].Draw();
                 }
               }
               
@@ -612,7 +613,7 @@ public sealed class PlayScreen : Level
               }
               
               for (System.Int32 decalIndex = 0; decalIndex < this.Decals.Count; decalIndex++) {
-                this.Decals[decalIndex].__n1d7ece150eee5ee13af702ce();
+                this.Decals[decalIndex].DrawSprite();
               }
             }
           
@@ -626,7 +627,7 @@ public sealed class PlayScreen : Level
         {
           for (System.Int32 spriteIndex = 0; spriteIndex < 8; spriteIndex++) {
             if (this.Sprites[spriteIndex] != null) {
-              this.Sprites[spriteIndex].__n48f966ace859706502a6b117();
+              this.Sprites[spriteIndex].Draw();
             }
           }
 
@@ -636,7 +637,7 @@ public sealed class PlayScreen : Level
           }
           
           for (System.Int32 decalIndex = 0; decalIndex < this.Decals.Count; decalIndex = (decalIndex + 1)) {
-            this.Decals[decalIndex].__n1d7ece150eee5ee13af702ce();
+            this.Decals[decalIndex].DrawSprite();
           }
         }
       
@@ -645,7 +646,7 @@ public sealed class PlayScreen : Level
       
       // This runs only while a transition is in progress.
       if (this.TransitionPosition() > 0) {
-        this.ScreenManager().aqn(255 - this.Alpha());
+        this.ScreenManager().FadeBackBufferToBlack(255 - this.Alpha());
       }
     }
   }

@@ -105,12 +105,12 @@ public sealed class StatSliderOne : MenuButton2
                 // with the mouse visible, so one click steps it once.
                 if (IsPressed)
                 {
-                    GameState.currentScene.Menus[0].ThirdLetter++;
+                    GameState.currentScene.Pickups[0].ThirdLetter++;
                     // This keeps the value within 65..90. For example, 90 steps to 65 instead of
                     // 91.
-                    if (GameState.currentScene.Menus[0].ThirdLetter > 90)
+                    if (GameState.currentScene.Pickups[0].ThirdLetter > 90)
                     {
-                        GameState.currentScene.Menus[0].ThirdLetter = 65;
+                        GameState.currentScene.Pickups[0].ThirdLetter = 65;
                     }
                 }
 
@@ -138,7 +138,7 @@ public sealed class StatSliderOne : MenuButton2
 
             // Animated is recomputed on every collision pass. It is true only on the name entry
             // page when the subtitle matches the resource string.
-            Animated = (GameState.currentScene.Menus[0].CurrentPage == GameState.currentScene.Menus[0].NameEntryPage && GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092265594));
+            Animated = (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateEditCode && GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092265594));
 
         }
     }
@@ -239,11 +239,11 @@ public sealed class StatSliderTwo : MenuButton2
             {
                 if (IsPressed)
                 {
-                    GameState.currentScene.Menus[0].FirstLetter--;
+                    GameState.currentScene.Pickups[0].FirstLetter--;
                     // For example, 65 steps to 90 instead of 64.
-                    if (GameState.currentScene.Menus[0].FirstLetter < 65)
+                    if (GameState.currentScene.Pickups[0].FirstLetter < 65)
                     {
-                        GameState.currentScene.Menus[0].FirstLetter = 90;
+                        GameState.currentScene.Pickups[0].FirstLetter = 90;
                     }
                 }
                 base.OnEnter(7, true);
@@ -267,7 +267,7 @@ public sealed class StatSliderTwo : MenuButton2
         {
             base.OnCollide(0, true);
 
-            Animated = (GameState.currentScene.Menus[0].CurrentPage == GameState.currentScene.Menus[0].NameEntryPage && GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092265594));
+            Animated = (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateEditCode && GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092265594));
         }
     }
 }
@@ -371,10 +371,10 @@ public sealed class StatSliderThree : MenuButton2
             {
                 if (IsPressed)
                 {
-                    GameState.currentScene.Menus[0].SecondLetter--;
-                    if (GameState.currentScene.Menus[0].SecondLetter < 65)
+                    GameState.currentScene.Pickups[0].SecondLetter--;
+                    if (GameState.currentScene.Pickups[0].SecondLetter < 65)
                     {
-                        GameState.currentScene.Menus[0].SecondLetter = 90;
+                        GameState.currentScene.Pickups[0].SecondLetter = 90;
                     }
                 }
                 base.OnEnter(7, true);
@@ -398,7 +398,7 @@ public sealed class StatSliderThree : MenuButton2
         {
             base.OnCollide(0, true);
 
-            Animated = (GameState.currentScene.Menus[0].CurrentPage == GameState.currentScene.Menus[0].NameEntryPage && GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092265594));
+            Animated = (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateEditCode && GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092265594));
         }
     }
 }

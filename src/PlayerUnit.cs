@@ -72,7 +72,7 @@ public sealed class PlayerUnit : MenuButton2
       }
       if (m == -1 || m == 7)
       {
-         if (GameUtilities.IsPadButtonReleased(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
+         if (GameUtilities.IsPadButtonReleased(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
          {
             // A release over the button while it is pressed selects it and switches to scene index
             // 2.
@@ -94,7 +94,7 @@ public sealed class PlayerUnit : MenuButton2
       }
       if (m == -1 || m == 4)
       {
-         if (GameUtilities.IsPadButtonPressed(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
+         if (GameUtilities.IsPadButtonPressed(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
          {
             base.OnEnter(4, true);
          }

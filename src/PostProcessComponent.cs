@@ -90,4 +90,91 @@ public sealed partial class PostProcessComponent : DrawableGameComponent
         Viewport viewport = GraphicsDevice.Viewport;
         DrawFullscreenQuad(renderTarget1, viewport.Width, viewport.Height, combineEffect, PassKind.Final);
     }
+    public PostProcessSettings GetSettings()
+    {
+        return settings;
+    }
+    public void SetSettings(PostProcessSettings value)
+    {
+        settings = value;
+    }
+    public PassKind GetPassKind()
+    {
+        return showBuffer;
+    }
+    public void SetPassKind(PassKind value)
+    {
+        showBuffer = value;
+    }
+    /// <summary>
+    /// Called first in each room's Draw. While this component is shown, the room draws into the
+    /// scene target, which Draw then reads; otherwise it draws straight to the back buffer.
+    /// </summary>
+    public void BeginDraw()
+    {
+        if (Visible)
+        {
+            GraphicsDevice.SetRenderTarget(sceneRenderTarget);
+        }
+    }
+    private void DrawFullscreenQuad(Texture2D texture, RenderTarget2D renderTarget, Effect effect, PassKind pass)
+    {
+        GraphicsDevice.SetRenderTarget(renderTarget);
+        DrawFullscreenQuad(texture, renderTarget.Width, renderTarget.Height, effect, pass);
+    }
+    /// <summary>
+    /// Passes after the one chosen by SetPassKind are drawn without their effect, so the chosen
+    /// pass's result reaches the screen unchanged.
+    /// </summary>
+    private void DrawFullscreenQuad(Texture2D texture, int width, int height, Effect effect, PassKind pass)
+    {
+        if (showBuffer < pass)
+        {
+            effect = null;
+        }
+        spriteBatch.Begin(SpriteSortMode.Immediate, BlendState.Opaque, null, null, null, effect);
+        spriteBatch.Draw(texture, new Rectangle(0, 0, width, height), Color.White);
+        spriteBatch.End();
+    }
+    /// <summary>
+    /// Fills the blur effect's sample arrays: the float array takes Gaussian weights over the
+    /// settings' Blur amount, summing to 1, and the Vector2 array the offsets, (dx, dy) per step.
+    /// Sample 0 is the centre; the rest come in pairs, one on each side.
+    /// </summary>
+    private void SetBlurEffectParameters(float dx, float dy)
+    {
+        EffectParameter weightsParameter = null;
+        EffectParameter offsetsParameter = null;
+        foreach (EffectParameter parameter in blurEffect.Parameters)
+        {
+            if (parameter.Elements.Count > 0 && parameter.ParameterClass == EffectParameterClass.Scalar)
+            {
+                weightsParameter = parameter;
+            }
+            else if (parameter.Elements.Count > 0 && parameter.ParameterClass == EffectParameterClass.Vector)
+            {
+                offsetsParameter = parameter;
+            }
+        }
+        int sampleCount = weightsParameter.Elements.Count;
+        float[] sampleWeights = new float[sampleCount];
+        Vector2[] sampleOffsets = new Vector2[sampleCount];
+        float theta = GetSettings().Blur;
+        float totalWeights = 0f;
+        int i;
+        for (i = 0; i < sampleCount; i++)
+        {
+            int distance = (i + 1) / 2;
+            float side = (i % 2 == 0) ? -1f : 1f;
+            sampleWeights[i] = (float)Math.Exp(-(distance * distance) / (2.0 * theta * theta));
+            sampleOffsets[i] = new Vector2(dx, dy) * (distance * side);
+            totalWeights += sampleWeights[i];
+        }
+        for (i = 0; i < sampleCount; i++)
+        {
+            sampleWeights[i] /= totalWeights;
+        }
+        weightsParameter.SetValue(sampleWeights);
+        offsetsParameter.SetValue(sampleOffsets);
+    }
 }

@@ -81,8 +81,8 @@ public static class InputPoller
         }
 
         // The letter-key alternatives share the arrow keys' timers and flags. On scene 2 they
-        // count only when PreviousKey and HeldKey of KeyStates[0] differ.
-        if (MouseHelper.GetCurrentSceneIndex() != 2 || GameState.currentScene.KeyStates[ 0 ].PreviousKey != GameState.currentScene.KeyStates[ 0 ].HeldKey)
+        // count only when CurrentState and StateEditCode of Pickups[0] differ.
+        if (MouseHelper.GetCurrentSceneIndex() != 2 || GameState.currentScene.Pickups[ 0 ].CurrentState != GameState.currentScene.Pickups[ 0 ].StateEditCode)
         {
         if (GameSettings.IsLocked == false)
             {

@@ -187,9 +187,9 @@ public sealed class PuzzleScreen : GameObject
                 return;
             }
             MouseHelper.SetMouseVisible(false);
-            GameState.currentScene.Cursors[0].CursorMode = 2;
-            GameState.currentScene.Cursors[0].X = GameState.currentScene.Width / 2;
-            GameState.currentScene.Cursors[0].Y = GameState.currentScene.Height / 2;
+            GameState.currentScene.Projectiles[0].delayFrames = 2;
+            GameState.currentScene.Projectiles[0].X = GameState.currentScene.Width / 2;
+            GameState.currentScene.Projectiles[0].Y = GameState.currentScene.Height / 2;
             // next state
             CurrentState = StateMenu;
         }
@@ -272,9 +272,9 @@ public sealed class PuzzleScreen : GameObject
                 if (GameSettings.FlagMu)
                 {
                     MouseHelper.SetMouseVisible(false);
-                    GameState.currentScene.Cursors[0].CursorMode = 2;
-                    GameState.currentScene.Cursors[0].X = MouseHelper.mouseDeltaX;
-                    GameState.currentScene.Cursors[0].Y = MouseHelper.mouseDeltaY;
+                    GameState.currentScene.Projectiles[0].delayFrames = 2;
+                    GameState.currentScene.Projectiles[0].X = MouseHelper.mouseDeltaX;
+                    GameState.currentScene.Projectiles[0].Y = MouseHelper.mouseDeltaY;
                     GameSettings.LastMessage = KeyBuilder.BuildKey(FirstLetter, SecondLetter, ThirdLetter);
                     // next state
                     CurrentState = StateMenu;
@@ -303,14 +303,14 @@ public sealed class PuzzleScreen : GameObject
                 }
                 if (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092265581) || !GameSettings.TimeAttackTimeEnabled)
                 {
-                    // The level is clamped to MinLevel..MaxLevel, not wrapped. It can only change
+                    // The level is clamped to SliderMinimum..SliderMaximum, not wrapped. It can only change
                     // when the time setting does not drive displayedTime.
                     if (GameSettings.FlagKappa)
                     {
                         SelectedLevel -= 1;
-                        if (SelectedLevel < GameSettings.MinLevel)
+                        if (SelectedLevel < GameSettings.SliderMinimum)
                         {
-                            SelectedLevel = GameSettings.MinLevel;
+                            SelectedLevel = GameSettings.SliderMinimum;
                         }
                     }
                 }
@@ -319,9 +319,9 @@ public sealed class PuzzleScreen : GameObject
                     if (GameSettings.FlagLambda)
                     {
                         SelectedLevel += 1;
-                        if (SelectedLevel > GameSettings.MaxLevel)
+                        if (SelectedLevel > GameSettings.SliderMaximum)
                         {
-                            SelectedLevel = GameSettings.MaxLevel;
+                            SelectedLevel = GameSettings.SliderMaximum;
                         }
                     }
                 }
@@ -332,14 +332,14 @@ public sealed class PuzzleScreen : GameObject
                         MouseHelper.SetMouseVisible(true);
                         // Moves the OS pointer to the game cursor before it becomes visible, so
                         // the shown pointer starts at the game cursor position.
-                        Mouse.SetPosition(GameUtilities.ToInt(GameState.currentScene.Cursors[0].X), GameUtilities.ToInt(GameState.currentScene.Cursors[0].Y));
+                        Mouse.SetPosition(GameUtilities.ToInt(GameState.currentScene.Projectiles[0].X), GameUtilities.ToInt(GameState.currentScene.Projectiles[0].Y));
                         // next state
                         CurrentState = StateEditCode;
                     }
                     else
                     {
                         MouseHelper.SetMouseVisible(true);
-                        Mouse.SetPosition(GameUtilities.ToInt(GameState.currentScene.Cursors[0].X), GameUtilities.ToInt(GameState.currentScene.Cursors[0].Y));
+                        Mouse.SetPosition(GameUtilities.ToInt(GameState.currentScene.Projectiles[0].X), GameUtilities.ToInt(GameState.currentScene.Projectiles[0].Y));
                         MouseHelper.SetCurrentSceneIndex(1);
                     }
                 }
@@ -429,9 +429,9 @@ public sealed class PuzzleScreen : GameObject
                         timeLimitTicks = 0;
                     }
                     // The game cursor starts centred on screen.
-                    GameState.currentScene.Cursors[0].CursorMode = 2;
-                    GameState.currentScene.Cursors[0].X = GameState.currentScene.Width / 2;
-                    GameState.currentScene.Cursors[0].Y = GameState.currentScene.Height / 2;
+                    GameState.currentScene.Projectiles[0].delayFrames = 2;
+                    GameState.currentScene.Projectiles[0].X = GameState.currentScene.Width / 2;
+                    GameState.currentScene.Projectiles[0].Y = GameState.currentScene.Height / 2;
                     // next state
                     CurrentState = StateRunning;
                     return;
@@ -477,7 +477,7 @@ public sealed class PuzzleScreen : GameObject
                 {
                     isCompleted = true;
                     MouseHelper.SetMouseVisible(true);
-                    Mouse.SetPosition(GameUtilities.ToInt(GameState.currentScene.Cursors[0].X), GameUtilities.ToInt(GameState.currentScene.Cursors[0].Y));
+                    Mouse.SetPosition(GameUtilities.ToInt(GameState.currentScene.Projectiles[0].X), GameUtilities.ToInt(GameState.currentScene.Projectiles[0].Y));
                     // next state
                     CurrentState = StateResults;
                 }
@@ -513,7 +513,7 @@ public sealed class PuzzleScreen : GameObject
                 }
                 // Sensitivity follows displayedTime: 5 gives 51, and the +1 keeps it at 1 when
                 // displayedTime is 0.
-                GameState.currentScene.Cursors[0].Sensitivity = displayedTime * 10d + 1d;
+                GameState.currentScene.Projectiles[0].ChaseFactor = displayedTime * 10d + 1d;
                 // Pause is checked before the end conditions below. A session that ends on the
                 // same frame therefore goes to results or summary rather than pause. elapsedTicks
                 // still counts this frame.
@@ -521,7 +521,7 @@ public sealed class PuzzleScreen : GameObject
                 {
                     isTicking = false;
                     MouseHelper.SetMouseVisible(true);
-                    Mouse.SetPosition(GameUtilities.ToInt(GameState.currentScene.Cursors[0].X), GameUtilities.ToInt(GameState.currentScene.Cursors[0].Y));
+                    Mouse.SetPosition(GameUtilities.ToInt(GameState.currentScene.Projectiles[0].X), GameUtilities.ToInt(GameState.currentScene.Projectiles[0].Y));
                     // next state
                     CurrentState = StatePaused;
                 }
@@ -536,7 +536,7 @@ public sealed class PuzzleScreen : GameObject
                         BestTicks = elapsedTicks;
                     }
                     MouseHelper.SetMouseVisible(true);
-                    Mouse.SetPosition(GameUtilities.ToInt(GameState.currentScene.Cursors[0].X), GameUtilities.ToInt(GameState.currentScene.Cursors[0].Y));
+                    Mouse.SetPosition(GameUtilities.ToInt(GameState.currentScene.Projectiles[0].X), GameUtilities.ToInt(GameState.currentScene.Projectiles[0].Y));
                     // next state
                     CurrentState = StateResults;
                 }
@@ -548,7 +548,7 @@ public sealed class PuzzleScreen : GameObject
                     {
                         ItemIconDrawer.DrawItemIcon();
                         MouseHelper.SetMouseVisible(true);
-                        Mouse.SetPosition(GameUtilities.ToInt(GameState.currentScene.Cursors[0].X), GameUtilities.ToInt(GameState.currentScene.Cursors[0].Y));
+                        Mouse.SetPosition(GameUtilities.ToInt(GameState.currentScene.Projectiles[0].X), GameUtilities.ToInt(GameState.currentScene.Projectiles[0].Y));
                         // next state
                         CurrentState = StateResults;
                         return;
@@ -575,7 +575,7 @@ public sealed class PuzzleScreen : GameObject
                         }
                     }
                     MouseHelper.SetMouseVisible(true);
-                    Mouse.SetPosition(GameUtilities.ToInt(GameState.currentScene.Cursors[0].X), GameUtilities.ToInt(GameState.currentScene.Cursors[0].Y));
+                    Mouse.SetPosition(GameUtilities.ToInt(GameState.currentScene.Projectiles[0].X), GameUtilities.ToInt(GameState.currentScene.Projectiles[0].Y));
                     // next state
                     CurrentState = StateSummary;
                     return;
@@ -629,13 +629,13 @@ public sealed class PuzzleScreen : GameObject
                     {
                     case 0:
                         MouseHelper.SetMouseVisible(false);
-                        GameState.currentScene.Cursors[0].CursorMode = 2;
+                        GameState.currentScene.Projectiles[0].delayFrames = 2;
                         float width = GameUtilities.ToSingle(GameState.currentScene.Width);
                         float height = GameUtilities.ToSingle(GameState.currentScene.Height);
                         // Resume places the cursor at random in the middle 60% of the screen. On a
                         // 1280-wide screen, X starts at 256 and spans up to 768 more.
-                        GameState.currentScene.Cursors[0].X = GameUtilities.NextRandom(GameUtilities.ToInt(width * 0.6f)) + GameState.currentScene.Width * 0.2f;
-                        GameState.currentScene.Cursors[0].Y = GameUtilities.NextRandom(GameUtilities.ToInt(height * 0.6f)) + GameState.currentScene.Height * 0.2f;
+                        GameState.currentScene.Projectiles[0].X = GameUtilities.NextRandom(GameUtilities.ToInt(width * 0.6f)) + GameState.currentScene.Width * 0.2f;
+                        GameState.currentScene.Projectiles[0].Y = GameUtilities.NextRandom(GameUtilities.ToInt(height * 0.6f)) + GameState.currentScene.Height * 0.2f;
                         // FlagPi and FlagRho are cleared on the way back to play.
                         GameSettings.FlagPi = false;
                         GameSettings.FlagRho = false;
@@ -652,9 +652,9 @@ public sealed class PuzzleScreen : GameObject
                         if (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092269064))
                         {
                             MouseHelper.SetMouseVisible(false);
-                            GameState.currentScene.Cursors[0].CursorMode = 2;
-                            GameState.currentScene.Cursors[0].X = GameState.currentScene.Width / 2;
-                            GameState.currentScene.Cursors[0].Y = GameState.currentScene.Height / 2;
+                            GameState.currentScene.Projectiles[0].delayFrames = 2;
+                            GameState.currentScene.Projectiles[0].X = GameState.currentScene.Width / 2;
+                            GameState.currentScene.Projectiles[0].Y = GameState.currentScene.Height / 2;
                             // next state
                             CurrentState = StateMenu;
                         }
@@ -788,9 +788,9 @@ public sealed class PuzzleScreen : GameObject
                         {
                         case 0:
                             MouseHelper.SetMouseVisible(false);
-                            GameState.currentScene.Cursors[0].CursorMode = 2;
-                            GameState.currentScene.Cursors[0].X = GameState.currentScene.Width / 2;
-                            GameState.currentScene.Cursors[0].Y = GameState.currentScene.Height / 2;
+                            GameState.currentScene.Projectiles[0].delayFrames = 2;
+                            GameState.currentScene.Projectiles[0].X = GameState.currentScene.Width / 2;
+                            GameState.currentScene.Projectiles[0].Y = GameState.currentScene.Height / 2;
                             // next state
                             CurrentState = StateMenu;
                             break;

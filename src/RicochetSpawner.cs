@@ -3,7 +3,7 @@ using SpriteSheetRuntime;
 using System.Text;
 
 /// <summary>
-/// Hittable target. Being in bouncers as well as ricochetSpawners lets base.OnCollide apply the
+/// Hittable target. Being in Sounds as well as Triggers lets base.OnCollide apply the
 /// edge bouncing.
 /// </summary>
 public sealed class RicochetSpawner : Bouncer
@@ -60,7 +60,7 @@ public sealed class RicochetSpawner : Bouncer
         {
             // Leaving the running or starting state removes the target. The rest of this call
             // still executes.
-            if (GameState.currentScene.gameControllers[0].state != GameState.currentScene.gameControllers[0].stateRunning && GameState.currentScene.gameControllers[0].state != GameState.currentScene.gameControllers[0].stateStarting)
+            if (GameState.currentScene.Pickups[0].CurrentState != GameState.currentScene.Pickups[0].StateRunning && GameState.currentScene.Pickups[0].CurrentState != GameState.currentScene.Pickups[0].StatePaused)
             {
                 RemoveFromWorld();
             }
@@ -86,7 +86,7 @@ public sealed class RicochetSpawner : Bouncer
                     RemoveFromWorld();
                 }
             }
-            if (GameState.currentScene.gameControllers[0].state == GameState.currentScene.gameControllers[0].stateRunning)
+            if (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateRunning)
             {
                 FrameTimer = 0f;
                 foreach (HomingChaser bul in GameState.currentScene.Projectiles)
@@ -100,7 +100,7 @@ public sealed class RicochetSpawner : Bouncer
                         // shot scores at most one target.
                         if (!HasFired && GameSettings.FlagRho)
                         {
-                            GameState.currentScene.gameControllers[0].hitCount++;
+                            GameState.currentScene.Pickups[0].primaryCount++;
                             ConditionalSaver.SaveIfEnabled();
                             HasFired = true;
                             GameSettings.FlagRho = false;
@@ -117,7 +117,7 @@ public sealed class RicochetSpawner : Bouncer
         if (caller == -1 || caller == 8)
         {
             // Drawn only while the game is running.
-            if (Animated && GameState.currentScene.gameControllers[0].state == GameState.currentScene.gameControllers[0].stateRunning)
+            if (Animated && GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateRunning)
             {
                 GameUtilities.DrawTileWithAlpha(GetFrame(), FrameTimer, X, Y, ScaleX, ScaleY, GetHeading(), new Color(1f, 1f, 1f, Alpha), 1f);
             }

@@ -63,7 +63,7 @@ public sealed class ShieldUnit : MenuButton2
             RequiredMode = true;
             Label2 = ResourceStrings.GetString(1092269811);
             Variant = 10;
-            // Centres the button. For example, ScreenWidth 640 and sprite column 120 give X = 320
+            // Centres the button. For example, Width 640 and sprite column 120 give X = 320
             // - 60 = 260. Y keeps the creation position.
             X = (GameState.currentScene.Width / 2) - (this.GetSpriteColumn() / 2);
             base.OnStart(0, true);

@@ -4,10 +4,10 @@ public static class SlotReplacer
     {
         // Only the first mob is checked. It is replaced when it matches either type, and an empty
         // list throws.
-        if (GameState.currentScene.mobsList[0].intMobType == setting_0 ||
-            GameState.currentScene.mobsList[0].intMobType == setting_1)
+        if (GameState.currentScene.Doors[0].selectedIndex == setting_0 ||
+            GameState.currentScene.Doors[0].selectedIndex == setting_1)
         {
-            GameState.currentScene.mobsList[0].intMobType = new_setting;
+            GameState.currentScene.Doors[0].selectedIndex = new_setting;
         }
     }
 }

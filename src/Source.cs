@@ -233,6 +233,8 @@ public static class GameState {
 	static public MainGame Window;
 	static public FPS_Trainer_rebuild.StorageSystem storage = new FPS_Trainer_rebuild.StorageSystem();
 	static public StorageDevice storageDevice;
+	static public bool useStorage = true;
+	static public bool promptStorage = true;
 	static public bool showHud = true;
 	static public bool isRunning = true;
 	static public string titleText = ResourceStrings.GetString(1092265007);
@@ -292,13 +294,13 @@ public static class GameState {
 		return a * -0.017444445f;
 	}
 	public static GameObject FindEntityById(int id) {
-		return ListExtensions.Find<GameObject>(currentScene.TileList, e => e.InstanceId == id);
+		return ListExtensions.Find<GameObject>(currentScene.TileList, e => e.Id == id);
 	}
 	public static void CleanupSounds() {
 		for (int i = 0; i < SoundLibrary.Sounds.Count; i++) {
 			// A stopped instance is disposed before it is removed from the list.
-			if (SoundLibrary.Sounds[i].Instance.State == SoundState.Stopped) {
-				SoundLibrary.Sounds[i].Instance.Dispose();
+			if (SoundLibrary.Sounds[i].SoundInstance.State == SoundState.Stopped) {
+				SoundLibrary.Sounds[i].SoundInstance.Dispose();
 				SoundLibrary.Sounds.RemoveAt(i);
 			}
 		}

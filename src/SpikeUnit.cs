@@ -61,7 +61,7 @@ public sealed class SpikeUnit : MenuButton2
             RequiredMode = true;
             Label2 = ResourceStrings.GetString(1092269811);
             Variant = 10;
-            // Centres the button. For example, ScreenWidth 480 and sprite column 100 give X = 240
+            // Centres the button. For example, Width 480 and sprite column 100 give X = 240
             // - 50 = 190. Y keeps the creation position.
             X = (GameState.currentScene.Width / 2) - (this.GetSpriteColumn() / 2);
             base.OnStart(0, true);

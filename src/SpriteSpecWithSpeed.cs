@@ -36,6 +36,37 @@ public sealed class SpriteSpecWithSpeed
         Position = position;
         Size = size;
     }
+    /// <summary>
+    /// Scrolls the background once per frame: Size is the step per frame, scaled by Speed.
+    /// </summary>
+    public void Update()
+    {
+        Position += Size * (float)Speed;
+    }
+    /// <summary>
+    /// Draws the sheet's texture, Row wide and Column high, at Position when IsMirrored is set,
+    /// mapped from the current view into its port as SpriteDrawer does.
+    /// </summary>
+    public void Draw()
+    {
+        if (!IsMirrored)
+        {
+            return;
+        }
+        int viewX = 0, viewY = 0;
+        int viewWidth = GameState.currentScene.Width, viewHeight = GameState.currentScene.Height;
+        int portWidth = viewWidth, portHeight = viewHeight;
+        if (GameState.nextScene.Timer != -1)
+        {
+            viewX = GameState.currentScene.Particles[GameState.nextScene.Timer].Bounds.X;
+            viewY = GameState.currentScene.Particles[GameState.nextScene.Timer].Bounds.Y;
+            viewWidth = GameState.currentScene.Particles[GameState.nextScene.Timer].Bounds.Width;
+            viewHeight = GameState.currentScene.Particles[GameState.nextScene.Timer].Bounds.Height;
+            portWidth = GameState.currentScene.Particles[GameState.nextScene.Timer].Viewport.Width;
+            portHeight = GameState.currentScene.Particles[GameState.nextScene.Timer].Viewport.Height;
+        }
+        GameState.currentScene.SpriteBatch.Draw(Sheet.Texture, new Rectangle((int)((Position.X - viewX) * portWidth / viewWidth), (int)((Position.Y - viewY) * portHeight / viewHeight), Row * portWidth / viewWidth, Column * portHeight / viewHeight), Color.White);
+    }
     ~SpriteSpecWithSpeed()
     {
     }

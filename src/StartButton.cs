@@ -3,7 +3,7 @@ using SpriteSheetRuntime;
 using System.Text;
 
 /// <summary>
-/// Start button, registered in startButtons and buttons.
+/// Start button, registered in Effects and Cannons.
 /// </summary>
 public sealed class StartButton : MenuButton2
 {
@@ -70,7 +70,7 @@ public sealed class StartButton : MenuButton2
         }
         if (caller == -1 || caller == 7)
         {
-            if (GameUtilities.IsPadButtonReleased(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
+            if (GameUtilities.IsPadButtonReleased(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
             {
                 // FlagMu is set only when Animated is true, so clicks do nothing while OnCollide
                 // has disabled the button.
@@ -90,7 +90,7 @@ public sealed class StartButton : MenuButton2
         }
         if (caller == -1 || caller == 4)
         {
-            if (GameUtilities.IsPadButtonPressed(1) && Collision.IsPointInside(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
+            if (GameUtilities.IsPadButtonPressed(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
             {
                 base.OnEnter(4, true);
             }
@@ -103,7 +103,7 @@ public sealed class StartButton : MenuButton2
             base.OnCollide(0, true);
             // Animated stays true only in the main menu mode with at least one entry and no pause.
             // The return skips the reset below.
-            if (GameState.currentScene.menuControllers[0].mode == GameState.currentScene.menuControllers[0].modeMain && GameState.currentScene.menuControllers[0].entries.Count > 0 && !GameSettings.IsPaused)
+            if (GameState.currentScene.Platforms[0].currentMode == GameState.currentScene.Platforms[0].ModeList && GameState.currentScene.Platforms[0].Entries.Count > 0 && !GameSettings.IsPaused)
             {
                 Animated = true;
                 return;

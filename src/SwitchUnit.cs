@@ -117,18 +117,18 @@ public sealed class SwitchUnit : MenuButton2
         if (eventId == -1 || eventId == 0)
         {
             base.OnCollide(0, true);
-            // Reset first, so any mode other than Primary or Secondary leaves the button not
+            // Reset first, so any mode other than StateEditCode or StateMenu leaves the button not
             // Animated with its previous Label2.
             Animated = false;
 
-            if (GameState.currentScene.Controllers[0].Mode == GameState.currentScene.Controllers[0].PrimaryMode)
+            if (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateEditCode)
             {
                 Animated = true;
                 Label2 = ResourceStrings.GetString(1092270042);
             }
-            // Checked after PrimaryMode, so if both modes compare equal, this label is the one
+            // Checked after StateEditCode, so if both modes compare equal, this label is the one
             // that stays.
-            if (GameState.currentScene.Controllers[0].Mode == GameState.currentScene.Controllers[0].SecondaryMode)
+            if (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateMenu)
             {
                 Animated = true;
                 Label2 = ResourceStrings.GetString(1092270027);

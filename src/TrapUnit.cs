@@ -62,7 +62,7 @@ public sealed class TrapUnit : MenuButton2
             RequiredMode = true;
             Label2 = ResourceStrings.GetString(1092269079);
             Variant = 11;
-            // Centres the button. For example, ScreenWidth 1024 and sprite column 256 give X = 512
+            // Centres the button. For example, Width 1024 and sprite column 256 give X = 512
             // - 128 = 384.
             X = (GameState.currentScene.Width / 2) - (this.GetSpriteColumn() / 2);
             base.OnStart(0, true);

@@ -275,7 +275,7 @@ public sealed partial class WorldScene : Level
 		{
 			if(KeyboardPoller.F4KeyPressed)
 			{
-				GameState.Window.lj.ToggleFullScreen();
+				GameState.Window.Graphics.ToggleFullScreen();
 				// The batch is rebuilt against the graphics device after the display mode changes.
 				mContentManager = new PrimitiveBatch(ScreenManager().GraphicsDevice);
 			}
@@ -387,15 +387,15 @@ public sealed partial class WorldScene : Level
 								// places X,Y 16 pixels before the point, so that offset position
 								// is what lands on each point.
 								item.SetAngle((float)GameUtilities.AngleBetween(item.X + 16f, item.Y + 16f, item.MovePath.Children[item.PathIndex].X, item.MovePath.Children[item.PathIndex].Y));
-								// The step is PathOffset scaled by the point's rp as a percentage:
-								// PathOffset 4 with rp 50 moves 2 pixels a frame. Angles are in
+								// The step is PathOffset scaled by the point's Z as a percentage:
+								// PathOffset 4 with Z 50 moves 2 pixels a frame. Angles are in
 								// degrees, and Y is subtracted because screen Y grows downward.
-								item.X += (float)(Math.Cos(Math.PI / 180 * item.GetAngle()) * (item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100)));
-								item.Y -= (float)(Math.Sin(Math.PI / 180 * item.GetAngle()) * (item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100)));
+								item.X += (float)(Math.Cos(Math.PI / 180 * item.GetAngle()) * (item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100.0)));
+								item.Y -= (float)(Math.Sin(Math.PI / 180 * item.GetAngle()) * (item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100.0)));
 								float tempLocationDistance = GameUtilities.DistanceBetween(item.X + 16f, item.Y + 16f, item.MovePath.Children[item.PathIndex].X, item.MovePath.Children[item.PathIndex].Y);
 								
 								//if the destination location is reached, then continue to the next destination
-								if((tempLocationDistance <= item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100)))
+								if((tempLocationDistance <= item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100.0)))
 								{
 									//if the final point has been reached, then jump to the end location
 									if(item.PathIndex == item.MovePath.Children.Count - 1)
@@ -590,12 +590,13 @@ public sealed partial class WorldScene : Level
 		// Nothing is drawn until the first Update has set IsPaused.
 		if(IsPaused)
 		{
-			GameState.Window.ll.bhn();
+			GameState.Window.debugConsole.BeginDraw();
 			
 			GameState.UpdateFps(gameTime);
 			
 			//General window title
-			GameState.Window.Window.Title = Title;
+			// MonoGame's SDL window cannot take an empty title, so a blank one is shown as a space.
+			GameState.Window.Window.Title = Title == string.Empty ? " " : Title;
 			
 			//Clear the backbuffer
 			if(IsDirty) ScreenManager().GraphicsDevice.Clear(new Color((float)(CameraPosition.X / 255.0f), (float)(CameraPosition.Y / 255.0f), (float)(CameraPosition.Z / 255.0f)));
@@ -709,7 +710,7 @@ public sealed partial class WorldScene : Level
 
 						for(int i = 0; i < Decals.Count; i++)
 						{
-							Decals[i].Draw();
+							Decals[i].DrawSprite();
 						}
 						
 						SpriteBatch.End();
@@ -739,7 +740,7 @@ public sealed partial class WorldScene : Level
 
 				for(int i = 0; i < Decals.Count; i++)
 				{
-					Decals[i].Draw();
+					Decals[i].DrawSprite();
 				}
 				
 				SpriteBatch.End();
@@ -747,7 +748,7 @@ public sealed partial class WorldScene : Level
 			
 			if(TransitionPosition() > 0f)
 			{
-				ScreenManager().aqn(255 - Alpha());
+				ScreenManager().FadeBackBufferToBlack(255 - Alpha());
 			}
 		}
     }
@@ -757,11 +758,27 @@ public sealed partial class WorldScene : Level
 	private sealed partial class SpawnerState
 	{
 		public AnimationTrack Spawner;
+		
+		/// <summary>
+		/// The track waits while an object's Id equals the head of its Frames.
+		/// </summary>
+		public bool HoldsPendingFrame(GameObject o)
+		{
+			return o.Id == Spawner.Frames[0];
+		}
 	}
 
 	private sealed partial class DrawPassContext
 	{
 		public int ViewportIndex;
 		public WorldScene Owner;
+		
+		/// <summary>
+		/// The object the current viewport follows: its Id equals the viewport's Layer.
+		/// </summary>
+		public bool IsTrackedObject(GameObject o)
+		{
+			return o.Id == Owner.Particles[ViewportIndex].Layer;
+		}
 	}
 }

@@ -189,13 +189,13 @@ public sealed class ProgressGate : MenuButton2
             {
                 if (IsTouched && IsPressed)
                 {
-                    // Scene 2 needs Completed equal to Required, scenes 3 to 5 always pass, and
-                    // scene 6 needs Hits equal to Goal. Other scene indexes never select. FlagNu
+                    // Scene 2 needs CurrentState equal to StateEditCode, scenes 3 to 5 always pass, and
+                    // scene 6 needs currentMode equal to ModeList. Other scene indexes never select. FlagNu
                     // is set whether or not the check passed.
                     switch (MouseHelper.GetCurrentSceneIndex())
                     {
                         case 2:
-                            if (GameState.currentScene.RoundTrackers[0].Completed == GameState.currentScene.RoundTrackers[0].Required)
+                            if (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateEditCode)
                             {
                                 IsSelected = true;
                             }
@@ -206,7 +206,7 @@ public sealed class ProgressGate : MenuButton2
                             IsSelected = true;
                             break;
                         case 6:
-                            if (GameState.currentScene.TargetTrackers[0].Hits == GameState.currentScene.TargetTrackers[0].Goal)
+                            if (GameState.currentScene.Platforms[0].currentMode == GameState.currentScene.Platforms[0].ModeList)
                             {
                                 IsSelected = true;
                             }
@@ -225,11 +225,11 @@ public sealed class ProgressGate : MenuButton2
     {
         if (eventIndex == -1 || eventIndex == 0)
         {
-            // Only scene 2 hides the gate, and only until Completed reaches Required or Maximum.
+            // Only scene 2 hides the gate, and only until CurrentState is StateEditCode or StateMenu.
             // Other scenes leave Animated unchanged.
             if (MouseHelper.GetCurrentSceneIndex() == 2)
             {
-                if (GameState.currentScene.RoundTrackers[0].Completed == GameState.currentScene.RoundTrackers[0].Required || GameState.currentScene.RoundTrackers[0].Completed == GameState.currentScene.RoundTrackers[0].Maximum)
+                if (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateEditCode || GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateMenu)
                 {
                     Animated = true;
                     return;

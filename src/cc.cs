@@ -82,40 +82,40 @@ public sealed class ValueReadout : GameObject
                     // Sources 0 to 11 are slot values, 12 to 14 are the volumes passed through
                     // ToInt, and 15 to 23 are the counters in the order of options rows 6 to 14.
                     case 0:
-                        currentValue = GameSettings.SlotValue0;
+                        currentValue = GameSettings.TimeAttackTarget;
                         break;
                     case 1:
-                        currentValue = GameSettings.SlotValue1;
+                        currentValue = GameSettings.TimeAttackScaleStart;
                         break;
                     case 2:
-                        currentValue = GameSettings.SlotValue2;
+                        currentValue = GameSettings.TimeAttackScaleEnd;
                         break;
                     case 3:
-                        currentValue = GameSettings.SlotValue3;
+                        currentValue = GameSettings.TimeAttackRotationStart;
                         break;
                     case 4:
-                        currentValue = GameSettings.SlotValue4;
+                        currentValue = GameSettings.TimeAttackRotationEnd;
                         break;
                     case 5:
-                        currentValue = GameSettings.SlotValue5;
+                        currentValue = GameSettings.TimeAttackAlphaStart;
                         break;
                     case 6:
-                        currentValue = GameSettings.SlotValue6;
+                        currentValue = GameSettings.TimeAttackAlphaEnd;
                         break;
                     case 7:
-                        currentValue = GameSettings.SlotValue7;
+                        currentValue = GameSettings.TimeAttackSpeedStart;
                         break;
                     case 8:
-                        currentValue = GameSettings.SlotValue8;
+                        currentValue = GameSettings.TimeAttackSpeedEnd;
                         break;
                     case 9:
-                        currentValue = GameSettings.SlotValue9;
+                        currentValue = GameSettings.TimeAttackMoveThreshold;
                         break;
                     case 10:
-                        currentValue = GameSettings.SlotValue10;
+                        currentValue = GameSettings.TimeAttackTimeStart;
                         break;
                     case 11:
-                        currentValue = GameSettings.SlotValue11;
+                        currentValue = GameSettings.TimeAttackTimeEnd;
                         break;
                     case 12:
                         currentValue = GameUtilities.ToInt(GameSettings.GetSfxVolume());
@@ -263,29 +263,29 @@ public sealed class ToggleButton : GameObject
                 switch (buttonIndex)
                 {
                     case 0:
-                        GameSettings.SlotEnabled0 = !GameSettings.SlotEnabled0;
+                        GameSettings.TimeAttackScaleEnabled = !GameSettings.TimeAttackScaleEnabled;
                         // Each slot toggle is followed by a ReplaceSlot call with that slot's own
                         // three numbers.
                         SlotReplacer.ReplaceSlot(1, 2, 3);
                         break;
                     case 1:
-                        GameSettings.SlotEnabled1 = !GameSettings.SlotEnabled1;
+                        GameSettings.TimeAttackRotationEnabled = !GameSettings.TimeAttackRotationEnabled;
                         SlotReplacer.ReplaceSlot(4, 5, 6);
                         break;
                     case 2:
-                        GameSettings.SlotEnabled2 = !GameSettings.SlotEnabled2;
+                        GameSettings.TimeAttackAlphaEnabled = !GameSettings.TimeAttackAlphaEnabled;
                         SlotReplacer.ReplaceSlot(7, 8, 9);
                         break;
                     case 3:
-                        GameSettings.SlotEnabled3 = !GameSettings.SlotEnabled3;
+                        GameSettings.TimeAttackSpeedEnabled = !GameSettings.TimeAttackSpeedEnabled;
                         SlotReplacer.ReplaceSlot(10, 11, 12);
                         break;
                     case 4:
-                        GameSettings.SlotEnabled4 = !GameSettings.SlotEnabled4;
+                        GameSettings.TimeAttackMoveEnabled = !GameSettings.TimeAttackMoveEnabled;
                         SlotReplacer.ReplaceSlot(13, 14, 14);
                         break;
                     case 5:
-                        GameSettings.SlotEnabled5 = !GameSettings.SlotEnabled5;
+                        GameSettings.TimeAttackTimeEnabled = !GameSettings.TimeAttackTimeEnabled;
                         SlotReplacer.ReplaceSlot(15, 16, 17);
                         break;
                     case 6:
@@ -322,22 +322,22 @@ public sealed class ToggleButton : GameObject
                 switch (buttonIndex)
                 {
                     case 0:
-                        isOn = GameSettings.SlotEnabled0;
+                        isOn = GameSettings.TimeAttackScaleEnabled;
                         break;
                     case 1:
-                        isOn = GameSettings.SlotEnabled1;
+                        isOn = GameSettings.TimeAttackRotationEnabled;
                         break;
                     case 2:
-                        isOn = GameSettings.SlotEnabled2;
+                        isOn = GameSettings.TimeAttackAlphaEnabled;
                         break;
                     case 3:
-                        isOn = GameSettings.SlotEnabled3;
+                        isOn = GameSettings.TimeAttackSpeedEnabled;
                         break;
                     case 4:
-                        isOn = GameSettings.SlotEnabled4;
+                        isOn = GameSettings.TimeAttackMoveEnabled;
                         break;
                     case 5:
-                        isOn = GameSettings.SlotEnabled5;
+                        isOn = GameSettings.TimeAttackTimeEnabled;
                         break;
                     case 6:
                         isOn = GameSettings.FlagAlpha;

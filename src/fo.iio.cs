@@ -31,7 +31,7 @@ public sealed class OptionsScreen : GameObject
     {
     }
     /// <summary>
-    /// Registers the screen in AllObjects and in its own list. When the scene has already started,
+    /// Registers the screen in TileList and in its own list. When the scene has already started,
     /// OnStart runs here at once and IsMoving is set, so a screen created mid-scene still gets its
     /// start step.
     /// </summary>
@@ -202,22 +202,22 @@ public sealed class OptionsScreen : GameObject
                             switch (this.selectedIndex)
                             {
                                 case 4:
-                                    this.selectedIndex = GameSettings.GroupOneEnabled ? 3 : 2;
+                                    this.selectedIndex = GameSettings.TimeAttackScaleEnabled ? 3 : 2;
                                     break;
                                 case 7:
-                                    this.selectedIndex = GameSettings.GroupTwoEnabled ? 6 : 5;
+                                    this.selectedIndex = GameSettings.TimeAttackRotationEnabled ? 6 : 5;
                                     break;
                                 case 10:
-                                    this.selectedIndex = GameSettings.GroupThreeEnabled ? 9 : 8;
+                                    this.selectedIndex = GameSettings.TimeAttackAlphaEnabled ? 9 : 8;
                                     break;
                                 case 13:
-                                    this.selectedIndex = GameSettings.GroupFourEnabled ? 12 : 11;
+                                    this.selectedIndex = GameSettings.TimeAttackSpeedEnabled ? 12 : 11;
                                     break;
                                 case 15:
-                                    this.selectedIndex = GameSettings.GroupFiveEnabled ? 14 : 13;
+                                    this.selectedIndex = GameSettings.TimeAttackMoveEnabled ? 14 : 13;
                                     break;
                                 case 18:
-                                    this.selectedIndex = GameSettings.GroupSixEnabled ? 0x11 : 0x10;
+                                    this.selectedIndex = GameSettings.TimeAttackTimeEnabled ? 0x11 : 0x10;
                                     break;
                                 default:
                                     this.selectedIndex -= 1;
@@ -244,22 +244,22 @@ public sealed class OptionsScreen : GameObject
                             switch (this.selectedIndex)
                             {
                                 case 2:
-                                    this.selectedIndex = GameSettings.GroupOneEnabled ? 3 : 4;
+                                    this.selectedIndex = GameSettings.TimeAttackScaleEnabled ? 3 : 4;
                                     break;
                                 case 5:
-                                    this.selectedIndex = GameSettings.GroupTwoEnabled ? 6 : 7;
+                                    this.selectedIndex = GameSettings.TimeAttackRotationEnabled ? 6 : 7;
                                     break;
                                 case 8:
-                                    this.selectedIndex = GameSettings.GroupThreeEnabled ? 9 : 10;
+                                    this.selectedIndex = GameSettings.TimeAttackAlphaEnabled ? 9 : 10;
                                     break;
                                 case 11:
-                                    this.selectedIndex = GameSettings.GroupFourEnabled ? 12 : 13;
+                                    this.selectedIndex = GameSettings.TimeAttackSpeedEnabled ? 12 : 13;
                                     break;
                                 case 13:
-                                    this.selectedIndex = GameSettings.GroupFiveEnabled ? 14 : 15;
+                                    this.selectedIndex = GameSettings.TimeAttackMoveEnabled ? 14 : 15;
                                     break;
                                 case 16:
-                                    this.selectedIndex = GameSettings.GroupSixEnabled ? 0x11 : 0x12;
+                                    this.selectedIndex = GameSettings.TimeAttackTimeEnabled ? 0x11 : 0x12;
                                     break;
                                 default:
                                     this.selectedIndex++;
@@ -280,105 +280,105 @@ public sealed class OptionsScreen : GameObject
                             switch (this.selectedIndex)
                             {
                                 case 0:
-                                    GameSettings.OptionValue -= 1;
-                                    if (GameSettings.OptionValue < GameSettings.OptionMinimum)
+                                    GameSettings.TimeAttackTarget -= 1;
+                                    if (GameSettings.TimeAttackTarget < GameSettings.OptionMinimum)
                                     {
-                                        GameSettings.OptionValue = GameSettings.OptionMinimum;
+                                        GameSettings.TimeAttackTarget = GameSettings.OptionMinimum;
                                     }
                                     break;
                                 case 1:
-                                    GameSettings.GroupOneEnabled = false;
+                                    GameSettings.TimeAttackScaleEnabled = false;
                                     break;
                                 case 2:
-                                    GameSettings.GroupOneFirst -= 1;
-                                    if (GameSettings.GroupOneFirst < GameSettings.GroupOneMinimum)
+                                    GameSettings.TimeAttackScaleStart -= 1;
+                                    if (GameSettings.TimeAttackScaleStart < GameSettings.GroupOneMinimum)
                                     {
-                                        GameSettings.GroupOneFirst = GameSettings.GroupOneMinimum;
+                                        GameSettings.TimeAttackScaleStart = GameSettings.GroupOneMinimum;
                                     }
                                     break;
                                 case 3:
-                                    GameSettings.GroupOneSecond -= 1;
-                                    if (GameSettings.GroupOneSecond < GameSettings.GroupOneMinimum)
+                                    GameSettings.TimeAttackScaleEnd -= 1;
+                                    if (GameSettings.TimeAttackScaleEnd < GameSettings.GroupOneMinimum)
                                     {
-                                        GameSettings.GroupOneSecond = GameSettings.GroupOneMinimum;
+                                        GameSettings.TimeAttackScaleEnd = GameSettings.GroupOneMinimum;
                                     }
                                     break;
                                 case 4:
-                                    GameSettings.GroupTwoEnabled = false;
+                                    GameSettings.TimeAttackRotationEnabled = false;
                                     break;
                                 case 5:
-                                    GameSettings.GroupTwoFirst -= 1;
-                                    if (GameSettings.GroupTwoFirst < GameSettings.GroupTwoMinimum)
+                                    GameSettings.TimeAttackRotationStart -= 1;
+                                    if (GameSettings.TimeAttackRotationStart < GameSettings.GroupTwoMinimum)
                                     {
-                                        GameSettings.GroupTwoFirst = GameSettings.GroupTwoMinimum;
+                                        GameSettings.TimeAttackRotationStart = GameSettings.GroupTwoMinimum;
                                     }
                                     break;
                                 case 6:
-                                    GameSettings.GroupTwoSecond -= 1;
-                                    if (GameSettings.GroupTwoSecond < GameSettings.GroupTwoMinimum)
+                                    GameSettings.TimeAttackRotationEnd -= 1;
+                                    if (GameSettings.TimeAttackRotationEnd < GameSettings.GroupTwoMinimum)
                                     {
-                                        GameSettings.GroupTwoSecond = GameSettings.GroupTwoMinimum;
+                                        GameSettings.TimeAttackRotationEnd = GameSettings.GroupTwoMinimum;
                                     }
                                     break;
                                 case 7:
-                                    GameSettings.GroupThreeEnabled = false;
+                                    GameSettings.TimeAttackAlphaEnabled = false;
                                     break;
                                 case 8:
-                                    GameSettings.GroupThreeFirst -= 1;
-                                    if (GameSettings.GroupThreeFirst < GameSettings.GroupThreeMinimum)
+                                    GameSettings.TimeAttackAlphaStart -= 1;
+                                    if (GameSettings.TimeAttackAlphaStart < GameSettings.GroupThreeMinimum)
                                     {
-                                        GameSettings.GroupThreeFirst = GameSettings.GroupThreeMinimum;
+                                        GameSettings.TimeAttackAlphaStart = GameSettings.GroupThreeMinimum;
                                     }
                                     break;
                                 case 9:
-                                    GameSettings.GroupThreeSecond -= 1;
-                                    if (GameSettings.GroupThreeSecond < GameSettings.GroupThreeMinimum)
+                                    GameSettings.TimeAttackAlphaEnd -= 1;
+                                    if (GameSettings.TimeAttackAlphaEnd < GameSettings.GroupThreeMinimum)
                                     {
-                                        GameSettings.GroupThreeSecond = GameSettings.GroupThreeMinimum;
+                                        GameSettings.TimeAttackAlphaEnd = GameSettings.GroupThreeMinimum;
                                     }
                                     break;
                                 case 10:
-                                    GameSettings.GroupFourEnabled = false;
+                                    GameSettings.TimeAttackSpeedEnabled = false;
                                     break;
                                 case 11:
-                                    GameSettings.GroupFourFirst -= 1;
-                                    if (GameSettings.GroupFourFirst < GameSettings.GroupFourMinimum)
+                                    GameSettings.TimeAttackSpeedStart -= 1;
+                                    if (GameSettings.TimeAttackSpeedStart < GameSettings.GroupFourMinimum)
                                     {
-                                        GameSettings.GroupFourFirst = GameSettings.GroupFourMinimum;
+                                        GameSettings.TimeAttackSpeedStart = GameSettings.GroupFourMinimum;
                                     }
                                     break;
                                 case 12:
-                                    GameSettings.GroupFourSecond -= 1;
-                                    if (GameSettings.GroupFourSecond < GameSettings.GroupFourMinimum)
+                                    GameSettings.TimeAttackSpeedEnd -= 1;
+                                    if (GameSettings.TimeAttackSpeedEnd < GameSettings.GroupFourMinimum)
                                     {
-                                        GameSettings.GroupFourSecond = GameSettings.GroupFourMinimum;
+                                        GameSettings.TimeAttackSpeedEnd = GameSettings.GroupFourMinimum;
                                     }
                                     break;
                                 case 13:
-                                    GameSettings.GroupFiveEnabled = false;
+                                    GameSettings.TimeAttackMoveEnabled = false;
                                     break;
                                 case 14:
-                                    GameSettings.GroupFiveValue -= 1;
-                                    if (GameSettings.GroupFiveValue < GameSettings.GroupFiveMinimum)
+                                    GameSettings.TimeAttackMoveThreshold -= 1;
+                                    if (GameSettings.TimeAttackMoveThreshold < GameSettings.GroupFiveMinimum)
                                     {
-                                        GameSettings.GroupFiveValue = GameSettings.GroupFiveMinimum;
+                                        GameSettings.TimeAttackMoveThreshold = GameSettings.GroupFiveMinimum;
                                     }
                                     break;
                                 case 15:
-                                    GameSettings.GroupSixEnabled = false;
+                                    GameSettings.TimeAttackTimeEnabled = false;
                                     break;
                                 case 16:
-                                    GameSettings.GroupSixFirst -= 1;
-                                    if (GameSettings.GroupSixFirst < GameSettings.GroupSixMinimum)
+                                    GameSettings.TimeAttackTimeStart -= 1;
+                                    if (GameSettings.TimeAttackTimeStart < GameSettings.GroupSixMinimum)
                                     {
-                                        GameSettings.GroupSixFirst = GameSettings.GroupSixMinimum;
+                                        GameSettings.TimeAttackTimeStart = GameSettings.GroupSixMinimum;
                                     }
                                     break;
                                 case 17:
-                                    GameSettings.GroupSixSecond -= 1;
-                                    if (GameSettings.GroupSixSecond < GameSettings.GroupSixMinimum)
+                                    GameSettings.TimeAttackTimeEnd -= 1;
+                                    if (GameSettings.TimeAttackTimeEnd < GameSettings.GroupSixMinimum)
                                     {
-                                        GameSettings.GroupSixSecond = GameSettings.GroupSixMinimum;
+                                        GameSettings.TimeAttackTimeEnd = GameSettings.GroupSixMinimum;
                                     }
                                     break;
                             }
@@ -391,105 +391,105 @@ public sealed class OptionsScreen : GameObject
                             switch (this.selectedIndex)
                             {
                                 case 0:
-                                    GameSettings.OptionValue++;
-                                    if (GameSettings.OptionValue > GameSettings.OptionMaximum)
+                                    GameSettings.TimeAttackTarget++;
+                                    if (GameSettings.TimeAttackTarget > GameSettings.OptionMaximum)
                                     {
-                                        GameSettings.OptionValue = GameSettings.OptionMaximum;
+                                        GameSettings.TimeAttackTarget = GameSettings.OptionMaximum;
                                     }
                                     break;
                                 case 1:
-                                    GameSettings.GroupOneEnabled = true;
+                                    GameSettings.TimeAttackScaleEnabled = true;
                                     break;
                                 case 2:
-                                    GameSettings.GroupOneFirst++;
-                                    if (GameSettings.GroupOneFirst > GameSettings.GroupOneMaximum)
+                                    GameSettings.TimeAttackScaleStart++;
+                                    if (GameSettings.TimeAttackScaleStart > GameSettings.GroupOneMaximum)
                                     {
-                                        GameSettings.GroupOneFirst = GameSettings.GroupOneMaximum;
+                                        GameSettings.TimeAttackScaleStart = GameSettings.GroupOneMaximum;
                                     }
                                     break;
                                 case 3:
-                                    GameSettings.GroupOneSecond++;
-                                    if (GameSettings.GroupOneSecond > GameSettings.GroupOneMaximum)
+                                    GameSettings.TimeAttackScaleEnd++;
+                                    if (GameSettings.TimeAttackScaleEnd > GameSettings.GroupOneMaximum)
                                     {
-                                        GameSettings.GroupOneSecond = GameSettings.GroupOneMaximum;
+                                        GameSettings.TimeAttackScaleEnd = GameSettings.GroupOneMaximum;
                                     }
                                     break;
                                 case 4:
-                                    GameSettings.GroupTwoEnabled = true;
+                                    GameSettings.TimeAttackRotationEnabled = true;
                                     break;
                                 case 5:
-                                    GameSettings.GroupTwoFirst++;
-                                    if (GameSettings.GroupTwoFirst > GameSettings.GroupTwoMaximum)
+                                    GameSettings.TimeAttackRotationStart++;
+                                    if (GameSettings.TimeAttackRotationStart > GameSettings.GroupTwoMaximum)
                                     {
-                                        GameSettings.GroupTwoFirst = GameSettings.GroupTwoMaximum;
+                                        GameSettings.TimeAttackRotationStart = GameSettings.GroupTwoMaximum;
                                     }
                                     break;
                                 case 6:
-                                    GameSettings.GroupTwoSecond++;
-                                    if (GameSettings.GroupTwoSecond > GameSettings.GroupTwoMaximum)
+                                    GameSettings.TimeAttackRotationEnd++;
+                                    if (GameSettings.TimeAttackRotationEnd > GameSettings.GroupTwoMaximum)
                                     {
-                                        GameSettings.GroupTwoSecond = GameSettings.GroupTwoMaximum;
+                                        GameSettings.TimeAttackRotationEnd = GameSettings.GroupTwoMaximum;
                                     }
                                     break;
                                 case 7:
-                                    GameSettings.GroupThreeEnabled = true;
+                                    GameSettings.TimeAttackAlphaEnabled = true;
                                     break;
                                 case 8:
-                                    GameSettings.GroupThreeFirst++;
-                                    if (GameSettings.GroupThreeFirst > GameSettings.GroupThreeMaximum)
+                                    GameSettings.TimeAttackAlphaStart++;
+                                    if (GameSettings.TimeAttackAlphaStart > GameSettings.GroupThreeMaximum)
                                     {
-                                        GameSettings.GroupThreeFirst = GameSettings.GroupThreeMaximum;
+                                        GameSettings.TimeAttackAlphaStart = GameSettings.GroupThreeMaximum;
                                     }
                                     break;
                                 case 9:
-                                    GameSettings.GroupThreeSecond++;
-                                    if (GameSettings.GroupThreeSecond > GameSettings.GroupThreeMaximum)
+                                    GameSettings.TimeAttackAlphaEnd++;
+                                    if (GameSettings.TimeAttackAlphaEnd > GameSettings.GroupThreeMaximum)
                                     {
-                                        GameSettings.GroupThreeSecond = GameSettings.GroupThreeMaximum;
+                                        GameSettings.TimeAttackAlphaEnd = GameSettings.GroupThreeMaximum;
                                     }
                                     break;
                                 case 10:
-                                    GameSettings.GroupFourEnabled = true;
+                                    GameSettings.TimeAttackSpeedEnabled = true;
                                     break;
                                 case 11:
-                                    GameSettings.GroupFourFirst++;
-                                    if (GameSettings.GroupFourFirst > GameSettings.GroupFourMaximum)
+                                    GameSettings.TimeAttackSpeedStart++;
+                                    if (GameSettings.TimeAttackSpeedStart > GameSettings.GroupFourMaximum)
                                     {
-                                        GameSettings.GroupFourFirst = GameSettings.GroupFourMaximum;
+                                        GameSettings.TimeAttackSpeedStart = GameSettings.GroupFourMaximum;
                                     }
                                     break;
                                 case 12:
-                                    GameSettings.GroupFourSecond++;
-                                    if (GameSettings.GroupFourSecond > GameSettings.GroupFourMaximum)
+                                    GameSettings.TimeAttackSpeedEnd++;
+                                    if (GameSettings.TimeAttackSpeedEnd > GameSettings.GroupFourMaximum)
                                     {
-                                        GameSettings.GroupFourSecond = GameSettings.GroupFourMaximum;
+                                        GameSettings.TimeAttackSpeedEnd = GameSettings.GroupFourMaximum;
                                     }
                                     break;
                                 case 13:
-                                    GameSettings.GroupFiveEnabled = true;
+                                    GameSettings.TimeAttackMoveEnabled = true;
                                     break;
                                 case 14:
-                                    GameSettings.GroupFiveValue++;
-                                    if (GameSettings.GroupFiveValue > GameSettings.GroupFiveMaximum)
+                                    GameSettings.TimeAttackMoveThreshold++;
+                                    if (GameSettings.TimeAttackMoveThreshold > GameSettings.GroupFiveMaximum)
                                     {
-                                        GameSettings.GroupFiveValue = GameSettings.GroupFiveMaximum;
+                                        GameSettings.TimeAttackMoveThreshold = GameSettings.GroupFiveMaximum;
                                     }
                                     break;
                                 case 15:
-                                    GameSettings.GroupSixEnabled = true;
+                                    GameSettings.TimeAttackTimeEnabled = true;
                                     break;
                                 case 0x10:
-                                    GameSettings.GroupSixFirst++;
-                                    if (GameSettings.GroupSixFirst > GameSettings.GroupSixMaximum)
+                                    GameSettings.TimeAttackTimeStart++;
+                                    if (GameSettings.TimeAttackTimeStart > GameSettings.GroupSixMaximum)
                                     {
-                                        GameSettings.GroupSixFirst = GameSettings.GroupSixMaximum;
+                                        GameSettings.TimeAttackTimeStart = GameSettings.GroupSixMaximum;
                                     }
                                     break;
                                 case 0x11:
-                                    GameSettings.GroupSixSecond++;
-                                    if (GameSettings.GroupSixSecond > GameSettings.GroupSixMaximum)
+                                    GameSettings.TimeAttackTimeEnd++;
+                                    if (GameSettings.TimeAttackTimeEnd > GameSettings.GroupSixMaximum)
                                     {
-                                        GameSettings.GroupSixSecond = GameSettings.GroupSixMaximum;
+                                        GameSettings.TimeAttackTimeEnd = GameSettings.GroupSixMaximum;
                                     }
                                     break;
                             }
@@ -510,22 +510,22 @@ public sealed class OptionsScreen : GameObject
                             switch (this.selectedIndex)
                             {
                                 case 1:
-                                    GameSettings.GroupOneEnabled = !GameSettings.GroupOneEnabled;
+                                    GameSettings.TimeAttackScaleEnabled = !GameSettings.TimeAttackScaleEnabled;
                                     break;
                                 case 4:
-                                    GameSettings.GroupTwoEnabled = !GameSettings.GroupTwoEnabled;
+                                    GameSettings.TimeAttackRotationEnabled = !GameSettings.TimeAttackRotationEnabled;
                                     break;
                                 case 7:
-                                    GameSettings.GroupThreeEnabled = !GameSettings.GroupThreeEnabled;
+                                    GameSettings.TimeAttackAlphaEnabled = !GameSettings.TimeAttackAlphaEnabled;
                                     break;
                                 case 10:
-                                    GameSettings.GroupFourEnabled = !GameSettings.GroupFourEnabled;
+                                    GameSettings.TimeAttackSpeedEnabled = !GameSettings.TimeAttackSpeedEnabled;
                                     break;
                                 case 13:
-                                    GameSettings.GroupFiveEnabled = !GameSettings.GroupFiveEnabled;
+                                    GameSettings.TimeAttackMoveEnabled = !GameSettings.TimeAttackMoveEnabled;
                                     break;
                                 case 15:
-                                    GameSettings.GroupSixEnabled = !GameSettings.GroupSixEnabled;
+                                    GameSettings.TimeAttackTimeEnabled = !GameSettings.TimeAttackTimeEnabled;
                                     break;
                                 case 0x12:
                                     SecondarySettingsCopier.CopySecondary();
@@ -640,7 +640,7 @@ public sealed class OptionsScreen : GameObject
                         {
                             GameUtilities.SetDrawColor(Color.Yellow);
                         }
-                        GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092255859) + GameUtilities.ToText(GameSettings.OptionValue));
+                        GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092255859) + GameUtilities.ToText(GameSettings.TimeAttackTarget));
                         row += 1;
                         GameUtilities.SetDrawColor(Color.White);
                         if (this.selectedIndex == 1)
@@ -654,16 +654,16 @@ public sealed class OptionsScreen : GameObject
                         {
                             GameUtilities.SetDrawColor(Color.Yellow);
                         }
-                        GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092255823) + GameUtilities.ToText(GameSettings.GroupOneFirst));
+                        GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092255823) + GameUtilities.ToText(GameSettings.TimeAttackScaleStart));
                         row += 1;
-                        if (GameSettings.GroupOneEnabled)
+                        if (GameSettings.TimeAttackScaleEnabled)
                         {
                             GameUtilities.SetDrawColor(Color.White);
                             if (this.selectedIndex == 3)
                             {
                                 GameUtilities.SetDrawColor(Color.Yellow);
                             }
-                            GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092255797) + GameUtilities.ToText(GameSettings.GroupOneSecond));
+                            GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092255797) + GameUtilities.ToText(GameSettings.TimeAttackScaleEnd));
                         }
                         row += 1;
                         // The tracked objects follow the group switches in pairs: 1 to 2 group
@@ -671,8 +671,8 @@ public sealed class OptionsScreen : GameObject
                         // for group five, 10 to 11 group six. They are updated only here, during
                         // an unpaused draw with Animated set. The list must therefore hold at
                         // least 12 entries.
-                        GameState.currentScene.TrackedObjects[1].Animated = GameSettings.GroupOneEnabled;
-                        GameState.currentScene.TrackedObjects[2].Animated = GameSettings.GroupOneEnabled;
+                        GameState.currentScene.Emitters[1].Animated = GameSettings.TimeAttackScaleEnabled;
+                        GameState.currentScene.Emitters[2].Animated = GameSettings.TimeAttackScaleEnabled;
                         GameUtilities.SetDrawColor(Color.White);
                         if (this.selectedIndex == 4)
                         {
@@ -685,20 +685,20 @@ public sealed class OptionsScreen : GameObject
                         {
                             GameUtilities.SetDrawColor(Color.Yellow);
                         }
-                        GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092255753) + GameUtilities.ToText(GameSettings.GroupTwoFirst));
+                        GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092255753) + GameUtilities.ToText(GameSettings.TimeAttackRotationStart));
                         row += 1;
-                        if (GameSettings.GroupTwoEnabled)
+                        if (GameSettings.TimeAttackRotationEnabled)
                         {
                             GameUtilities.SetDrawColor(Color.White);
                             if (this.selectedIndex == 6)
                             {
                                 GameUtilities.SetDrawColor(Color.Yellow);
                             }
-                            GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092256755) + GameUtilities.ToText(GameSettings.GroupTwoSecond));
+                            GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092256755) + GameUtilities.ToText(GameSettings.TimeAttackRotationEnd));
                         }
                         row += 1;
-                        GameState.currentScene.TrackedObjects[3].Animated = GameSettings.GroupTwoEnabled;
-                        GameState.currentScene.TrackedObjects[4].Animated = GameSettings.GroupTwoEnabled;
+                        GameState.currentScene.Emitters[3].Animated = GameSettings.TimeAttackRotationEnabled;
+                        GameState.currentScene.Emitters[4].Animated = GameSettings.TimeAttackRotationEnabled;
                         GameUtilities.SetDrawColor(Color.White);
                         if (this.selectedIndex == 7)
                         {
@@ -711,20 +711,20 @@ public sealed class OptionsScreen : GameObject
                         {
                             GameUtilities.SetDrawColor(Color.Yellow);
                         }
-                        GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092256711) + GameUtilities.ToText(GameSettings.GroupThreeFirst));
+                        GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092256711) + GameUtilities.ToText(GameSettings.TimeAttackAlphaStart));
                         row += 1;
-                        if (GameSettings.GroupThreeEnabled)
+                        if (GameSettings.TimeAttackAlphaEnabled)
                         {
                             GameUtilities.SetDrawColor(Color.White);
                             if (this.selectedIndex == 9)
                             {
                                 GameUtilities.SetDrawColor(Color.Yellow);
                             }
-                            GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092256685) + GameUtilities.ToText(GameSettings.GroupThreeSecond));
+                            GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092256685) + GameUtilities.ToText(GameSettings.TimeAttackAlphaEnd));
                         }
                         row += 1;
-                        GameState.currentScene.TrackedObjects[5].Animated = GameSettings.GroupThreeEnabled;
-                        GameState.currentScene.TrackedObjects[6].Animated = GameSettings.GroupThreeEnabled;
+                        GameState.currentScene.Emitters[5].Animated = GameSettings.TimeAttackAlphaEnabled;
+                        GameState.currentScene.Emitters[6].Animated = GameSettings.TimeAttackAlphaEnabled;
                         GameUtilities.SetDrawColor(Color.White);
                         if (this.selectedIndex == 10)
                         {
@@ -737,20 +737,20 @@ public sealed class OptionsScreen : GameObject
                         {
                             GameUtilities.SetDrawColor(Color.Yellow);
                         }
-                        GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092256644) + GameUtilities.ToText(GameSettings.GroupFourFirst));
+                        GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092256644) + GameUtilities.ToText(GameSettings.TimeAttackSpeedStart));
                         row += 1;
-                        if (GameSettings.GroupFourEnabled)
+                        if (GameSettings.TimeAttackSpeedEnabled)
                         {
                             GameUtilities.SetDrawColor(Color.White);
                             if (this.selectedIndex == 12)
                             {
                                 GameUtilities.SetDrawColor(Color.Yellow);
                             }
-                            GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092256621) + GameUtilities.ToText(GameSettings.GroupFourSecond));
+                            GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092256621) + GameUtilities.ToText(GameSettings.TimeAttackSpeedEnd));
                         }
                         row += 1;
-                        GameState.currentScene.TrackedObjects[7].Animated = GameSettings.GroupFourEnabled;
-                        GameState.currentScene.TrackedObjects[8].Animated = GameSettings.GroupFourEnabled;
+                        GameState.currentScene.Emitters[7].Animated = GameSettings.TimeAttackSpeedEnabled;
+                        GameState.currentScene.Emitters[8].Animated = GameSettings.TimeAttackSpeedEnabled;
                         GameUtilities.SetDrawColor(Color.White);
                         if (this.selectedIndex == 13)
                         {
@@ -758,17 +758,17 @@ public sealed class OptionsScreen : GameObject
                         }
                         GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092256600));
                         row += 1;
-                        if (GameSettings.GroupFiveEnabled)
+                        if (GameSettings.TimeAttackMoveEnabled)
                         {
                             GameUtilities.SetDrawColor(Color.White);
                             if (this.selectedIndex == 14)
                             {
                                 GameUtilities.SetDrawColor(Color.Yellow);
                             }
-                            GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092256580) + GameUtilities.ToText(GameSettings.GroupFiveValue));
+                            GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092256580) + GameUtilities.ToText(GameSettings.TimeAttackMoveThreshold));
                         }
                         row += 1;
-                        GameState.currentScene.TrackedObjects[9].Animated = GameSettings.GroupFiveEnabled;
+                        GameState.currentScene.Emitters[9].Animated = GameSettings.TimeAttackMoveEnabled;
                         GameUtilities.SetDrawColor(Color.White);
                         if (this.selectedIndex == 15)
                         {
@@ -781,20 +781,20 @@ public sealed class OptionsScreen : GameObject
                         {
                             GameUtilities.SetDrawColor(Color.Yellow);
                         }
-                        GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092256534) + GameUtilities.ToText(GameSettings.GroupSixFirst));
+                        GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092256534) + GameUtilities.ToText(GameSettings.TimeAttackTimeStart));
                         row += 1;
-                        if (GameSettings.GroupSixEnabled)
+                        if (GameSettings.TimeAttackTimeEnabled)
                         {
                             GameUtilities.SetDrawColor(Color.White);
                             if (this.selectedIndex == 0x11)
                             {
                                 GameUtilities.SetDrawColor(Color.Yellow);
                             }
-                            GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092256501) + GameUtilities.ToText(GameSettings.GroupSixSecond));
+                            GameUtilities.DrawTextAt(columnX, top + (row * rowHeight), ResourceStrings.GetString(1092256501) + GameUtilities.ToText(GameSettings.TimeAttackTimeEnd));
                         }
                         row += 1;
-                        GameState.currentScene.TrackedObjects[10].Animated = GameSettings.GroupSixEnabled;
-                        GameState.currentScene.TrackedObjects[11].Animated = GameSettings.GroupSixEnabled;
+                        GameState.currentScene.Emitters[10].Animated = GameSettings.TimeAttackTimeEnabled;
+                        GameState.currentScene.Emitters[11].Animated = GameSettings.TimeAttackTimeEnabled;
                         // The right column holds the two action entries: 18 at (620, 250) and 19
                         // at (620, 280).
                         row = 0;
