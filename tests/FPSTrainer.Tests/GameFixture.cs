@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using Microsoft.Xna.Framework.Storage;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The one running game the tests share (the game keeps its state in static classes). It is
+/// started as Launcher.Main starts it, with saves kept in a fresh folder, and stepped frame by frame.
+/// </summary>
+public sealed class GameFixture : IDisposable
+{
+    public MainGame Game;
+
+    public GameFixture()
+    {
+        StorageDevice.BaseFolder = Path.Combine(Path.GetTempPath(), "FPSTrainer.Tests." + Guid.NewGuid().ToString("N"));
+        ToolLauncher.Launch(ToolCatalog.ToolKind.FPSTrainer);
+        Game = new MainGame();
+        WaitFor(() => GameState.currentScene != null && GameState.currentScene.IsLoaded, 1200);
+    }
+
+    /// <summary>
+    /// Runs frames until the condition holds; fails after the given number of frames.
+    /// </summary>
+    public void WaitFor(Func<bool> condition, int frames = 600)
+    {
+        for (int i = 0; i < frames; i++)
+        {
+            if (condition())
+                return;
+            Game.RunOneFrame();
+        }
+        Assert.True(condition(), "condition not reached after " + frames + " frames");
+    }
+
+    public void Frames(int count)
+    {
+        for (int i = 0; i < count; i++)
+            Game.RunOneFrame();
+    }
+
+    /// <summary>
+    /// Asks for a room as the objects do and runs frames until it has started.
+    /// </summary>
+    public Level GoToRoom(int index)
+    {
+        MouseHelper.SetCurrentSceneIndex(index);
+        WaitFor(() => GameState.currentScene != null && GameState.currentScene.Score == index && GameState.currentScene.IsLoaded && GameState.currentScene.IsPaused);
+        return GameState.currentScene;
+    }
+
+    public void Dispose()
+    {
+        Game.Dispose();
+    }
+}
+
+[CollectionDefinition("Game")]
+public sealed class GameCollection : ICollectionFixture<GameFixture>
+{
+}
