@@ -274,8 +274,8 @@ public static class GameSettings
 		GameSettings.StepSize = 1;
 		GameSettings.IsTutorialActive = false;
 		GameSettings.LocalizedFooter = ResourceStrings.GetString(1092265581);
-		// Starts as an empty string, not null, so readers can use it without a null check.
-		GameSettings.LastMessage = string.Empty;
+		// Starts as the name the letters wrap over from, so name entry can read three letters.
+		GameSettings.LastMessage = KeyBuilder.BuildKey(65, 65, 65);
 		GameSettings.IsGameOver = false;
 		GameSettings.HighScoreCap = 100;
 		// The bounds are symmetric around zero, ±85.

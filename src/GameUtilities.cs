@@ -205,6 +205,9 @@ public static partial class GameUtilities
 
     public static void DrawTextAt(float x, float y, string text)
     {
+        // As draw_text, an unset string (an empty high-score name slot) draws nothing.
+        if (text == null)
+            return;
         SpriteFont font = Fonts.AllFonts[drawFont];
         Vector2 size = font.MeasureString(text);
         Vector2 viewPosition;

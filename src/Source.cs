@@ -297,7 +297,8 @@ public static class GameState {
 		return ListExtensions.Find<GameObject>(currentScene.TileList, e => e.Id == id);
 	}
 	public static void CleanupSounds() {
-		for (int i = 0; i < SoundLibrary.Sounds.Count; i++) {
+		// Walks backwards, so removing one does not skip the next.
+		for (int i = SoundLibrary.Sounds.Count - 1; i >= 0; i--) {
 			// A stopped instance is disposed before it is removed from the list.
 			if (SoundLibrary.Sounds[i].SoundInstance.State == SoundState.Stopped) {
 				SoundLibrary.Sounds[i].SoundInstance.Dispose();

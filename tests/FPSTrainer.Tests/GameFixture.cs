@@ -42,12 +42,14 @@ public sealed class GameFixture : IDisposable
     }
 
     /// <summary>
-    /// Asks for a room as the objects do and runs frames until it has started.
+    /// Asks for a room as the objects do and runs frames until it has started and the request is
+    /// used up (a room that is exiting does not count: the request may switch away from the room it
+    /// just reached).
     /// </summary>
     public Level GoToRoom(int index)
     {
         MouseHelper.SetCurrentSceneIndex(index);
-        WaitFor(() => GameState.currentScene != null && GameState.currentScene.Score == index && GameState.currentScene.IsLoaded && GameState.currentScene.IsPaused);
+        WaitFor(() => GameState.currentScene != null && GameState.currentScene.Score == index && GameState.currentScene.IsLoaded && GameState.currentScene.IsPaused && !GameState.currentScene.IsExiting() && GameState.noValue == -1337);
         return GameState.currentScene;
     }
 

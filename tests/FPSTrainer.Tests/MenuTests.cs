@@ -1,0 +1,182 @@
+using System;
+using System.Linq;
+using Xunit;
+
+/// <summary>
+/// The menus: main menu, high scores, score history, Options, credits, the overlay's music and F4.
+/// Input is given as InputPoller gives it: a per-frame flag set, then the object's handler called.
+/// </summary>
+[Collection("Game")]
+public class MenuTests
+{
+    private readonly GameFixture fixture;
+
+    public MenuTests(GameFixture fixture)
+    {
+        this.fixture = fixture;
+    }
+
+    /// <summary>
+    /// The game never asks for the room it is in (that room would come back with its objects and
+    /// the carried overlay again), so from that room another is opened first.
+    /// </summary>
+    private Level Open(int room)
+    {
+        MouseHelper.SetMouseVisible(true); // as in the menus; a run hides it
+        if (GameState.currentScene.Score == room)
+            fixture.GoToRoom(room == 1 ? 5 : 1);
+        return fixture.GoToRoom(room);
+    }
+
+    private static T Find<T>() => GameState.currentScene.TileList.OfType<T>().Single();
+
+    /// <summary>Sets one input flag for a single call of the object's handler, as a frame would.</summary>
+    private static void Press(GameObject o, Action<bool> flag)
+    {
+        flag(true);
+        o.OnCollide(0, false);
+        flag(false);
+    }
+
+    private static int TakeRequest()
+    {
+        int room = GameState.noValue;
+        GameState.noValue = -1337;
+        GameSettings.IsLocked = false;
+        return room;
+    }
+
+    [Fact]
+    public void MainMenuHighlightFollowsKeysAndEachItemOpensItsRoom()
+    {
+        Open(1);
+        MainMenuScreen menu = Find<MainMenuScreen>();
+        GameSettings.IsLocked = false; // no confirm pending, and the mouse rests outside the items
+        GameSettings.FlagOmicron = GameSettings.FlagPi = false;
+        MainMenuScreen.SelectedIndex = 5;
+        Press(menu, v => GameSettings.IsPending = v); // item 6 is hidden
+        Assert.Equal(7, MainMenuScreen.SelectedIndex);
+        Press(menu, v => GameSettings.IsPending = v);
+        Assert.Equal(0, MainMenuScreen.SelectedIndex);
+        Press(menu, v => GameSettings.IsRunning = v);
+        Assert.Equal(7, MainMenuScreen.SelectedIndex);
+        int[] rooms = { 2, 3, 4, 6, 5, 8 };
+        for (int item = 0; item < rooms.Length; item++)
+        {
+            MainMenuScreen.SelectedIndex = item;
+            Press(menu, v => GameSettings.FlagMu = v);
+            Assert.Equal(rooms[item], TakeRequest());
+        }
+    }
+
+    [Fact]
+    public void HighScoresDrawWithEmptySlotsAndBackReturnsToTheMenu()
+    {
+        Open(5);
+        fixture.Frames(3);
+        Press(Find<HighScoreScreen>(), v => GameSettings.FlagNu = v);
+        Assert.Equal(1, TakeRequest());
+    }
+
+    [Fact]
+    public void ScoreHistoryListsNamesGraphsTheChosenOneAndGoesBack()
+    {
+        GameSettings.Labels.Clear();
+        GameSettings.Timestamps.Clear();
+        GameSettings.Indices.Clear();
+        ScoreRecorder.Record("7", 100);
+        ScoreRecorder.Record("7", 0);
+        ScoreRecorder.Record("7", 200);
+        ScoreRecorder.Record("7", 150);
+        Open(6);
+        ScoreHistoryScreen history = Find<ScoreHistoryScreen>();
+        Assert.Equal(new[] { "7" }, history.Entries);
+        Press(history, v => GameSettings.FlagMu = v);
+        Assert.Equal(history.ModeGraph, history.currentMode);
+        Assert.Equal(new[] { 100, 200, 150 }, history.Scores); // zero scores are left out
+        Assert.Equal(100, history.MinScore);
+        Assert.Equal(200, history.MaxScore);
+        fixture.Frames(3); // draws the graph and the point details
+        Press(history, v => GameSettings.FlagNu = v);
+        Assert.Equal(history.ModeList, history.currentMode);
+        Assert.Empty(history.Scores);
+        Press(history, v => GameSettings.FlagNu = v);
+        Assert.Equal(1, TakeRequest());
+    }
+
+    [Fact]
+    public void OptionsChangeWhatTheGameReadsAndDefaultsRestoreIt()
+    {
+        Open(4);
+        OptionsMenu options = Find<OptionsMenu>();
+        GameSettings.SetSfxVolume(50f);
+        for (int i = 0; i < 3; i++)
+            Press(options, v => GameSettings.IsPending = v); // row 3, sound volume
+        Press(options, v => GameSettings.FlagLambda = v);
+        Assert.Equal(51f, GameSettings.GetSfxVolume(), 3);
+        Assert.Equal(0.51f, GameUtilities.GetSoundVolume(16), 3);
+        for (int i = 0; i < 3; i++)
+            Press(options, v => GameSettings.IsRunning = v); // row 0, music
+        bool music = GameSettings.FlagAlpha;
+        Press(options, v => GameSettings.FlagMu = v);
+        Assert.Equal(!music, GameSettings.FlagAlpha);
+        Press(options, v => GameSettings.IsRunning = v); // wraps to row 15, Defaults
+        GameSettings.CounterAlpha = 1;
+        Press(options, v => GameSettings.FlagMu = v);
+        Assert.Equal(GameSettings.MaxLives, GameSettings.CounterAlpha);
+        Assert.Equal(GameSettings.IsSoundEnabled, GameSettings.FlagAlpha);
+        Press(options, v => GameSettings.FlagNu = v);
+        Assert.Equal(1, TakeRequest());
+    }
+
+    [Fact]
+    public void CreditsScrollAndConfirmReturnsToTheMenu()
+    {
+        Open(8);
+        ScrollingCredits credits = Find<ScrollingCredits>();
+        float start = credits.ScrollOffset;
+        fixture.Frames(3);
+        Assert.True(credits.ScrollOffset < start);
+        Press(credits, v => GameSettings.FlagMu = v);
+        Assert.Equal(1, TakeRequest());
+    }
+
+    [Fact]
+    public void OverlayPlaysTheNextTrackWhileMusicIsOnAndStopsItWhenOff()
+    {
+        Open(5);
+        GameSettings.FlagAlpha = true;
+        fixture.Frames(2);
+        FrameOverlay overlay = GameState.currentScene.Bullets[0];
+        Assert.Contains(SoundLibrary.Sounds, s => s.SoundId == overlay.displayModeId);
+        Assert.True(GameUtilities.IsSoundPlaying(overlay.displayModeId));
+        GameSettings.FlagAlpha = false;
+        fixture.Frames(2);
+        Assert.False(GameUtilities.IsSoundPlaying(overlay.displayModeId));
+        Assert.DoesNotContain(SoundLibrary.Sounds, s => s.SoundId == overlay.displayModeId);
+    }
+
+    [Fact]
+    public void MusicPlaylistSkipsSixAndWrapsFromSixteenToFour()
+    {
+        Assert.Equal(7, StepMapper.NextValue(5));
+        Assert.Equal(4, StepMapper.NextValue(16));
+        Assert.Equal(-1, StepMapper.NextValue(6));
+    }
+
+    [Fact]
+    public void F4TogglesFullScreenInEveryMenuRoom()
+    {
+        foreach (int room in new[] { 1, 4, 5, 6, 8 })
+        {
+            Open(room);
+            bool before = GameState.Window.Graphics.IsFullScreen;
+            KeyboardPoller.F4KeyPressed = true; // the screen's Update reads it before input is polled again
+            fixture.Frames(1);
+            Assert.NotEqual(before, GameState.Window.Graphics.IsFullScreen);
+            KeyboardPoller.F4KeyPressed = true;
+            fixture.Frames(1);
+            Assert.Equal(before, GameState.Window.Graphics.IsFullScreen);
+        }
+    }
+}
