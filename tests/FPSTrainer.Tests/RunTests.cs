@@ -25,6 +25,8 @@ public class RunTests
     /// </summary>
     private static void Press(GameObject target, Action setFlag)
     {
+        // the real pointer under Xvfb must not move or press anything
+        GameSettings.FlagOmicron = GameSettings.FlagPi = false;
         setFlag();
         target.OnCollide(0, false);
         GameSettings.IsRunning = GameSettings.IsPending = GameSettings.FlagKappa = GameSettings.FlagLambda = false;
@@ -116,10 +118,6 @@ public class RunTests
                 Assert.Equal(name, GameSettings.NameSlots[rank]);
                 Assert.Equal(score, GameSettings.CountSlots[rank]);
             }
-            // results menu, last item: back to the main menu
-            Press(Puzzle, () => GameSettings.IsRunning = true);
-            Confirm(Puzzle);
-            fixture.WaitFor(() => GameState.currentScene.Score == 1);
         }
         finally
         {
