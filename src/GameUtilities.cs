@@ -264,7 +264,7 @@ public static partial class GameUtilities
             DrawBoxThickOutline(x1, y1, x2, y2, 1);
             return;
         }
-        DrawPixels(x1, y1, x2 - x1, y2 - y1, 0f);
+        DrawPixels(x1, y1, x2 - x1, y2 - y1);
     }
 
     /// <summary>
@@ -273,10 +273,10 @@ public static partial class GameUtilities
     /// </summary>
     public static void DrawBoxThickOutline(float x1, float y1, float x2, float y2, int thickness)
     {
-        DrawPixels(x1, y1, x2 - x1, thickness, 0f);
-        DrawPixels(x1, y2 - thickness, x2 - x1, thickness, 0f);
-        DrawPixels(x1, y1, thickness, y2 - y1, 0f);
-        DrawPixels(x2 - thickness, y1, thickness, y2 - y1, 0f);
+        DrawPixels(x1, y1, x2 - x1, thickness);
+        DrawPixels(x1, y2 - thickness, x2 - x1, thickness);
+        DrawPixels(x1, y1, thickness, y2 - y1);
+        DrawPixels(x2 - thickness, y1, thickness, y2 - y1);
     }
 
     /// <summary>
@@ -299,12 +299,12 @@ public static partial class GameUtilities
     /// <summary>
     /// The white pixel stretched over the box at (x, y), width by height, in the draw colour.
     /// </summary>
-    private static void DrawPixels(float x, float y, float width, float height, float rotation)
+    private static void DrawPixels(float x, float y, float width, float height)
     {
         Vector2 viewPosition;
         Vector2 viewScale;
         GetView(out viewPosition, out viewScale);
-        GameState.currentScene.SpriteBatch.Draw(GetWhitePixel(), (new Vector2(x, y) - viewPosition) * viewScale, null, drawColor, rotation, Vector2.Zero, new Vector2(width, height) * viewScale, SpriteEffects.None, 0f);
+        GameState.currentScene.SpriteBatch.Draw(GetWhitePixel(), (new Vector2(x, y) - viewPosition) * viewScale, null, drawColor, 0f, Vector2.Zero, new Vector2(width, height) * viewScale, SpriteEffects.None, 0f);
     }
 
     /// <summary>

@@ -5,7 +5,7 @@ using Microsoft.Xna.Framework.Graphics;
 /// <summary>
 /// Scene 0, the first one shown. It spawns only the persistent FrameOverlay, whose start event
 /// moves on to scene 1; the overlay goes along, since it is Visible. Update runs the start pass
-/// and then the pending scene switch. Draw renders once, or once per enabled view.
+/// and then the pending scene switch. Draw renders once, without views.
 /// </summary>
 public sealed class MenuScreenPanel : Level {
 
@@ -39,12 +39,6 @@ public sealed class MenuScreenPanel : Level {
             this.IsDirty = true;
             this.CameraPosition = new Microsoft.Xna.Framework.Vector3(0f, 0f, 0f);
             this.Lives = 60;
-            for (var view = 0; view < 8; view++) {
-                this.Particles[view] = new ViewportState(false, 0, 0, 640, 480, new Microsoft.Xna.Framework.Rectangle(0, 0, 640, 480), -1, new Microsoft.Xna.Framework.Vector2(32, 32), new Microsoft.Xna.Framework.Vector2(-1, -1));
-            }
-            for (var layer = 0; layer < 8; layer++) {
-                this.Sprites[layer] = new SpriteSpecWithSpeed(-1, ResourceStrings.GetString(1092266009), null, false, false, true, true, 0, 0, false, new Microsoft.Xna.Framework.Vector2(0, 0), new Microsoft.Xna.Framework.Vector2(0, 0));
-            }
             GameUtilities.SpawnObject(0, 0, 0, 100001);
             GameState.Window.TargetElapsedTime = TimeSpan.FromSeconds(1.0 / ((double)(this.Lives)));
         }
@@ -115,46 +109,15 @@ public sealed class MenuScreenPanel : Level {
             }
             GameState.nextScene = this;
             this.TileList = (from GameObject item in this.TileList orderby -item.Priority select item).ToList();
-            if ((this.ShowHud == true)) {
-                // Timer holds the view being drawn; only views with IsScalable set are drawn.
-                for (var view = 0; (view < 8); view++) {
-                    this.Timer = view;
-                    if (this.Particles[view].IsScalable) {
-                        this.SpriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteSortMode.Immediate, Microsoft.Xna.Framework.Graphics.BlendState.AlphaBlend);
-                        this.ScreenManager().GraphicsDevice.Viewport = this.Particles[this.Timer].Viewport;
-                        for (var layer = 0; (layer < 8); layer++) {
-                            if (this.Sprites[layer] != null) {
-                                this.Sprites[layer].Draw();
-                            }
-                        }
-                        Tiles = (TileList.ToArray());
-                        for (var index = 0; index < Tiles.Length; index++) {
-                            GameState.DispatchEvent(Tiles[index], 8, -1, false);
-                        }
-                        for (var decal = 0; (decal < Decals.Count); decal++) {
-                            this.Decals[decal].DrawSprite();
-                        }
-                        this.SpriteBatch.End();
-                    }
-                }
-            } else {
-                this.SpriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteSortMode.Immediate, Microsoft.Xna.Framework.Graphics.BlendState.AlphaBlend);
-                // -1 tells event handlers that no view is active.
-                this.Timer = -1;
-                for (var layer = 0; (layer < 8); layer++) {
-                    if (this.Sprites[layer] != null) {
-                        this.Sprites[layer].Draw();
-                    }
-                }
-                Tiles = (TileList.ToArray());
-                for (var index = 0; index < Tiles.Length; index++) {
-                    GameState.DispatchEvent(Tiles[index], 8, -1, false);
-                }
-                for (var decal = 0; (decal < this.Decals.Count); decal++) {
-                    this.Decals[decal].DrawSprite();
-                }
-                this.SpriteBatch.End();
+            this.SpriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteSortMode.Immediate, Microsoft.Xna.Framework.Graphics.BlendState.AlphaBlend);
+            // -1 tells event handlers that no view is active: this scene uses no views or
+            // backgrounds.
+            this.Timer = -1;
+            Tiles = (TileList.ToArray());
+            for (var index = 0; index < Tiles.Length; index++) {
+                GameState.DispatchEvent(Tiles[index], 8, -1, false);
             }
+            this.SpriteBatch.End();
             if (this.TransitionPosition() > 0f) {
                 this.ScreenManager().FadeBackBufferToBlack(255 - this.Alpha());
             }
