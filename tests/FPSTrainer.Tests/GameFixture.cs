@@ -48,6 +48,10 @@ public sealed class GameFixture : IDisposable
     /// </summary>
     public Level GoToRoom(int index)
     {
+        // The game never asks for the room it is in (that room would load its objects again), so
+        // another one is opened first.
+        if (GameState.currentScene.Score == index)
+            GoToRoom(index == 1 ? 5 : 1);
         MouseHelper.SetCurrentSceneIndex(index);
         WaitFor(() => GameState.currentScene != null && GameState.currentScene.Score == index && GameState.currentScene.IsLoaded && GameState.currentScene.IsPaused && !GameState.currentScene.IsExiting() && GameState.noValue == -1337);
         return GameState.currentScene;

@@ -16,15 +16,9 @@ public class MenuTests
         this.fixture = fixture;
     }
 
-    /// <summary>
-    /// The game never asks for the room it is in (that room would come back with its objects and
-    /// the carried overlay again), so from that room another is opened first.
-    /// </summary>
     private Level Open(int room)
     {
         MouseHelper.SetMouseVisible(true); // as in the menus; a run hides it
-        if (GameState.currentScene.Score == room)
-            fixture.GoToRoom(room == 1 ? 5 : 1);
         return fixture.GoToRoom(room);
     }
 
@@ -147,7 +141,7 @@ public class MenuTests
         Open(5);
         GameSettings.FlagAlpha = true;
         fixture.Frames(2);
-        FrameOverlay overlay = GameState.currentScene.Bullets[0];
+        FrameOverlay overlay = Assert.Single(GameState.currentScene.Bullets);
         Assert.Contains(SoundLibrary.Sounds, s => s.SoundId == overlay.displayModeId);
         Assert.True(GameUtilities.IsSoundPlaying(overlay.displayModeId));
         GameSettings.FlagAlpha = false;
@@ -177,6 +171,77 @@ public class MenuTests
             KeyboardPoller.F4KeyPressed = true;
             fixture.Frames(1);
             Assert.Equal(before, GameState.Window.Graphics.IsFullScreen);
+        }
+    }
+
+    /// <summary>
+    /// The quit item leaves full screen and marks the quit as under way before Window.Exit(). Under
+    /// the fixture's single frames Exit() only flags the run loop, which they do not use, so the
+    /// game goes on.
+    /// </summary>
+    [Fact]
+    public void QuitItemLeavesFullScreenBeforeTheGameExits()
+    {
+        Open(1);
+        MainMenuScreen menu = Find<MainMenuScreen>();
+        GameSettings.IsLocked = false;
+        GameSettings.FlagOmicron = GameSettings.FlagPi = false;
+        GameState.Window.Graphics.ToggleFullScreen();
+        try
+        {
+            MainMenuScreen.SelectedIndex = 7;
+            Press(menu, v => GameSettings.FlagMu = v);
+            Assert.True(GameState.isLoading);
+            Assert.False(GameState.Window.Graphics.IsFullScreen);
+            Assert.Equal(-1337, GameState.noValue);
+        }
+        finally
+        {
+            GameState.isLoading = false;
+            if (GameState.Window.Graphics.IsFullScreen)
+                GameState.Window.Graphics.ToggleFullScreen();
+        }
+    }
+
+    /// <summary>
+    /// A frame of the overlay's input step, then its timer step, with Down as PollKeys leaves it.
+    /// </summary>
+    private static bool DownFrame(bool goesDown)
+    {
+        KeyboardPoller.DownKeyPressed = goesDown;
+        KeyboardPoller.DownKeyHeld = true;
+        InputPoller.UpdateInput(true);
+        bool fired = GameSettings.IsPending;
+        InputTimers.UpdateTimers(true);
+        return fired;
+    }
+
+    [Fact]
+    public void AHeldDirectionFiresAtOnceThenRepeatsOnlyAfterTheDelayAndThenFaster()
+    {
+        string subtitle = GameSettings.LocalizedSubtitle;
+        GameSettings.LocalizedSubtitle = ResourceStrings.GetString(1092265594); // keyboard
+        GameSettings.IsLocked = false;
+        GameSettings.DelayTwo = 20;
+        GameSettings.AccumulatorOne = 0; // as the timer leaves it while no key is down
+        try
+        {
+            Assert.True(DownFrame(true));
+            int frames = 1;
+            while (frames < 40 && !DownFrame(false))
+                frames++;
+            // counter + accumulator (0.1 a frame) must pass DelayTwo: 19 x 1.1 > 20
+            Assert.Equal(19, frames);
+            frames = 1;
+            while (frames < 40 && !DownFrame(false))
+                frames++;
+            Assert.True(frames < 19);
+        }
+        finally
+        {
+            KeyboardPoller.DownKeyPressed = KeyboardPoller.DownKeyHeld = false;
+            GameSettings.IsPending = false;
+            GameSettings.LocalizedSubtitle = subtitle;
         }
     }
 }
