@@ -11,7 +11,7 @@ namespace Microsoft.Xna.Framework.Storage
 		/// <summary>
 		/// The folder that holds one folder per container.
 		/// </summary>
-		public static string BaseFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "FPSTrainer");
+		public static string BaseFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "FPSTrainer");
 
 		private sealed class OpenResult : IAsyncResult
 		{
