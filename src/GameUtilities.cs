@@ -326,7 +326,7 @@ public static partial class GameUtilities
     /// SpriteDrawer.DrawSprite, a room position minus the view's corner is scaled from the view's
     /// size to its port's size.
     /// </summary>
-    private static void GetView(out Vector2 viewPosition, out Vector2 viewScale)
+    public static void GetView(out Vector2 viewPosition, out Vector2 viewScale)
     {
         Level scene = GameState.currentScene;
         if (scene.Timer != -1)

@@ -45,7 +45,7 @@ public sealed class SpriteSpecWithSpeed
     }
     /// <summary>
     /// Draws the sheet's texture, Row wide and Column high, at Position when IsMirrored is set,
-    /// mapped from the current view into its port as SpriteDrawer does.
+    /// mapped from the current view into its port.
     /// </summary>
     public void Draw()
     {
@@ -53,19 +53,11 @@ public sealed class SpriteSpecWithSpeed
         {
             return;
         }
-        int viewX = 0, viewY = 0;
-        int viewWidth = GameState.currentScene.Width, viewHeight = GameState.currentScene.Height;
-        int portWidth = viewWidth, portHeight = viewHeight;
-        if (GameState.nextScene.Timer != -1)
-        {
-            viewX = GameState.currentScene.Particles[GameState.nextScene.Timer].Bounds.X;
-            viewY = GameState.currentScene.Particles[GameState.nextScene.Timer].Bounds.Y;
-            viewWidth = GameState.currentScene.Particles[GameState.nextScene.Timer].Bounds.Width;
-            viewHeight = GameState.currentScene.Particles[GameState.nextScene.Timer].Bounds.Height;
-            portWidth = GameState.currentScene.Particles[GameState.nextScene.Timer].Viewport.Width;
-            portHeight = GameState.currentScene.Particles[GameState.nextScene.Timer].Viewport.Height;
-        }
-        GameState.currentScene.SpriteBatch.Draw(Sheet.Texture, new Rectangle((int)((Position.X - viewX) * portWidth / viewWidth), (int)((Position.Y - viewY) * portHeight / viewHeight), Row * portWidth / viewWidth, Column * portHeight / viewHeight), Color.White);
+        Vector2 viewPosition;
+        Vector2 viewScale;
+        GameUtilities.GetView(out viewPosition, out viewScale);
+        Vector2 corner = (Position - viewPosition) * viewScale;
+        GameState.currentScene.SpriteBatch.Draw(Sheet.Texture, new Rectangle((int)corner.X, (int)corner.Y, (int)(Row * viewScale.X), (int)(Column * viewScale.Y)), Color.White);
     }
     ~SpriteSpecWithSpeed()
     {
