@@ -100,7 +100,6 @@ public sealed partial class ComponentLogger : Microsoft.Xna.Framework.DrawableGa
                 }
             }
         }
-        SetDrawableComponents();
     }
 
     /// <summary>
@@ -129,6 +128,7 @@ public sealed partial class ComponentLogger : Microsoft.Xna.Framework.DrawableGa
             screen.LoadContent();
         }
         Screens.Add(screen);
+        SetDrawableComponents();
     }
 
     public void RemoveScreen(Screen screen)
@@ -139,6 +139,7 @@ public sealed partial class ComponentLogger : Microsoft.Xna.Framework.DrawableGa
         }
         Screens.Remove(screen);
         screensToUpdate.Remove(screen);
+        SetDrawableComponents();
     }
 
     /// <summary>
