@@ -429,48 +429,21 @@ public static partial class GameUtilities
     }
 
     /// <summary>
-    /// Mouse buttons, 1 left, 2 right and 3 middle, as MouseInput.Update last saw them: down now.
+    /// Mouse button 1, the left one, as MouseInput.Update last saw it: down now.
     /// </summary>
     public static bool IsPadButtonDown(int button)
     {
-        switch (button)
-        {
-            case 1:
-                return MouseInput.LeftWasDown;
-            case 2:
-                return MouseInput.RightWasDown;
-            case 3:
-                return MouseInput.MiddleWasDown;
-        }
-        return false;
+        return button == 1 && MouseInput.LeftWasDown;
     }
 
     public static bool IsPadButtonPressed(int button)
     {
-        switch (button)
-        {
-            case 1:
-                return MouseInput.LeftPressed;
-            case 2:
-                return MouseInput.RightPressed;
-            case 3:
-                return MouseInput.MiddlePressed;
-        }
-        return false;
+        return button == 1 && MouseInput.LeftPressed;
     }
 
     public static bool IsPadButtonReleased(int button)
     {
-        switch (button)
-        {
-            case 1:
-                return MouseInput.LeftReleased;
-            case 2:
-                return MouseInput.RightReleased;
-            case 3:
-                return MouseInput.MiddleReleased;
-        }
-        return false;
+        return button == 1 && MouseInput.LeftReleased;
     }
 
     /// <summary>

@@ -25,7 +25,6 @@ namespace Microsoft.Xna.Framework.Storage
 		public IAsyncResult BeginOpenContainer(string displayName, AsyncCallback callback, object state)
 		{
 			OpenResult result = new OpenResult { Name = displayName, AsyncState = state };
-			callback?.Invoke(result);
 			return result;
 		}
 

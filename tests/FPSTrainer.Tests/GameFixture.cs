@@ -8,6 +8,7 @@ using Xunit;
 /// <summary>
 /// The one running game the tests share (the game keeps its state in static classes). It is
 /// started as Launcher.Main starts it, with saves kept in a fresh folder, and stepped frame by frame.
+/// Each frame runs exactly one fixed update, however long it took on a busy machine.
 /// </summary>
 public sealed class GameFixture : IDisposable
 {
@@ -19,6 +20,8 @@ public sealed class GameFixture : IDisposable
         ToolLauncher.Launch(ToolCatalog.ToolKind.FPSTrainer);
         Game = new MainGame();
         WaitFor(() => GameState.currentScene != null && GameState.currentScene.IsLoaded, 1200);
+        // The rooms have set the step (1/60 s); a frame that ran late no longer catches up.
+        Game.MaxElapsedTime = Game.TargetElapsedTime;
     }
 
     /// <summary>
@@ -48,13 +51,20 @@ public sealed class GameFixture : IDisposable
     /// </summary>
     public Level GoToRoom(int index)
     {
-        // The game never asks for the room it is in (that room would load its objects again), so
-        // another one is opened first.
+        // The game asks for a room only from a room at rest, and never for the room it is in (that
+        // room would load its objects again), so a switch under way is waited for and another room
+        // is opened first.
+        WaitFor(AtRest);
         if (GameState.currentScene.Score == index)
             GoToRoom(index == 1 ? 5 : 1);
         MouseHelper.SetCurrentSceneIndex(index);
-        WaitFor(() => GameState.currentScene != null && GameState.currentScene.Score == index && GameState.currentScene.IsLoaded && GameState.currentScene.IsPaused && !GameState.currentScene.IsExiting() && GameState.noValue == -1337);
+        WaitFor(() => GameState.currentScene.Score == index && AtRest());
         return GameState.currentScene;
+    }
+
+    private static bool AtRest()
+    {
+        return GameState.currentScene != null && GameState.currentScene.IsLoaded && GameState.currentScene.IsPaused && !GameState.currentScene.IsExiting() && GameState.noValue == -1337;
     }
 
     public void Dispose()

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Microsoft.Xna.Framework.Audio;
 using Xunit;
 
 /// <summary>
@@ -139,15 +140,29 @@ public class MenuTests
     public void OverlayPlaysTheNextTrackWhileMusicIsOnAndStopsItWhenOff()
     {
         Open(5);
-        GameSettings.FlagAlpha = true;
-        fixture.Frames(2);
         FrameOverlay overlay = Assert.Single(GameState.currentScene.Bullets);
-        Assert.Contains(SoundLibrary.Sounds, s => s.SoundId == overlay.displayModeId);
-        Assert.True(GameUtilities.IsSoundPlaying(overlay.displayModeId));
         GameSettings.FlagAlpha = false;
-        fixture.Frames(2);
-        Assert.False(GameUtilities.IsSoundPlaying(overlay.displayModeId));
-        Assert.DoesNotContain(SoundLibrary.Sounds, s => s.SoundId == overlay.displayModeId);
+        fixture.Frames(1);
+        // Track 16 is made a minute of silence, so that it plays on through the frames below.
+        SoundEffect placeholder = SoundLibrary.SoundSlot16.Effect;
+        SoundLibrary.SoundSlot16.Effect = new SoundEffect(new byte[8000 * 2 * 60], 8000, AudioChannels.Mono);
+        try
+        {
+            overlay.displayModeId = 15;
+            GameSettings.FlagAlpha = true;
+            fixture.Frames(2);
+            Assert.Equal(16, overlay.displayModeId);
+            Assert.True(GameUtilities.IsSoundPlaying(16));
+            GameSettings.FlagAlpha = false;
+            fixture.Frames(2);
+            Assert.False(GameUtilities.IsSoundPlaying(16));
+            Assert.DoesNotContain(SoundLibrary.Sounds, s => s.SoundId == 16);
+        }
+        finally
+        {
+            SoundLibrary.SoundSlot16.Effect.Dispose();
+            SoundLibrary.SoundSlot16.Effect = placeholder;
+        }
     }
 
     [Fact]

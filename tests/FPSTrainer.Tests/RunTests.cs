@@ -77,7 +77,7 @@ public class RunTests
         int seconds = GameSettings.ScoreAttackSeconds;
         try
         {
-            GameSettings.ScoreAttackSeconds = 1;
+            GameSettings.ScoreAttackSeconds = 1; // 60 frames of the fixture, one update each
             fixture.GoToRoom(1);
             GameSettings.LocalizedFooter = ScoreAttack;
             fixture.GoToRoom(2);

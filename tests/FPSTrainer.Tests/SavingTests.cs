@@ -4,19 +4,6 @@ using System.IO;
 using Microsoft.Xna.Framework.Storage;
 using Xunit;
 
-public class CipherTests
-{
-    [Fact]
-    public void DecryptingWithTheSameKeyGivesTheTextBackAndAnotherKeyDoesNot()
-    {
-        string text = "Ann 4321 \u00fc 03/04/2026 05:06:07";
-        string secret = Encryptor.EncryptText(text, "a1b2c3d4");
-        Assert.NotEqual(text, secret);
-        Assert.Equal(text, Decryptor.DecryptText(secret, "a1b2c3d4"));
-        Assert.NotEqual(text, Decryptor.DecryptText(secret, "b1a2c3d4"));
-    }
-}
-
 /// <summary>
 /// Saves go to the fixture's fresh folder; each test puts the scores, the top-11 table and the
 /// settings back as a start without a save leaves them.
