@@ -144,8 +144,8 @@ public class GameObject
 		{
 			angle = 180f + (float)(57.29577951308232 * Math.Atan2((double)vectorY, (double)(-vectorX)));
 		}
-		float f = (float)Math.Abs(Math.Cos(0.017453292519943295 * angle));
-		float f2 = (float)(-Math.Abs(Math.Sin(0.017453292519943295 * angle)));
+		float f = (float)Math.Cos(0.017453292519943295 * angle);
+		float f2 = (float)(-Math.Sin(0.017453292519943295 * angle));
 		speed = (float)Math.Abs((double)(f * vectorX + f2 * vectorY));
 	}
 
@@ -165,8 +165,8 @@ public class GameObject
 		{
 			angle = 180f + (float)(57.29577951308232 * Math.Atan2((double)vectorY, (double)(-vectorX)));
 		}
-		float f = (float)Math.Abs(Math.Cos(0.017453292519943295 * angle));
-		float f2 = (float)(-Math.Abs(Math.Sin(0.017453292519943295 * angle)));
+		float f = (float)Math.Cos(0.017453292519943295 * angle);
+		float f2 = (float)(-Math.Sin(0.017453292519943295 * angle));
 		speed = (float)Math.Abs((double)(f * vectorX + f2 * vectorY));
 	}
 
@@ -1256,7 +1256,7 @@ public class GameObject
 		{
 			num5 = 0.0;
 		}
-		if (num2 >= num3 && num2 < num4)
+		if (num2 >= num3 && num2 <= num4)
 		{
 			num5 = 0.0;
 		}
@@ -1291,7 +1291,7 @@ public class GameObject
 		{
 			num10 = 0.0;
 		}
-		if (num7 >= num8 && num7 < num9)
+		if (num7 >= num8 && num7 <= num9)
 		{
 			num10 = 0.0;
 		}

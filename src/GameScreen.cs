@@ -436,14 +436,14 @@ public sealed partial class GameScreen : Level
 			for (int j = 0; j < this.Tiles.Length; j++)
 			{
 				GameState.DispatchEvent(this.Tiles[j], 3, 2, false);
-				this.TileList[j].MinSpeed = this.TileList[j].ScaleX;
-				this.TileList[j].MaxSpeed = this.TileList[j].ScaleY;
-				this.TileList[j].Acceleration = this.TileList[j].GetFrameOrDefault();
-				this.TileList[j].Deceleration = this.TileList[j].Position.X;
-				this.TileList[j].TurnRate = this.TileList[j].Position.Y;
-				this.TileList[j].Range = this.TileList[j].GetHeading();
-				this.TileList[j].SetSnapshotTaken(false);
-				this.TileList[j].SetBackup(false);
+				this.Tiles[j].MinSpeed = this.Tiles[j].ScaleX;
+				this.Tiles[j].MaxSpeed = this.Tiles[j].ScaleY;
+				this.Tiles[j].Acceleration = this.Tiles[j].GetFrameOrDefault();
+				this.Tiles[j].Deceleration = this.Tiles[j].Position.X;
+				this.Tiles[j].TurnRate = this.Tiles[j].Position.Y;
+				this.Tiles[j].Range = this.Tiles[j].GetHeading();
+				this.Tiles[j].SetSnapshotTaken(false);
+				this.Tiles[j].SetBackup(false);
 			}
 			// Loops counts up each frame. Once it reaches Speed + Height and frames remain, the
 			// head frame is dropped, unless it differs from TotalLoops and some object matches the

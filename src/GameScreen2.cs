@@ -360,14 +360,14 @@ public sealed class GameScreen2 : Level {
                 // these fields, and the snapshot and backup flags are cleared for the next frame.
                 for (var index = 0; index < Tiles.Length; index++) {
                     GameState.DispatchEvent(Tiles[index], 3, 2, false);
-                    TileList[index].MinSpeed = TileList[index].ScaleX;
-                    TileList[index].MaxSpeed = TileList[index].ScaleY;
-                    TileList[index].Acceleration = TileList[index].GetFrameOrDefault();
-                    TileList[index].Deceleration = TileList[index].Position.X;
-                    TileList[index].TurnRate = TileList[index].Position.Y;
-                    TileList[index].Range = TileList[index].GetHeading();
-                    TileList[index].SetSnapshotTaken(false);
-                    TileList[index].SetBackup(false);
+                    Tiles[index].MinSpeed = Tiles[index].ScaleX;
+                    Tiles[index].MaxSpeed = Tiles[index].ScaleY;
+                    Tiles[index].Acceleration = Tiles[index].GetFrameOrDefault();
+                    Tiles[index].Deceleration = Tiles[index].Position.X;
+                    Tiles[index].TurnRate = Tiles[index].Position.Y;
+                    Tiles[index].Range = Tiles[index].GetHeading();
+                    Tiles[index].SetSnapshotTaken(false);
+                    Tiles[index].SetBackup(false);
                 }
                 // Each track counts frames in Loops. Once Loops reaches Speed + Height, for
                 // example 10 + 5 = 15, the head of Frames is dropped. The head stays only while it

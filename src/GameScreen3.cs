@@ -430,14 +430,14 @@ public sealed partial class GameScreen3 : Level
 					// After the last event pass, this stores the end-of-frame scale, frame,
 					// position and heading into these fields and clears both flags.
 					GameState.DispatchEvent(Tiles[i], 3, 2, false);
-					TileList[i].MinSpeed = TileList[i].ScaleX;
-					TileList[i].MaxSpeed = TileList[i].ScaleY;
-					TileList[i].Acceleration = TileList[i].GetFrameOrDefault();
-					TileList[i].Deceleration = TileList[i].Position.X;
-					TileList[i].TurnRate = TileList[i].Position.Y;
-					TileList[i].Range = TileList[i].GetHeading();
-					TileList[i].SetSnapshotTaken(false);
-					TileList[i].SetBackup(false);
+					Tiles[i].MinSpeed = Tiles[i].ScaleX;
+					Tiles[i].MaxSpeed = Tiles[i].ScaleY;
+					Tiles[i].Acceleration = Tiles[i].GetFrameOrDefault();
+					Tiles[i].Deceleration = Tiles[i].Position.X;
+					Tiles[i].TurnRate = Tiles[i].Position.Y;
+					Tiles[i].Range = Tiles[i].GetHeading();
+					Tiles[i].SetSnapshotTaken(false);
+					Tiles[i].SetBackup(false);
 				}
 				Func<GameObject, bool> isBlocking = null;
 				PathWalkState pathState = new PathWalkState();

@@ -452,22 +452,22 @@ public sealed class GameScreen4 : Level
                 {
                     GameState.DispatchEvent(Tiles[i], 4, -1, false);
                 }
-                // Tiles[i] and TileList[i] must name the same object here, so a 3/2 handler must
-                // not add to, remove from or reorder TileList. After the pass, each object's
-                // current scale, frame, position and heading are copied into MinSpeed through
-                // Range, so the next frame can read them as last frame's values.
+                // The copies go to the snapshot's objects, so a 3/2 handler may add to, remove
+                // from or reorder TileList. After the pass, each object's current scale, frame,
+                // position and heading are copied into MinSpeed through Range, so the next frame
+                // can read them as last frame's values.
                 Tiles = TileList.ToArray();
                 for (int i = 0; i < Tiles.Length; i++)
                 {
                     GameState.DispatchEvent(Tiles[i], 3, 2, false);
-                    TileList[i].MinSpeed = TileList[i].ScaleX;
-                    TileList[i].MaxSpeed = TileList[i].ScaleY;
-                    TileList[i].Acceleration = TileList[i].GetFrameOrDefault();
-                    TileList[i].Deceleration = TileList[i].Position.X;
-                    TileList[i].TurnRate = TileList[i].Position.Y;
-                    TileList[i].Range = TileList[i].GetHeading();
-                    TileList[i].SetSnapshotTaken(false);
-                    TileList[i].SetBackup(false);
+                    Tiles[i].MinSpeed = Tiles[i].ScaleX;
+                    Tiles[i].MaxSpeed = Tiles[i].ScaleY;
+                    Tiles[i].Acceleration = Tiles[i].GetFrameOrDefault();
+                    Tiles[i].Deceleration = Tiles[i].Position.X;
+                    Tiles[i].TurnRate = Tiles[i].Position.Y;
+                    Tiles[i].Range = Tiles[i].GetHeading();
+                    Tiles[i].SetSnapshotTaken(false);
+                    Tiles[i].SetBackup(false);
                 }
 
                 // Each track pops its front frame once Loops reaches Speed + Height; with Speed 5

@@ -452,14 +452,14 @@ public sealed class GameplayScreen2 : Level
             for (Int32 i = 0; i < this.Tiles.Length; i++)
             {
                GameState.DispatchEvent(this.Tiles[i], 3, 2, false);
-               this.TileList[i].MinSpeed = this.TileList[i].ScaleX;
-               this.TileList[i].MaxSpeed = this.TileList[i].ScaleY;
-               this.TileList[i].Acceleration = this.TileList[i].GetFrameOrDefault();
-               this.TileList[i].Deceleration = this.TileList[i].Position.X;
-               this.TileList[i].TurnRate = this.TileList[i].Position.Y;
-               this.TileList[i].Range = this.TileList[i].GetHeading();
-               this.TileList[i].SetSnapshotTaken(false);
-               this.TileList[i].SetBackup(false);
+               this.Tiles[i].MinSpeed = this.Tiles[i].ScaleX;
+               this.Tiles[i].MaxSpeed = this.Tiles[i].ScaleY;
+               this.Tiles[i].Acceleration = this.Tiles[i].GetFrameOrDefault();
+               this.Tiles[i].Deceleration = this.Tiles[i].Position.X;
+               this.Tiles[i].TurnRate = this.Tiles[i].Position.Y;
+               this.Tiles[i].Range = this.Tiles[i].GetHeading();
+               this.Tiles[i].SetSnapshotTaken(false);
+               this.Tiles[i].SetBackup(false);
             }
             // Loops counts frames. When it reaches Speed + Height, the head entry is dropped if it
             // equals TotalLoops or its Id is no longer in TileList, and the next entry becomes

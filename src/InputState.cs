@@ -82,12 +82,12 @@ public sealed class InputState
     public bool IsConfirmPressed(PlayerIndex? controllingPlayer)
     {
         PlayerIndex playerIndex;
-        return TryKeyPressed(Keys.Up, controllingPlayer, out playerIndex) || TryButtonPressed(Buttons.DPadUp, controllingPlayer, out playerIndex) || TryButtonPressed(Buttons.LeftThumbstickUp, controllingPlayer, out playerIndex);
+        return TryConfirmPressed(controllingPlayer, out playerIndex);
     }
     public bool IsCancelPressed(PlayerIndex? controllingPlayer)
     {
         PlayerIndex playerIndex;
-        return TryKeyPressed(Keys.Down, controllingPlayer, out playerIndex) || TryButtonPressed(Buttons.DPadDown, controllingPlayer, out playerIndex) || TryButtonPressed(Buttons.LeftThumbstickDown, controllingPlayer, out playerIndex);
+        return TryCancelPressed(controllingPlayer, out playerIndex);
     }
     public bool IsMenuBackPressed(PlayerIndex? controllingPlayer)
     {

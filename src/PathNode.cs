@@ -48,7 +48,7 @@ public sealed class PathNode
     public bool IsCheaperThrough(PathNode n)
     {
         double dia;
-        if ((n.Position.X == Position.X - 1) || (n.Position.X == Position.X + 1))
+        if (((n.Position.X == Position.X - 1) || (n.Position.X == Position.X + 1)) && (n.Position.Y != Position.Y))
         {
             dia = (baseCost) * 1.414;
         }
@@ -71,7 +71,7 @@ public sealed class PathNode
             return;
         }
 
-        if ((parent.Position.X == Position.X - 1) || (parent.Position.X == Position.X + 1))
+        if (((parent.Position.X == Position.X - 1) || (parent.Position.X == Position.X + 1)) && (parent.Position.Y != Position.Y))
         {
             moveCost = baseCost * 1.414;
         }

@@ -448,23 +448,22 @@ public sealed class PlayScreen : Level
           GameState.DispatchEvent(this.Tiles[index], 4, -1, false);
         }
 
-        // TileList is indexed with the snapshot's index, so handlers of this event must not add,
-        // remove or reorder objects. Otherwise the copies below land on the wrong object or run
-        // past the end of the list.
+        // The copies below go to the snapshot's objects, so handlers of this event may add,
+        // remove or reorder objects.
         this.Tiles = this.TileList.ToArray();
         // After the last event of the frame, each object's scale, frame, position and heading are
         // copied into these fields, so next frame's handlers can compare against the values they
         // ended this frame with.
         for (System.Int32 index = 0; index < this.Tiles.Length; index = (index + 1)) {
           GameState.DispatchEvent(this.Tiles[index], 3, 2, false);
-          this.TileList[index].MinSpeed = this.TileList[index].ScaleX;
-          this.TileList[index].MaxSpeed = this.TileList[index].ScaleY;
-          this.TileList[index].Acceleration = this.TileList[index].GetFrameOrDefault();
-          this.TileList[index].Deceleration = this.TileList[index].Position.X;
-          this.TileList[index].TurnRate = this.TileList[index].Position.Y;
-          this.TileList[index].Range = this.TileList[index].GetHeading();
-          this.TileList[index].SetSnapshotTaken(false);
-          this.TileList[index].SetBackup(false);
+          this.Tiles[index].MinSpeed = this.Tiles[index].ScaleX;
+          this.Tiles[index].MaxSpeed = this.Tiles[index].ScaleY;
+          this.Tiles[index].Acceleration = this.Tiles[index].GetFrameOrDefault();
+          this.Tiles[index].Deceleration = this.Tiles[index].Position.X;
+          this.Tiles[index].TurnRate = this.Tiles[index].Position.Y;
+          this.Tiles[index].Range = this.Tiles[index].GetHeading();
+          this.Tiles[index].SetSnapshotTaken(false);
+          this.Tiles[index].SetBackup(false);
         }
         
         foreach (AnimationTrack track in GameState.effects) {

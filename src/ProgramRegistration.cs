@@ -133,7 +133,7 @@ public static class InputPoller
             }
         }
         // Set when the mouse values differ from those Timer stored on its last call.
-        if ((GameSettings.IsLocked == false && GameSettings.ElapsedSeconds != MouseHelper.mouseDeltaX) || GameSettings.TotalSeconds != MouseHelper.mouseDeltaY)
+        if (GameSettings.IsLocked == false && (GameSettings.ElapsedSeconds != MouseHelper.mouseDeltaX || GameSettings.TotalSeconds != MouseHelper.mouseDeltaY))
             GameSettings.FlagOmicron = true;
 
         // FlagPi follows button 1 on every call, but FlagRho fires once per press, because

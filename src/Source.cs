@@ -570,16 +570,9 @@ public sealed class Polygon {
 	/// Line-Line intersection test
 	/// </summary>
 	private static bool LinesIntersect(Vector2 l0a, Vector2 l0b, Vector2 l1a, Vector2 l1b) {
-		// Line formula: y = mx + b
-		// - Where m is the gradient and b is the y-intercept
-
-		// y = m0 * x + b0
-		// y = m1 * x + b1
-
-		// Store points in an array for parsing simplicity
-		float[,] points = new float[4, 2];
-
-		// X Coordinates
+		// Each segment is a start plus a fraction of its length: l0a + t * (l0b - l0a) and
+		// l1a + u * (l1b - l1a). Cross products give t and u, and stay finite for vertical and
+		// horizontal segments.
 		float x0 = l0a.X;
 		float y0 = l0a.Y;
 		float x1 = l0b.X;
@@ -588,98 +581,20 @@ public sealed class Polygon {
 		float y2 = l1a.Y;
 		float x3 = l1b.X;
 		float y3 = l1b.Y;
-
-		// Sort the points so we have an easier time calculating the rectangle for parallel lines
-		if (x0 < x1) {
-			points[0, 0] = x0;
-			points[1, 0] = x1;
-		}
-		else {
-			points[0, 0] = x1;
-			points[1, 0] = x0;
-		}
-
-		// Y Coordinates
-		if (y0 < y1) {
-			points[0, 1] = y0;
-			points[1, 1] = y1;
-		}
-		else {
-			points[0, 1] = y1;
-			points[1, 1] = y0;
-		}
-
-		// X Coordinates
-		if (x2 < x3) {
-			points[2, 0] = x2;
-			points[3, 0] = x3;
-		}
-		else {
-			points[2, 0] = x3;
-			points[3, 0] = x2;
-		}
-
-		// Y Coordinates
-		if (y2 < y3) {
-			points[2, 1] = y2;
-			points[3, 1] = y3;
-		}
-		else {
-			points[2, 1] = y3;
-			points[3, 1] = y2;
-		}
-
-		// Get rectangle points
-		float[,] rectPoints = new float[2, 2];
-
-		// The box is the overlap of the two segments' bounding boxes. A crossing point must lie
-		// strictly inside it, so touching at an end or on a box edge returns false.
-		if (points[0, 0] < points[2, 0]) {
-			rectPoints[0, 0] = points[2, 0];
-		}
-		else {
-			rectPoints[0, 0] = points[0, 0];
-		}
-
-		if (points[0, 1] < points[2, 1]) {
-			rectPoints[0, 1] = points[2, 1];
-		}
-		else {
-			rectPoints[0, 1] = points[0, 1];
-		}
-
-		if (points[1, 0] < points[3, 0]) {
-			rectPoints[1, 0] = points[1, 0];
-		}
-		else {
-			rectPoints[1, 0] = points[3, 0];
-		}
-
-		if (points[1, 1] < points[3, 1]) {
-			rectPoints[1, 1] = points[1, 1];
-		}
-		else {
-			rectPoints[1, 1] = points[3, 1];
-		}
-
-		// A vertical segment has equal X values, so its slope here is not a finite number.
-		float m0 = (y0 - y1) / (x0 - x1);
-		float m1 = (y2 - y3) / (x2 - x3);
+		float d = (x1 - x0) * (y3 - y2) - (y1 - y0) * (x3 - x2);
 
 		// Check if the lines are parallel
-		if (m0 == m1) {
+		if (d == 0) {
 			return false;
 		}
 
-		// This equals y0 - m0 * x0. For example, (0,0)-(2,2) and (0,2)-(2,0) give m0 = 1, m1 = -1,
-		// b0 = 0, b1 = 2, so x = 1 and y = 1, which lies inside the shared box (0,0)-(2,2).
-		float b0 = ((x0 - x1) * (y0) - x0 * (y0 - y1)) / (x0 - x1);
-		float b1 = ((x2 - x3) * y2 - x2 * (y2 - y3)) / (x2 - x3);
-		float x = (b1 - b0) / (m0 - m1);
-		float y = m0 * x + b0;
+		// For example, (0,0)-(2,2) and (0,2)-(2,0) give d = -8 and t = u = 0.5, the point (1,1).
+		float t = ((x2 - x0) * (y3 - y2) - (y2 - y0) * (x3 - x2)) / d;
+		float u = ((x2 - x0) * (y1 - y0) - (y2 - y0) * (x1 - x0)) / d;
 
-		// Check if the points are within the rectangles points
-		return (x > rectPoints[0, 0] && x < rectPoints[1, 0] && y > rectPoints[0, 1] && y < rectPoints[1, 1]);
+		// The crossing point must lie strictly inside both segments, so touching at an end
+		// returns false.
+		return (t > 0 && t < 1 && u > 0 && u < 1);
 	}
 }
 internal static class Launcher {

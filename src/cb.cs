@@ -75,8 +75,8 @@ public sealed class DriftingOrb : GameObject
             X = targetX;
             Y = targetY;
             PickTarget();
-            float startSpeed = minSpeed + GameUtilities.NextRandom(GameUtilities.ToInt(speedRange));
-            MoveTowards(targetX, targetY, startSpeed);
+            speed = minSpeed + GameUtilities.NextRandom(GameUtilities.ToInt(speedRange));
+            MoveTowards(targetX, targetY, speed);
             // OnCreated adds the orb to DriftingOrbs before calling this, so the count includes
             // itself. Only the orb that sees exactly two takes the second colour set.
             if (GameState.currentScene.Vents.Count == 2)

@@ -52,12 +52,17 @@ namespace FPS_Trainer_rebuild
             System.Xml.XmlReaderSettings readerSettings = new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Ignore, XmlResolver = null };
 
             // Parsing is outside the try blocks, so malformed XML throws to the caller instead of
-            // returning.
-            var savegame = (SaveGameData)serializer.Deserialize(System.Xml.XmlReader.Create(stream, readerSettings));
-
-            stream.Close();
-
-            container.Dispose();
+            // returning, after the file and the container are closed.
+            SaveGameData savegame;
+            try
+            {
+                savegame = (SaveGameData)serializer.Deserialize(System.Xml.XmlReader.Create(stream, readerSettings));
+            }
+            finally
+            {
+                stream.Close();
+                container.Dispose();
+            }
 
             // If the key cannot be decrypted, no entries or settings are loaded, but the method
             // still returns 1.

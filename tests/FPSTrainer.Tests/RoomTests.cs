@@ -12,6 +12,7 @@ public class RoomTests
     private sealed class EventProbe : GameObject
     {
         public List<string> Seen = new List<string>();
+        public bool LeavesInLastPass;
 
         public EventProbe(bool visible) : base(Vector2.Zero)
         {
@@ -26,7 +27,12 @@ public class RoomTests
 
         public override void OnStart(int index, bool flag) { Seen.Add("start" + index + flag); }
         public override void Init(int index, bool flag) { Seen.Add("other" + index + flag); }
-        public override void OnCollide(int index, bool flag) { Seen.Add("step" + index + flag); }
+        public override void OnCollide(int index, bool flag)
+        {
+            Seen.Add("step" + index + flag);
+            if (index == 2 && LeavesInLastPass)
+                RemoveFromWorld();
+        }
         public override void DrawAnimated(int index, bool flag) { Seen.Add("draw" + index + flag); }
     }
 
@@ -80,6 +86,51 @@ public class RoomTests
         {
             carried.RemoveFromWorld();
             fixture.GoToRoom(1);
+        }
+    }
+
+    [Fact]
+    public void AnObjectLeavingInTheLastEventPassLeavesTheOthersStoredValuesRightInEveryRoom()
+    {
+        for (int room = 1; room <= 8; room++)
+        {
+            MouseHelper.SetMouseVisible(true); // as in the menus; a run hides it
+            fixture.GoToRoom(room);
+            EventProbe leaving = new EventProbe(true) { LeavesInLastPass = true };
+            EventProbe staying = new EventProbe(true);
+            staying.X = staying.Position.X = 5f;
+            try
+            {
+                fixture.Frames(1);
+                Assert.DoesNotContain(leaving, GameState.currentScene.TileList);
+                Assert.Equal(5f, staying.Deceleration);
+            }
+            finally
+            {
+                staying.RemoveFromWorld();
+            }
+        }
+        fixture.GoToRoom(1);
+    }
+
+    [Fact]
+    public void SettingOneVectorComponentKeepsTheVectorsLengthAsTheSpeed()
+    {
+        EventProbe probe = new EventProbe(false);
+        try
+        {
+            probe.SetVectorY(4f);
+            probe.SetVectorX(3f); // down and right
+            Assert.Equal(5f, probe.GetSpeed(), 3);
+            probe.SetVectorX(-3f);
+            probe.SetVectorY(-4f); // up and left
+            Assert.Equal(5f, probe.GetSpeed(), 3);
+            probe.SetAngle(0f);
+            Assert.Equal(5f, probe.GetVectorX(), 3);
+        }
+        finally
+        {
+            probe.RemoveFromWorld();
         }
     }
 }

@@ -103,6 +103,8 @@ public class SavingTests : IDisposable
             Assert.Equal(120, GameSettings.TimeAttackTarget);
             Assert.Equal(GameSettings.IsSoundEnabled, GameSettings.FlagAlpha);
             Assert.Empty(GameSettings.Indices);
+            if (contents[i] != null)
+                File.Open(SaveFile(), FileMode.Open).Dispose(); // the load closed the file
         }
         // With IsDebugMode the copied settings are kept; the active values are reset either way.
         GameSettings.IsDebugMode = true;
