@@ -2,7 +2,7 @@
 """Writes the blank placeholder .xnb files that the game loads, one per asset name the code asks for.
 
 The asset names are the ResourceStrings tokens (the id's digits) found in the Content.Load calls of
-src/Fonts.cs, src/NztSource.cs, src/SpriteRegistry.cs and src/PostProcessComponent.cs. Sprite sheets are
+src/Fonts.cs, src/SoundAndSpriteLibraries.cs, src/SpriteRegistry.cs and src/PostProcessComponent.cs. Sprite sheets are
 one flat colour, as wide as their frames side by side (a background, which is drawn stretched, is 4x4); fonts are box glyphs for printable ASCII with '?' as default;
 sounds are 0.1 s of silence; effects are MonoGame's own SpriteEffect bytes.
 Usage: python3 Content/make_placeholders.py path/to/MonoGame.Framework.dll
@@ -104,9 +104,9 @@ def write(name, data):
 
 def main():
     fonts = re.findall(r'Load<SpriteFont>\(ResourceStrings\.GetString\((\d+)\)\)', read('Fonts.cs'))
-    nzt = read('NztSource.cs')
-    sheets = re.findall(r'new Microsoft\.Xna\.Framework\.Vector2\([^)]*\), GameState\.Window\.Content\.Load<SpriteSheetRuntime\.SpriteSheet>\(ResourceStrings\.GetString\((\d+)\)\), (\d+), (\d+), new Microsoft\.Xna\.Framework\.Vector4\([^)]*\), (\d+),', nzt)
-    sounds = re.findall(r'Load<Microsoft\.Xna\.Framework\.Audio\.SoundEffect>\(ResourceStrings\.GetString\((\d+)\)\)', nzt)
+    libraries = read('SoundAndSpriteLibraries.cs')
+    sheets = re.findall(r'new Microsoft\.Xna\.Framework\.Vector2\([^)]*\), GameState\.Window\.Content\.Load<SpriteSheetRuntime\.SpriteSheet>\(ResourceStrings\.GetString\((\d+)\)\), (\d+), (\d+), new Microsoft\.Xna\.Framework\.Vector4\([^)]*\), (\d+),', libraries)
+    sounds = re.findall(r'Load<Microsoft\.Xna\.Framework\.Audio\.SoundEffect>\(ResourceStrings\.GetString\((\d+)\)\)', libraries)
     backgrounds = re.findall(r'new SpriteSpec\(\d+, ResourceStrings\.GetString\(\d+\), GameState\.Window\.Content\.Load<SpriteSheetRuntime\.SpriteSheet>\(ResourceStrings\.GetString\((\d+)\)\)', read('SpriteRegistry.cs'))
     effects = re.findall(r'Load<Effect>\(ResourceStrings\.GetString\((\d+)\)\)', read('PostProcessComponent.cs'))
     for name in fonts:
