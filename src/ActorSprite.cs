@@ -33,8 +33,8 @@ public sealed class ActorSprite : MenuButton2 {
         this.TurnRate = this.Y;
         this.Solid = false;
         this.Animated = true;
-        for (var index0 = 0; index0 < 12; index0++) {
-            this.Slots[index0] = 0;
+        for (var i = 0; i < this.Slots.Length; i++) {
+            this.Slots[i] = 0;
         }
         GameState.currentScene.TileList.Add(this);
         GameState.currentScene.Zones.Add(this);

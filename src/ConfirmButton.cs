@@ -42,9 +42,9 @@ public sealed class ConfirmButton : MenuButton2
         Animated = true;
 
 
-        for (int Index = 0; Index < 12; Index++)
+        for (int i = 0; i < Slots.Length; i++)
         {
-            Slots[Index] = 0;
+            Slots[i] = 0;
         }
 
         GameState.currentScene.TileList.Add(this);

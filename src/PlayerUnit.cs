@@ -34,7 +34,7 @@ public sealed class PlayerUnit : MenuButton2
       this.TurnRate = this.Y;
       this.Solid = false;
       this.Animated = true;
-      for (Int32 i = 0; i < 12; i++)
+      for (Int32 i = 0; i < this.Slots.Length; i++)
       {
          this.Slots[i] = 0;
       }

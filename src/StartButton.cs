@@ -33,9 +33,9 @@ public sealed class StartButton : MenuButton2
         TurnRate = Y;
         Solid = false;
         Animated = true;
-        for (int it = 0; it < 10 + 2; it++ )
+        for (int i = 0; i < Slots.Length; i++ )
         {
-            Slots[it] = 0;
+            Slots[i] = 0;
         }
         GameState.currentScene.TileList.Add(this);
         GameState.currentScene.Effects.Add(this);
