@@ -78,11 +78,11 @@ public sealed class ScrollingCredits : GameObject
             if (Animated)
             {
                 // Each line's x is the horizontal center of the view.
-                float width = GameState.currentScene.Width / 2;
-                float sudanarasi = 0f;
+                float centerX = GameState.currentScene.Width / 2;
+                float lineIndex = 0f;
                 // The line index counts in 48-pixel steps, so y = ScrollOffset + index × 48. Index
                 // 3 at offset 100 gives 244.
-                float konyaalti = 48f;
+                float lineSpacing = 48f;
 
                 GameUtilities.SetTextAlignY(1);
                 GameUtilities.SetTextAlignX(1);
@@ -90,68 +90,68 @@ public sealed class ScrollingCredits : GameObject
                 GameUtilities.SetFont(29);
                 Color highlight = Color.LawnGreen;
                 GameUtilities.SetDrawColor(highlight);
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270335));
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270335));
                 // Adding 2 after a heading leaves one blank line, and adding 1 moves to the next
                 // line.
-                sudanarasi += 2;
+                lineIndex += 2;
                 GameUtilities.SetDrawColor(highlight);
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270317));
-                sudanarasi += 1;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270317));
+                lineIndex += 1;
                 GameUtilities.SetDrawColor(Color.White);
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270303));
-                sudanarasi += 2;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270303));
+                lineIndex += 2;
                 GameUtilities.SetDrawColor(highlight);
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270282));
-                sudanarasi += 1;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270282));
+                lineIndex += 1;
                 GameUtilities.SetDrawColor(Color.White);
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270303));
-                sudanarasi += 2;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270303));
+                lineIndex += 2;
                 GameUtilities.SetDrawColor(highlight);
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270265));
-                sudanarasi += 1;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270265));
+                lineIndex += 1;
                 GameUtilities.SetDrawColor(Color.White);
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270303));
-                sudanarasi += 2;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270303));
+                lineIndex += 2;
                 GameUtilities.SetDrawColor(highlight);
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270254));
-                sudanarasi += 1;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270254));
+                lineIndex += 1;
                 GameUtilities.SetDrawColor(Color.White);
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270242));
-                sudanarasi += 1;
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270218));
-                sudanarasi += 1;
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270193));
-                sudanarasi += 1;
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270172));
-                sudanarasi += 1;
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270153));
-                sudanarasi += 2;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270242));
+                lineIndex += 1;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270218));
+                lineIndex += 1;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270193));
+                lineIndex += 1;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270172));
+                lineIndex += 1;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270153));
+                lineIndex += 2;
                 GameUtilities.SetDrawColor(highlight);
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270132));
-                sudanarasi += 1;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270132));
+                lineIndex += 1;
                 GameUtilities.SetDrawColor(Color.White);
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270112));
-                sudanarasi += 1;
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092271101));
-                sudanarasi += 1;
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092271066));
-                sudanarasi += 1;
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092271020));
-                sudanarasi += 1;
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270987));
-                sudanarasi += 1;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270112));
+                lineIndex += 1;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092271101));
+                lineIndex += 1;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092271066));
+                lineIndex += 1;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092271020));
+                lineIndex += 1;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270987));
+                lineIndex += 1;
                 // Ten blank lines, the same as adding 10 at once.
                 for (int it = 0; it < 10; it++)
                 {
-                    sudanarasi += 1;
+                    lineIndex += 1;
                 }
                 GameUtilities.SetDrawColor(Color.White);
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270941));
-                sudanarasi += 2;
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270907));
-                sudanarasi += 1;
-                GameUtilities.DrawTextAt(width, ScrollOffset + sudanarasi * konyaalti, ResourceStrings.GetString(1092270865));
-                sudanarasi += 1;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270941));
+                lineIndex += 2;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270907));
+                lineIndex += 1;
+                GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270865));
+                lineIndex += 1;
             }
         }
     }
