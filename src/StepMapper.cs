@@ -4,10 +4,9 @@ public static class StepMapper
     /// Cycles 4, 5, 7, 8 and so on up to 16, then wraps back to 4. Any other input returns -1,
     /// including 6.
     /// </summary>
-    public static int NextValue(int current_enemy)
+    public static int NextValue(int current)
     {
-        int new_enemy = current_enemy;
-        switch (new_enemy)
+        switch (current)
         {
             case 4:
                 return 5;
