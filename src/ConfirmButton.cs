@@ -9,8 +9,8 @@ public sealed class ConfirmButton : MenuButton2
         : base(pos)
     {
     }
-    public ConfirmButton(Vector2 pos, int InputID)
-        : base(pos, InputID)
+    public ConfirmButton(Vector2 pos, int id)
+        : base(pos, id)
     {
     }
     public override void OnCreated()
@@ -62,10 +62,10 @@ public sealed class ConfirmButton : MenuButton2
     }
 
 
-    public override void OnStart(int NewID, bool ShouldUpdateState)
+    public override void OnStart(int eventId, bool inherited)
     {
 
-        if (NewID == -1 || NewID == 0)
+        if (eventId == -1 || eventId == 0)
         {
             IsStatic = true;
 
@@ -80,12 +80,12 @@ public sealed class ConfirmButton : MenuButton2
         }
     }
 
-    public override void OnEnter(int NewID, bool ShouldUpdateState)
+    public override void OnEnter(int eventId, bool inherited)
     {
 
 
 
-        if (NewID == -1 || NewID == 56)
+        if (eventId == -1 || eventId == 56)
         {
             if (GameUtilities.IsPadButtonReleased(1) && !MouseHelper.GetMouseVisible())
             {
@@ -93,7 +93,7 @@ public sealed class ConfirmButton : MenuButton2
             }
         }
 
-        if (NewID == -1 || NewID == 7)
+        if (eventId == -1 || eventId == 7)
         {
             if (GameUtilities.IsPadButtonReleased(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
             {
@@ -110,7 +110,7 @@ public sealed class ConfirmButton : MenuButton2
 
         }
 
-        if (NewID == -1 || NewID == 53)
+        if (eventId == -1 || eventId == 53)
         {
             if (GameUtilities.IsPadButtonPressed(1))
             {
@@ -119,7 +119,7 @@ public sealed class ConfirmButton : MenuButton2
             }
         }
 
-        if (NewID == -1 || NewID == 4)
+        if (eventId == -1 || eventId == 4)
         {
             if (GameUtilities.IsPadButtonPressed(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
             {
@@ -128,9 +128,9 @@ public sealed class ConfirmButton : MenuButton2
         }
     }
 
-    public override void OnCollide(int NewID, bool ShouldUpdateState)
+    public override void OnCollide(int eventId, bool inherited)
     {
-        if (NewID == -1 || NewID == 0)
+        if (eventId == -1 || eventId == 0)
         {
             base.OnCollide(0, true);
 

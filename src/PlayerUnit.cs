@@ -7,12 +7,12 @@ using Microsoft.Xna.Framework;
 /// </summary>
 public sealed class PlayerUnit : MenuButton2
 {
-   public PlayerUnit(Vector2 value)
-      : base(value)
+   public PlayerUnit(Vector2 position)
+      : base(position)
    {
    }
-   public PlayerUnit(Vector2 value, Int32 index)
-      : base(value, index)
+   public PlayerUnit(Vector2 position, Int32 id)
+      : base(position, id)
    {
    }
    public override void OnCreated()
@@ -49,9 +49,9 @@ public sealed class PlayerUnit : MenuButton2
          this.IsMoving = true;
       }
    }
-   public override void OnStart(Int32 m, Boolean playChromeSound)
+   public override void OnStart(Int32 eventId, Boolean inherited)
    {
-      if (m == -1 || m == 0)
+      if (eventId == -1 || eventId == 0)
       {
          this.Label2 = ResourceStrings.GetString(1092270027);
          this.Variant = 9;
@@ -59,18 +59,18 @@ public sealed class PlayerUnit : MenuButton2
       }
    }
    /// <summary>
-   /// m of -1 runs every check below. Any other value runs only the matching block.
+   /// eventId of -1 runs every check below. Any other value runs only the matching block.
    /// </summary>
-   public override void OnEnter(Int32 m, Boolean playChromeSound)
+   public override void OnEnter(Int32 eventId, Boolean inherited)
    {
-      if (m == -1 || m == 56)
+      if (eventId == -1 || eventId == 56)
       {
          if (GameUtilities.IsPadButtonReleased(1) && !MouseHelper.GetMouseVisible())
          {
             base.OnEnter(56, true);
          }
       }
-      if (m == -1 || m == 7)
+      if (eventId == -1 || eventId == 7)
       {
          if (GameUtilities.IsPadButtonReleased(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY) && MouseHelper.GetMouseVisible())
          {
@@ -85,14 +85,14 @@ public sealed class PlayerUnit : MenuButton2
             base.OnEnter(7, true);
          }
       }
-      if (m == -1 || m == 53)
+      if (eventId == -1 || eventId == 53)
       {
          if (GameUtilities.IsPadButtonPressed(1))
          {
             base.OnEnter(53, true);
          }
       }
-      if (m == -1 || m == 4)
+      if (eventId == -1 || eventId == 4)
       {
          if (GameUtilities.IsPadButtonPressed(1) && Collision.ContainsPoint(this, MouseHelper.mouseDeltaX, MouseHelper.mouseDeltaY))
          {
@@ -100,9 +100,9 @@ public sealed class PlayerUnit : MenuButton2
          }
       }
    }
-   public override void OnCollide(Int32 m, Boolean playChromeSound)
+   public override void OnCollide(Int32 eventId, Boolean inherited)
    {
-      if (m == -1 || m == 0)
+      if (eventId == -1 || eventId == 0)
       {
          base.OnCollide(0, true);
          if (this.Animated && GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092266806))
