@@ -8,7 +8,7 @@ using System.Text;
 /// </summary>
 public sealed class FadeOutSprite : GameObject
 {
-    private float fRotate = 0.05f;
+    private float fadeStep = 0.05f;
     public FadeOutSprite(Vector2 pos)
         : base(pos)
     {
@@ -55,7 +55,7 @@ public sealed class FadeOutSprite : GameObject
         if (caller == -1 || caller == 0)
         {
             // Starting from an alpha of 1, about 20 calls at 0.05 remove it.
-            Alpha -= fRotate;
+            Alpha -= fadeStep;
             if (Alpha <= 0f)
             {
                 RemoveFromWorld();
