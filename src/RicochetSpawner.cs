@@ -79,9 +79,9 @@ public sealed class RicochetSpawner : Bouncer
                 }
                 if (GameSettings.CounterIota == 1)
                 {
-                    for (int it = 0; it < 360; it += 45)
+                    for (int angle = 0; angle < 360; angle += 45)
                     {
-                        ParticleEmitter.CreateParticle(X, Y, ScaleX, it);
+                        ParticleEmitter.CreateParticle(X, Y, ScaleX, angle);
                     }
                     RemoveFromWorld();
                 }
@@ -89,12 +89,12 @@ public sealed class RicochetSpawner : Bouncer
             if (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateRunning)
             {
                 FrameTimer = 0f;
-                foreach (HomingChaser bul in GameState.currentScene.Projectiles)
+                foreach (HomingChaser crosshair in GameState.currentScene.Projectiles)
                 {
                     // The hit radius is sprite width × scale / 1.7, for example 64 × 1 / 1.7 ≈
                     // 37.6. Any of the four pairs of current and saved positions counts.
-                    double rmax = GetSpriteColumn() * ScaleX / 1.7;
-                    if (GameUtilities.DistanceBetween(bul.X, bul.Y, X, Y) < rmax || GameUtilities.DistanceBetween(bul.Deceleration, bul.TurnRate, X, Y) < rmax || GameUtilities.DistanceBetween(bul.X, bul.Y, Deceleration, TurnRate) < rmax || GameUtilities.DistanceBetween(bul.Deceleration, bul.TurnRate, Deceleration, TurnRate) < rmax)
+                    double hitRadius = GetSpriteColumn() * ScaleX / 1.7;
+                    if (GameUtilities.DistanceBetween(crosshair.X, crosshair.Y, X, Y) < hitRadius || GameUtilities.DistanceBetween(crosshair.Deceleration, crosshair.TurnRate, X, Y) < hitRadius || GameUtilities.DistanceBetween(crosshair.X, crosshair.Y, Deceleration, TurnRate) < hitRadius || GameUtilities.DistanceBetween(crosshair.Deceleration, crosshair.TurnRate, Deceleration, TurnRate) < hitRadius)
                     {
                         // HasFired limits scoring to once per target. Clearing FlagRho means one
                         // shot scores at most one target.
