@@ -12,8 +12,8 @@ public sealed class ActionButton : MenuButton2
         : base(pos)
     {
     }
-    public ActionButton(Vector2 pos, int sp)
-        : base(pos, sp)
+    public ActionButton(Vector2 pos, int id)
+        : base(pos, id)
     {
 
     }

@@ -15,8 +15,8 @@ public class Bouncer : GameObject
         : base(pos)
     {
     }
-    public Bouncer(Vector2 pos, int sp)
-        : base(pos, sp)
+    public Bouncer(Vector2 pos, int id)
+        : base(pos, id)
     {
 
     }

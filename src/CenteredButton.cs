@@ -12,8 +12,8 @@ public sealed class CenteredButton : MenuButton2
         : base(pos)
     {
     }
-    public CenteredButton(Vector2 pos, int sp)
-        : base(pos, sp)
+    public CenteredButton(Vector2 pos, int id)
+        : base(pos, id)
     {
 
     }

@@ -11,8 +11,8 @@ public sealed class CenteredPanel : MenuButton2
         : base(pos)
     {
     }
-    public CenteredPanel(Vector2 pos, int sp)
-        : base(pos, sp)
+    public CenteredPanel(Vector2 pos, int id)
+        : base(pos, id)
     {
 
     }

@@ -13,8 +13,8 @@ public sealed class FadeOutSprite : GameObject
         : base(pos)
     {
     }
-    public FadeOutSprite(Vector2 pos, int sp)
-        : base(pos, sp)
+    public FadeOutSprite(Vector2 pos, int id)
+        : base(pos, id)
     {
 
     }

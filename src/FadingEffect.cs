@@ -11,8 +11,8 @@ public sealed class FadingEffect : GameObject
         : base(pos)
     {
     }
-    public FadingEffect(Vector2 pos, int sp)
-        : base(pos, sp)
+    public FadingEffect(Vector2 pos, int id)
+        : base(pos, id)
     {
 
     }

@@ -19,8 +19,8 @@ public sealed class HomingChaser : GameObject
         : base(pos)
     {
     }
-    public HomingChaser(Vector2 pos, int sp)
-        : base(pos, sp)
+    public HomingChaser(Vector2 pos, int id)
+        : base(pos, id)
     {
 
     }

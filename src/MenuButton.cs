@@ -11,8 +11,8 @@ public sealed class MenuButton : MenuButton2
         : base(pos)
     {
     }
-    public MenuButton(Vector2 pos, int sp)
-        : base(pos, sp)
+    public MenuButton(Vector2 pos, int id)
+        : base(pos, id)
     {
 
     }

@@ -12,8 +12,8 @@ public sealed class RicochetSpawner : Bouncer
         : base(pos)
     {
     }
-    public RicochetSpawner(Vector2 pos, int sp)
-        : base(pos, sp)
+    public RicochetSpawner(Vector2 pos, int id)
+        : base(pos, id)
     {
 
     }

@@ -16,8 +16,8 @@ public sealed class ScrollingCredits : GameObject
         : base(pos)
     {
     }
-    public ScrollingCredits(Vector2 pos, int sp)
-        : base(pos, sp)
+    public ScrollingCredits(Vector2 pos, int id)
+        : base(pos, id)
     {
 
     }

@@ -11,8 +11,8 @@ public sealed class StartButton : MenuButton2
         : base(pos)
     {
     }
-    public StartButton(Vector2 pos, int sp)
-        : base(pos, sp)
+    public StartButton(Vector2 pos, int id)
+        : base(pos, id)
     {
 
     }

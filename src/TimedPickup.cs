@@ -12,8 +12,8 @@ public sealed class TimedPickup : GameObject
         : base(pos)
     {
     }
-    public TimedPickup(Vector2 pos, int sp)
-        : base(pos, sp)
+    public TimedPickup(Vector2 pos, int id)
+        : base(pos, id)
     {
 
     }
