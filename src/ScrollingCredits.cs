@@ -141,7 +141,7 @@ public sealed class ScrollingCredits : GameObject
                 GameUtilities.DrawTextAt(centerX, ScrollOffset + lineIndex * lineSpacing, ResourceStrings.GetString(1092270987));
                 lineIndex += 1;
                 // Ten blank lines, the same as adding 10 at once.
-                for (int it = 0; it < 10; it++)
+                for (int i = 0; i < 10; i++)
                 {
                     lineIndex += 1;
                 }
