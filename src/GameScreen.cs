@@ -237,9 +237,9 @@ public sealed partial class GameScreen : Level
 	/// Does nothing while inactive. The first active frame runs the start passes, and later frames
 	/// run the per-frame sequence.
 	/// </summary>
-	public override void Update(Microsoft.Xna.Framework.GameTime a, bool b, bool c)
+	public override void Update(Microsoft.Xna.Framework.GameTime gameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
 	{
-		base.Update(a, b, c);
+		base.Update(gameTime, otherScreenHasFocus, coveredByOtherScreen);
 		if (!this.IsActive())
 		{
 			return;
@@ -501,17 +501,17 @@ public sealed partial class GameScreen : Level
 			GameState.noValue = -1337;
 		}
 	}
-	public override void HandleInput(InputState a)
+	public override void HandleInput(InputState input)
 	{
-		if (a == null)
+		if (input == null)
 		{
 			throw new System.ArgumentNullException(ResourceStrings.GetString(1092265041));
 		}
 		KeyboardPoller.PollKeys();
 		MouseInput.Update();
-		GamePadInput.LoadStates(a);
+		GamePadInput.LoadStates(input);
 	}
-	public override void Draw(Microsoft.Xna.Framework.GameTime a)
+	public override void Draw(Microsoft.Xna.Framework.GameTime gameTime)
 	{
 		// Nothing is drawn until Update has run the start sequence.
 		if (!this.IsPaused)
@@ -519,7 +519,7 @@ public sealed partial class GameScreen : Level
 			return;
 		}
 		GameState.Window.debugConsole.BeginDraw();
-		GameState.UpdateFps(a);
+		GameState.UpdateFps(gameTime);
 		// MonoGame's SDL window cannot take an empty title, so a blank one is shown as a space.
 		GameState.Window.Window.Title = this.Title == string.Empty ? " " : this.Title;
 		if (this.IsDirty)

@@ -257,9 +257,9 @@ public sealed class GameplayScreen2 : Level
    /// Updates the state of the game. This method checks the GameScreen.IsActive
    /// property, so the game will stop updating when the pause menu is active,
    /// or if you tab away to a different application.
-   public override void Update(GameTime gt, Boolean covered, Boolean hasFocus)
+   public override void Update(GameTime gameTime, Boolean otherScreenHasFocus, Boolean coveredByOtherScreen)
    {
-      base.Update(gt, covered, hasFocus);
+      base.Update(gameTime, otherScreenHasFocus, coveredByOtherScreen);
       if (this.IsActive())
       {
          if (KeyboardPoller.F4KeyPressed)

@@ -26,9 +26,9 @@ public sealed class LoadingScreen : Screen
    {
       this.content.Unload();
    }
-   public override void Update(GameTime gt, Boolean covered, Boolean hasFocus)
+   public override void Update(GameTime gameTime, Boolean otherScreenHasFocus, Boolean coveredByOtherScreen)
    {
-      base.Update(gt, covered, hasFocus);
+      base.Update(gameTime, otherScreenHasFocus, coveredByOtherScreen);
       this.IsActive();
    }
    public override void HandleInput(InputState input)

@@ -267,9 +267,9 @@ public sealed partial class WorldScene : Level
 	/// checking for collisions, gathering input, and playing audio.
 	/// </summary>
 	/// <param name="gameTime">Provides a snapshot of timing values.</param>
-    public override void Update(GameTime gameTime, bool controls, bool render)
+    public override void Update(GameTime gameTime, bool otherScreenHasFocus, bool coveredByOtherScreen)
 	{
-		base.Update(gameTime, controls, render);
+		base.Update(gameTime, otherScreenHasFocus, coveredByOtherScreen);
 		
 		if(IsActive())
 		{
