@@ -334,10 +334,10 @@ public sealed partial class GameScreen : Level
 						// positive angles move up the screen.
 						current.X += (float)(System.Math.Cos(0.017453292519943295 * (double)current.GetAngle()) * (current.PathOffset * (current.MovePath.Children[current.PathIndex].Z / 100.0)));
 						current.Y += (float)(-(System.Math.Sin(0.017453292519943295 * (double)current.GetAngle()) * (current.PathOffset * (current.MovePath.Children[current.PathIndex].Z / 100.0))));
-						float num = GameUtilities.DistanceBetween((object)(current.X + 16f), (object)(current.Y + 16f), (object)current.MovePath.Children[current.PathIndex].X, (object)current.MovePath.Children[current.PathIndex].Y);
+						float distance = GameUtilities.DistanceBetween((object)(current.X + 16f), (object)(current.Y + 16f), (object)current.MovePath.Children[current.PathIndex].X, (object)current.MovePath.Children[current.PathIndex].Y);
 						// A waypoint counts as reached once it is within one step. Only the last
 						// waypoint snaps exactly; earlier ones keep any overshoot.
-						if ((double)num <= current.PathOffset * (current.MovePath.Children[current.PathIndex].Z / 100.0))
+						if ((double)distance <= current.PathOffset * (current.MovePath.Children[current.PathIndex].Z / 100.0))
 						{
 							if (current.PathIndex == current.MovePath.Children.Count - 1)
 							{

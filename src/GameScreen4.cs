@@ -353,14 +353,14 @@ public sealed class GameScreen4 : Level
                             thing.X += (float)(Math.Cos(0.017453292519943295 * thing.GetAngle()) * (thing.PathOffset * (thing.MovePath.Children[thing.PathIndex].Z / 100.0)));
                             thing.Y += (float)(-(Math.Sin(0.017453292519943295 * thing.GetAngle()) * (thing.PathOffset * (thing.MovePath.Children[thing.PathIndex].Z / 100.0))));
 
-                            float pDist = GameUtilities.DistanceBetween(thing.X + 16f,
+                            float distance = GameUtilities.DistanceBetween(thing.X + 16f,
                                     thing.Y + 16f,
                                     thing.MovePath.Children[thing.PathIndex].X,
                                     thing.MovePath.Children[thing.PathIndex].Y);
 
                             // A point counts as reached once it is within one step. Only the last
                             // point snaps the object onto it; earlier points keep any overshoot.
-                            if (pDist <= thing.PathOffset * (thing.MovePath.Children[thing.PathIndex].Z / 100.0))
+                            if (distance <= thing.PathOffset * (thing.MovePath.Children[thing.PathIndex].Z / 100.0))
                             {
                                 if (thing.PathIndex == (thing.MovePath.Children.Count - 1))
                                 {

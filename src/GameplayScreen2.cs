@@ -352,11 +352,11 @@ public sealed class GameplayScreen2 : Level
                      obj.SetAngle((Single)GameUtilities.AngleBetween(obj.X + 16f, obj.Y + 16f, obj.MovePath.Children[obj.PathIndex].X, obj.MovePath.Children[obj.PathIndex].Y));
                      obj.X = obj.X + (Single)(Math.Cos(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100.0)));
                      obj.Y = obj.Y + (Single)(-(Math.Sin(0.017453292519943295 * obj.GetAngle()) * (obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100.0))));
-                     Single num = GameUtilities.DistanceBetween(obj.X + 16f, obj.Y + 16f, obj.MovePath.Children[obj.PathIndex].X, obj.MovePath.Children[obj.PathIndex].Y);
+                     Single distance = GameUtilities.DistanceBetween(obj.X + 16f, obj.Y + 16f, obj.MovePath.Children[obj.PathIndex].X, obj.MovePath.Children[obj.PathIndex].Y);
                      // Once within one step of the point, the object moves on to the next point.
                      // At the last point it snaps so its X+16, Y+16 sits exactly on the point.
                      // PathIndex then equals Count, which stops movement through the check above.
-                     if (num <= obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100.0)) 
+                     if (distance <= obj.PathOffset * (obj.MovePath.Children[obj.PathIndex].Z / 100.0)) 
                      {
                         if (obj.PathIndex == obj.MovePath.Children.Count - 1)
                         {
@@ -469,25 +469,25 @@ public sealed class GameplayScreen2 : Level
             {
                while (enumerator.MoveNext())
                {
-                  AnimationTrack selector = enumerator.Current;
-                  selector.Loops++;
-                  selector.Frame = 0;
-                  selector.Elapsed = selector.Elapsed + 1;
-                  if (selector.Loops >= selector.Speed + selector.Height && selector.Frames.Count > 0)
+                  AnimationTrack track = enumerator.Current;
+                  track.Loops++;
+                  track.Frame = 0;
+                  track.Elapsed = track.Elapsed + 1;
+                  if (track.Loops >= track.Speed + track.Height && track.Frames.Count > 0)
                   {
-                     if (selector.Frames[0] == selector.TotalLoops || !ListExtensions.Any(this.TileList, (GameObject t) => t.Id == selector.Frames[0]))
+                     if (track.Frames[0] == track.TotalLoops || !ListExtensions.Any(this.TileList, (GameObject t) => t.Id == track.Frames[0]))
                      {
-                        selector.Frames.RemoveAt(0);
-                        selector.Loops = 0;
-                        if (selector.Frames.Count > 0)
+                        track.Frames.RemoveAt(0);
+                        track.Loops = 0;
+                        if (track.Frames.Count > 0)
                         {
-                           selector.TotalLoops = selector.Frames[0];
+                           track.TotalLoops = track.Frames[0];
                         }
                      }
                   }
-                  if (selector.Elapsed >= selector.Height)
+                  if (track.Elapsed >= track.Height)
                   {
-                     selector.Elapsed = 0;
+                     track.Elapsed = 0;
                   }
                }
             }

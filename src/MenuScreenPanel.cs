@@ -22,10 +22,10 @@ public sealed class MenuScreenPanel : Level {
         Screens.Systems[0] = this;
         // Every queued object goes into TileList; category 0, the only one this scene has, also
         // goes into Bullets.
-        for (var index0 = 0; index0 < GameState.pendingDestroy.Count; index0++) {
-            this.TileList.Add(GameState.pendingDestroy[index0]);
-            if (GameState.pendingDestroy[index0].Category == 0) {
-                this.Bullets.Add(GameState.pendingDestroy[index0] as FrameOverlay);
+        for (var i = 0; i < GameState.pendingDestroy.Count; i++) {
+            this.TileList.Add(GameState.pendingDestroy[i]);
+            if (GameState.pendingDestroy[i].Category == 0) {
+                this.Bullets.Add(GameState.pendingDestroy[i] as FrameOverlay);
             }
         }
         GameState.pendingDestroy.Clear();

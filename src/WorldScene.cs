@@ -10,7 +10,7 @@ public sealed partial class WorldScene : Level
 	/// <summary>
 	/// The primitive batch bound to the graphics device
 	/// </summary>
-	private PrimitiveBatch mContentManager = null;
+	private PrimitiveBatch primitiveBatch = null;
 	
 	#endregion
 	
@@ -36,7 +36,7 @@ public sealed partial class WorldScene : Level
 	{
 		base.LoadContent();
 		
-		mContentManager = new PrimitiveBatch(ScreenManager().GraphicsDevice);
+		primitiveBatch = new PrimitiveBatch(ScreenManager().GraphicsDevice);
 		
 		GameState.currentScene = this;
 		
@@ -277,7 +277,7 @@ public sealed partial class WorldScene : Level
 			{
 				GameState.Window.Graphics.ToggleFullScreen();
 				// The batch is rebuilt against the graphics device after the display mode changes.
-				mContentManager = new PrimitiveBatch(ScreenManager().GraphicsDevice);
+				primitiveBatch = new PrimitiveBatch(ScreenManager().GraphicsDevice);
 			}
 			
 			if(!IsPaused)
@@ -392,10 +392,10 @@ public sealed partial class WorldScene : Level
 								// degrees, and Y is subtracted because screen Y grows downward.
 								item.X += (float)(Math.Cos(Math.PI / 180 * item.GetAngle()) * (item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100.0)));
 								item.Y -= (float)(Math.Sin(Math.PI / 180 * item.GetAngle()) * (item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100.0)));
-								float tempLocationDistance = GameUtilities.DistanceBetween(item.X + 16f, item.Y + 16f, item.MovePath.Children[item.PathIndex].X, item.MovePath.Children[item.PathIndex].Y);
+								float distance = GameUtilities.DistanceBetween(item.X + 16f, item.Y + 16f, item.MovePath.Children[item.PathIndex].X, item.MovePath.Children[item.PathIndex].Y);
 								
 								//if the destination location is reached, then continue to the next destination
-								if((tempLocationDistance <= item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100.0)))
+								if((distance <= item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100.0)))
 								{
 									//if the final point has been reached, then jump to the end location
 									if(item.PathIndex == item.MovePath.Children.Count - 1)
