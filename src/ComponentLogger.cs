@@ -8,16 +8,16 @@ public sealed partial class ComponentLogger : Microsoft.Xna.Framework.DrawableGa
     /// <summary>
     /// Writes the type names of the screens to the trace output
     /// </summary>
-    private void SetDrawableComponents()
+    private void TraceScreens()
     {
-        System.Collections.Generic.List<string> CLASSES = new System.Collections.Generic.List<string>();
-        foreach (Screen Elements in Screens)
+        System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
+        foreach (Screen screen in Screens)
         {
-            CLASSES.Add(Elements.GetType().Name);
+            names.Add(screen.GetType().Name);
         }
         // Trace calls are compiled only when TRACE is defined, which the #define at the top of
         // this file provides. The names are joined with the separator string in scene order.
-        System.Diagnostics.Trace.WriteLine(string.Join(ResourceStrings.GetString(1092266977), CLASSES.ToArray()));
+        System.Diagnostics.Trace.WriteLine(string.Join(ResourceStrings.GetString(1092266977), names.ToArray()));
 
     }
 
@@ -128,7 +128,7 @@ public sealed partial class ComponentLogger : Microsoft.Xna.Framework.DrawableGa
             screen.LoadContent();
         }
         Screens.Add(screen);
-        SetDrawableComponents();
+        TraceScreens();
     }
 
     public void RemoveScreen(Screen screen)
@@ -139,7 +139,7 @@ public sealed partial class ComponentLogger : Microsoft.Xna.Framework.DrawableGa
         }
         Screens.Remove(screen);
         screensToUpdate.Remove(screen);
-        SetDrawableComponents();
+        TraceScreens();
     }
 
     /// <summary>

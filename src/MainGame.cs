@@ -12,7 +12,7 @@ public sealed class MainGame : Game
     /// </summary>
     public GraphicsDeviceManager Graphics;
 
-    private ComponentLogger screen;
+    private ComponentLogger screenManager;
     public PostProcessComponent debugConsole;
 
     public MainGame()
@@ -30,13 +30,13 @@ public sealed class MainGame : Game
         GameState.Window.IsMouseVisible = true;
 
         // The screen manager goes into Components before the first screen is added to it.
-        screen = new ComponentLogger(this);
+        screenManager = new ComponentLogger(this);
         debugConsole = new PostProcessComponent(this);
         debugConsole.Visible = false;
 
-        Components.Add(screen);
+        Components.Add(screenManager);
         Components.Add(debugConsole);
-        screen.AddScreen(Screens.InputState, null);
+        screenManager.AddScreen(Screens.LoadingScreen, null);
     }
 
     /// <summary>
@@ -55,9 +55,9 @@ public sealed class MainGame : Game
         if (GameState.Window.Graphics.IsFullScreen)
             GameState.Window.Graphics.ToggleFullScreen();
 #if WINDOWS
-        PromotionForm speakToChief = new PromotionForm();
+        PromotionForm promotionForm = new PromotionForm();
         // ShowDialog blocks, so base.OnExiting runs only after the dialog closes.
-        speakToChief.ShowDialog();
+        promotionForm.ShowDialog();
 #endif
 
         base.OnExiting(sender, args);

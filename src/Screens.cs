@@ -4,7 +4,7 @@
 /// </summary>
 public static class Screens
 {
-	public static LoadingScreen InputState;
+	public static LoadingScreen LoadingScreen;
 	public static System.Collections.Generic.List<Level> Systems;
 	private static MenuScreenPanel menuScreenPanel;
 	private static WorldScene worldScene;
@@ -33,7 +33,7 @@ public static class Screens
 	}
 	static Screens()
 	{
-		Screens.InputState = new LoadingScreen();
+		Screens.LoadingScreen = new LoadingScreen();
 		Screens.Systems = new System.Collections.Generic.List<Level>();
 		Screens.menuScreenPanel = new MenuScreenPanel();
 		Screens.worldScene = new WorldScene();
