@@ -467,7 +467,7 @@ public sealed partial class GameScreen : Level
 						{
 							if (predicate == null)
 							{
-								predicate = new System.Func<GameObject, bool>(capture.ape);
+								predicate = new System.Func<GameObject, bool>(capture.IsBlocking);
 							}
 							blocked = ListExtensions.Any<GameObject>(this.TileList, predicate);
 						}
@@ -556,7 +556,7 @@ public sealed partial class GameScreen : Level
 					{
 						if (predicate == null)
 						{
-							predicate = new System.Func<GameObject, bool>(capture.aph);
+							predicate = new System.Func<GameObject, bool>(capture.IsViewTarget);
 						}
 						GameObject target = ListExtensions.Find<GameObject>(this.TileList, predicate);
 						if (target != null)
@@ -676,7 +676,7 @@ public sealed partial class GameScreen : Level
 		/// <summary>
 		/// The track waits while an object's Id equals the head of its Frames.
 		/// </summary>
-		public bool ape(GameObject o)
+		public bool IsBlocking(GameObject o)
 		{
 			return o.Id == this.currentEntry.Frames[0];
 		}
@@ -688,7 +688,7 @@ public sealed partial class GameScreen : Level
 		/// <summary>
 		/// The object the current view follows: its Id equals the view's Layer.
 		/// </summary>
-		public bool aph(GameObject o)
+		public bool IsViewTarget(GameObject o)
 		{
 			return o.Id == this.owner.Particles[this.slotIndex].Layer;
 		}

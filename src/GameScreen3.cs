@@ -440,46 +440,46 @@ public sealed partial class GameScreen3 : Level
 					Tiles[i].SetBackup(false);
 				}
 				Func<GameObject, bool> isBlocking = null;
-				PathWalkState pathState = new PathWalkState();
+				TrackScope scope = new TrackScope();
 				foreach (AnimationTrack effect in GameState.effects)
 				{
-					pathState.group = effect;
-					pathState.group.Loops++;
-					pathState.group.Frame = 0;
-					pathState.group.Elapsed++;
+					scope.track = effect;
+					scope.track.Loops++;
+					scope.track.Frame = 0;
+					scope.track.Elapsed++;
 					// A queue pops its front entry once Loops reaches Speed + Height, so Speed 10
 					// and Height 5 pop after 15 frames. Loops is reset only on a pop, so a blocked
 					// queue stays over the limit and tries again every frame.
-					if (pathState.group.Loops >= pathState.group.Speed + pathState.group.Height && pathState.group.Frames.Count > 0)
+					if (scope.track.Loops >= scope.track.Speed + scope.track.Height && scope.track.Frames.Count > 0)
 					{
 						bool waiting = false;
 						// Objects are checked only when the front entry differs from TotalLoops;
 						// when they match, the entry pops without that check.
-						if (pathState.group.Frames[0] != pathState.group.TotalLoops)
+						if (scope.track.Frames[0] != scope.track.TotalLoops)
 						{
 							// The delegate is built once and reused for every track. It reads
-							// pathState.group, which is reassigned at the top of each pass, so it
+							// scope.track, which is reassigned at the top of each pass, so it
 							// always tests the current track.
 							if (isBlocking == null)
 							{
-								isBlocking = new Func<GameObject, bool>(pathState.IsBlocking);
+								isBlocking = new Func<GameObject, bool>(scope.IsBlocking);
 							}
 							waiting = ListExtensions.Any(TileList, isBlocking);
 						}
 						if (!waiting)
 						{
-							pathState.group.Frames.RemoveAt(0);
-							pathState.group.Loops = 0;
-							if (pathState.group.Frames.Count > 0)
+							scope.track.Frames.RemoveAt(0);
+							scope.track.Loops = 0;
+							if (scope.track.Frames.Count > 0)
 							{
-								pathState.group.TotalLoops = pathState.group.Frames[0];
+								scope.track.TotalLoops = scope.track.Frames[0];
 							}
 						}
 					}
 					// Elapsed wraps at Height, so with Height 5 it runs 1, 2, 3, 4, 0.
-					if (pathState.group.Elapsed >= pathState.group.Height)
+					if (scope.track.Elapsed >= scope.track.Height)
 					{
-						pathState.group.Elapsed = 0;
+						scope.track.Elapsed = 0;
 					}
 				}
 			}
@@ -656,19 +656,19 @@ public sealed partial class GameScreen3 : Level
 			}
 		}
 	}
-	private sealed partial class PathWalkState
+	private sealed partial class TrackScope
 	{
 		/// <summary>
 		/// Read by the cached blocking delegate; reassigning it points that delegate at another
 		/// track.
 		/// </summary>
-		public AnimationTrack group;
+		public AnimationTrack track;
 		/// <summary>
 		/// The track waits while an object's Id equals the head of its Frames.
 		/// </summary>
 		public bool IsBlocking(GameObject o)
 		{
-			return o.Id == group.Frames[0];
+			return o.Id == track.Frames[0];
 		}
 	}
 	private sealed partial class SlotScope

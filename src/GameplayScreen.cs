@@ -455,11 +455,11 @@ public sealed partial class GameplayScreen : Level
 					Tiles[i].SetSnapshotTaken(false);
 					Tiles[i].SetBackup(false);
 				}
-				// TimerScope carries the current track into the Matches predicate used below.
-				TimerScope scope = new TimerScope();
+				// TrackScope carries the current track into the IsBlocking predicate used below.
+				TrackScope scope = new TrackScope();
 				foreach (AnimationTrack track in GameState.effects)
 				{
-					scope.Timer = track;
+					scope.track = track;
 					track.Loops++;
 					track.Frame = 0;
 					track.Elapsed++;
@@ -468,7 +468,7 @@ public sealed partial class GameplayScreen : Level
 					// takes the new head. E.g. Speed 10, Height 5 is first checked on tick 15.
 					if (track.Loops >= track.Speed + track.Height && track.Frames.Count > 0)
 					{
-						if (track.Frames[0] == track.TotalLoops || !ListExtensions.Any(TileList, scope.Matches))
+						if (track.Frames[0] == track.TotalLoops || !ListExtensions.Any(TileList, scope.IsBlocking))
 						{
 							track.Frames.RemoveAt(0);
 							track.Loops = 0;
@@ -650,15 +650,15 @@ public sealed partial class GameplayScreen : Level
 	}
 	#endregion
 
-	private sealed partial class TimerScope
+	private sealed partial class TrackScope
 	{
-		public AnimationTrack Timer;
+		public AnimationTrack track;
 		/// <summary>
 		/// The track waits while an object's Id equals the head of its Frames.
 		/// </summary>
-		public bool Matches(GameObject o)
+		public bool IsBlocking(GameObject o)
 		{
-			return o.Id == Timer.Frames[0];
+			return o.Id == track.Frames[0];
 		}
 	}
 }

@@ -506,13 +506,13 @@ public sealed partial class WorldScene : Level
 					Tiles[i].SetBackup(false);
 				}
 				
-				SpawnerState spawnerState = new SpawnerState();
+				TrackScope scope = new TrackScope();
 				
 				foreach(AnimationTrack item in GameState.effects)
 				{
-					// The same SpawnerState is reused, so Spawner must be set before
-					// HoldsPendingFrame runs for this track.
-					spawnerState.Spawner = item;
+					// The same TrackScope is reused, so track must be set before
+					// IsBlocking runs for this track.
+					scope.track = item;
 					
 					item.Loops++;
 					item.Frame = 0;
@@ -520,11 +520,11 @@ public sealed partial class WorldScene : Level
 					
 					// A track's head entry is considered once Loops reaches Speed + Height; Speed
 					// 2 and Height 3 gives five frames. It is held back only while the head
-					// differs from TotalLoops and some object matches HoldsPendingFrame. Otherwise
+					// differs from TotalLoops and some object matches IsBlocking. Otherwise
 					// it is removed, Loops restarts and the next entry becomes TotalLoops.
 					if((item.Loops) >= ((item.Speed + item.Height)) && (item.Frames.Count > 0))
 					{
-						if((item.Frames[0] != item.TotalLoops) && (ListExtensions.Any<GameObject>(TileList, spawnerState.HoldsPendingFrame)))
+						if((item.Frames[0] != item.TotalLoops) && (ListExtensions.Any<GameObject>(TileList, scope.IsBlocking)))
 						{
 						}
 						else
@@ -755,16 +755,16 @@ public sealed partial class WorldScene : Level
 	
 	#endregion
 
-	private sealed partial class SpawnerState
+	private sealed partial class TrackScope
 	{
-		public AnimationTrack Spawner;
+		public AnimationTrack track;
 		
 		/// <summary>
 		/// The track waits while an object's Id equals the head of its Frames.
 		/// </summary>
-		public bool HoldsPendingFrame(GameObject o)
+		public bool IsBlocking(GameObject o)
 		{
-			return o.Id == Spawner.Frames[0];
+			return o.Id == track.Frames[0];
 		}
 	}
 
