@@ -545,7 +545,7 @@ public sealed partial class GameScreen : Level
 			capture.slotIndex = 0;
 			// Each view with IsScalable set is drawn separately. Timer holds the current view
 			// index during drawing, and is -1 in the single-view path.
-			while (capture.slotIndex < 8)
+			while (capture.slotIndex < this.Particles.Length)
 			{
 				this.Timer = capture.slotIndex;
 				if (this.Particles[capture.slotIndex].IsScalable)
@@ -613,7 +613,7 @@ public sealed partial class GameScreen : Level
 					}
 					this.SpriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteSortMode.Immediate, Microsoft.Xna.Framework.Graphics.BlendState.AlphaBlend);
 					this.ScreenManager().GraphicsDevice.Viewport = this.Particles[this.Timer].Viewport;
-					for (int j = 0; j < 8; j++)
+					for (int j = 0; j < this.Sprites.Length; j++)
 					{
 						if (this.Sprites[j] != null)
 						{
@@ -638,7 +638,7 @@ public sealed partial class GameScreen : Level
 		{
 			this.SpriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteSortMode.Immediate, Microsoft.Xna.Framework.Graphics.BlendState.AlphaBlend);
 			this.Timer = -1;
-			for (int i = 0; i < 8; i++)
+			for (int i = 0; i < this.Sprites.Length; i++)
 			{
 				if (this.Sprites[i] != null)
 				{

@@ -440,7 +440,7 @@ public sealed class GameScreen2 : Level {
                 // view whose Layer is not -1 follows the first object whose Id equals it. The
                 // target is kept at least Origin from each edge. A BaseSize of -1 snaps the view;
                 // otherwise it moves BaseSize per frame.
-                for (var view = 0; (view < 8); view++) {
+                for (var view = 0; (view < this.Particles.Length); view++) {
                     this.Timer = view;
                     if (this.Particles[view].IsScalable) {
                         if ((this.Particles[view].Layer != -1)) {
@@ -483,7 +483,7 @@ public sealed class GameScreen2 : Level {
                         // no view is enabled, nothing is drawn.
                         this.SpriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteSortMode.Immediate, Microsoft.Xna.Framework.Graphics.BlendState.AlphaBlend);
                         this.ScreenManager().GraphicsDevice.Viewport = this.Particles[this.Timer].Viewport;
-                        for (var layer = 0; (layer < 8); layer++) {
+                        for (var layer = 0; (layer < this.Sprites.Length); layer++) {
                             if (this.Sprites[layer] != null) {
                                 this.Sprites[layer].Draw();
                             }
@@ -504,7 +504,7 @@ public sealed class GameScreen2 : Level {
                 this.SpriteBatch.Begin(Microsoft.Xna.Framework.Graphics.SpriteSortMode.Immediate, Microsoft.Xna.Framework.Graphics.BlendState.AlphaBlend);
                 // -1 tells event handlers that no view is active.
                 this.Timer = -1;
-                for (var layer = 0; (layer < 8); layer++) {
+                for (var layer = 0; (layer < this.Sprites.Length); layer++) {
                     if (this.Sprites[layer] != null) {
                         this.Sprites[layer].Draw();
                     }

@@ -534,7 +534,7 @@ public sealed partial class GameScreen3 : Level
 				// Each of the eight views draws the whole scene into its own viewport. Timer tells
 				// draw handlers which view is current, and -1 below marks the single full-screen
 				// pass.
-				while (scope.slotIndex < 8)
+				while (scope.slotIndex < Particles.Length)
 				{
 					Timer = scope.slotIndex;
 					if (Particles[scope.slotIndex].IsScalable)
@@ -606,7 +606,7 @@ public sealed partial class GameScreen3 : Level
 						// objects through event 8, then decals on top.
 						SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
 						ScreenManager().GraphicsDevice.Viewport = Particles[Timer].Viewport;
-						for (int j = 0; j < 8; j++)
+						for (int j = 0; j < Sprites.Length; j++)
 						{
 							if (Sprites[j] != null)
 							{
@@ -631,7 +631,7 @@ public sealed partial class GameScreen3 : Level
 			{
 				SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
 				Timer = - 1;
-				for (int i = 0; i < 8; i++)
+				for (int i = 0; i < Sprites.Length; i++)
 				{
 					if (Sprites[i] != null)
 					{

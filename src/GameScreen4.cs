@@ -560,7 +560,7 @@ public sealed class GameScreen4 : Level
             this.TileList = TileList.OrderBy(r => -r.Priority).ToList();
             if (ShowHud)
             {
-                for (int viewIndex = 0; viewIndex < 8; viewIndex++)
+                for (int viewIndex = 0; viewIndex < Particles.Length; viewIndex++)
                 {
                     // Timer carries the view index being drawn; the single-view path sets it to
                     // -1.
@@ -615,7 +615,7 @@ public sealed class GameScreen4 : Level
                         SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
                         ScreenManager().GraphicsDevice.Viewport = Particles[Timer].Viewport;
 
-                        for (int x = 0; x < 8; x++)
+                        for (int x = 0; x < Sprites.Length; x++)
                         {
                             if (Sprites[x] != null)
                                 Sprites[x].Draw();
@@ -639,7 +639,7 @@ public sealed class GameScreen4 : Level
                 SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
                 Timer = -1;
 
-                for (int x = 0; x < 8; x++)
+                for (int x = 0; x < Sprites.Length; x++)
                 {
                     if (Sprites[x] != null)
                         Sprites[x].Draw();

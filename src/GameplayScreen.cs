@@ -534,7 +534,7 @@ public sealed partial class GameplayScreen : Level
 			}).ToList();
 			if (ShowHud)
 			{
-				for (int i = 0; i < 8; i++)
+				for (int i = 0; i < Particles.Length; i++)
 				{
 					// Timer tells draw handlers which view is drawing; it is -1 for the single
 					// full-screen draw.
@@ -599,7 +599,7 @@ public sealed partial class GameplayScreen : Level
 						// on top.
 						SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
 						ScreenManager().GraphicsDevice.Viewport = Particles[Timer].Viewport;
-						for (int j = 0; j < 8; j++)
+						for (int j = 0; j < Sprites.Length; j++)
 						{
 							if (Sprites[j] != null)
 							{
@@ -623,7 +623,7 @@ public sealed partial class GameplayScreen : Level
 			{
 				SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
 				Timer = -1;
-				for (int j = 0; j < 8; j++)
+				for (int j = 0; j < Sprites.Length; j++)
 				{
 					if (Sprites[j] != null)
 					{

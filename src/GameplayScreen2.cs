@@ -544,7 +544,7 @@ public sealed class GameplayScreen2 : Level
                      select t).ToList();
          if (this.ShowHud)
          {
-            for (Int32 i = 0; i < 8; i++)
+            for (Int32 i = 0; i < this.Particles.Length; i++)
             {
                // The Find lambda reads this.Particles[this.Timer], so Timer must hold the current
                // view index before the lookup.
@@ -613,7 +613,7 @@ public sealed class GameplayScreen2 : Level
                   // Each enabled view gets its own Begin/End and draws into its own viewport.
                   this.SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
                   this.ScreenManager().GraphicsDevice.Viewport = this.Particles[this.Timer].Viewport;
-                  for (Int32 j = 0; j < 8; j++)
+                  for (Int32 j = 0; j < this.Sprites.Length; j++)
                   {
                      if (this.Sprites[j] != null)
                      {
@@ -640,7 +640,7 @@ public sealed class GameplayScreen2 : Level
              this.SpriteBatch.Begin(SpriteSortMode.Immediate, BlendState.AlphaBlend);
              // Timer is -1 whenever the single-view path is drawing.
              this.Timer = -1;
-             for (Int32 i = 0; i < 8; i++)
+             for (Int32 i = 0; i < this.Sprites.Length; i++)
              {
                  if (this.Sprites[i] != null)
                  {

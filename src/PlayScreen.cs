@@ -544,7 +544,7 @@ public sealed class PlayScreen : Level
       this.TileList = System.Linq.Enumerable.ToList(System.Linq.Enumerable.OrderBy(this.TileList, (GameObject tile) => -tile.Priority));
       
       if (this.ShowHud == true) {          
-        for (System.Int32 layer = 0; layer < 8; layer++) {
+        for (System.Int32 layer = 0; layer < this.Particles.Length; layer++) {
           // Timer holds the index of the viewport being drawn. It is -1 when drawing without
           // viewports.
           this.Timer = layer;
@@ -600,7 +600,7 @@ public sealed class PlayScreen : Level
 
             this.ScreenManager().GraphicsDevice.Viewport = this.Particles[this.Timer].Viewport;
             {
-              for (System.Int32 spriteIndex = 0; spriteIndex < 8; spriteIndex++) {
+              for (System.Int32 spriteIndex = 0; spriteIndex < this.Sprites.Length; spriteIndex++) {
                 if (this.Sprites[spriteIndex] != null) {
                   this.Sprites[spriteIndex].Draw();
                 }
@@ -624,7 +624,7 @@ public sealed class PlayScreen : Level
 
         this.Timer = -1;
         {
-          for (System.Int32 spriteIndex = 0; spriteIndex < 8; spriteIndex++) {
+          for (System.Int32 spriteIndex = 0; spriteIndex < this.Sprites.Length; spriteIndex++) {
             if (this.Sprites[spriteIndex] != null) {
               this.Sprites[spriteIndex].Draw();
             }

@@ -226,7 +226,7 @@ public sealed partial class WorldScene : Level
 			Lives = 60;
 			
 			// These eight slots match the eight viewport passes in Draw.
-			for(int i = 0; i < 8; i++)
+			for(int i = 0; i < Particles.Length; i++)
 			{
 				Particles[i] = new ViewportState(false, 0, 0, 640, 480, new Microsoft.Xna.Framework.Rectangle(0, 0, 640, 480), -1, new Microsoft.Xna.Framework.Vector2(32f, 32f), new Microsoft.Xna.Framework.Vector2(-1f, -1f));
 			}
@@ -611,7 +611,7 @@ public sealed partial class WorldScene : Level
 				DrawPassContext passContext = new DrawPassContext();
 				passContext.Owner = this;
 				
-				for(passContext.ViewportIndex = 0; passContext.ViewportIndex < 8; passContext.ViewportIndex++)
+				for(passContext.ViewportIndex = 0; passContext.ViewportIndex < Particles.Length; passContext.ViewportIndex++)
 				{
 					// Timer holds the viewport index during each pass and -1 for the single
 					// full-screen pass.
@@ -693,7 +693,7 @@ public sealed partial class WorldScene : Level
 						
 						// Sprites are drawn first, then objects via event 8, then Decals, so
 						// decals end up on top.
-						for(int i = 0; i < 8; i++)
+						for(int i = 0; i < Sprites.Length; i++)
 						{
 							if(Sprites[i] != null)
 							{
@@ -723,7 +723,7 @@ public sealed partial class WorldScene : Level
 				
 				Timer = -1;
 				
-				for(int i = 0; i < 8; i++)
+				for(int i = 0; i < Sprites.Length; i++)
 				{
 					if(Sprites[i] != null)
 					{
