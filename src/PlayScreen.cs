@@ -41,160 +41,160 @@ public sealed class PlayScreen : Level
       this.TileList.Add(GameState.pendingDestroy[index]);
       switch (GameState.pendingDestroy[index].Category) {
       case 0:
-        this.Bullets.Add(((System.Object) (GameState.pendingDestroy[index])) as FrameOverlay);
+        this.Bullets.Add(GameState.pendingDestroy[index] as FrameOverlay);
         break;
       case 1:
-        this.Enemies.Add(((System.Object) (GameState.pendingDestroy[index])) as MainMenuScreen);
+        this.Enemies.Add(GameState.pendingDestroy[index] as MainMenuScreen);
         break;
       case 2:
-        this.Pickups.Add(((System.Object) (GameState.pendingDestroy[index])) as PuzzleScreen);
+        this.Pickups.Add(GameState.pendingDestroy[index] as PuzzleScreen);
         break;
       case 3:
-        this.Doors.Add(((System.Object) (GameState.pendingDestroy[index])) as OptionsScreen);
+        this.Doors.Add(GameState.pendingDestroy[index] as OptionsScreen);
         break;
       case 4:
-        this.Switches.Add(((System.Object) (GameState.pendingDestroy[index])) as HighScoreScreen);
+        this.Switches.Add(GameState.pendingDestroy[index] as HighScoreScreen);
         break;
       case 5:
-        this.Platforms.Add(((System.Object) (GameState.pendingDestroy[index])) as ScoreHistoryScreen);
+        this.Platforms.Add(GameState.pendingDestroy[index] as ScoreHistoryScreen);
         break;
       case 6:
-        this.Ladders.Add(((System.Object) (GameState.pendingDestroy[index])) as Actor);
+        this.Ladders.Add(GameState.pendingDestroy[index] as Actor);
         break;
       case 7:
-        this.Spawners.Add(((System.Object) (GameState.pendingDestroy[index])) as OptionsMenu);
+        this.Spawners.Add(GameState.pendingDestroy[index] as OptionsMenu);
         break;
       case 8:
-        this.Triggers.Add(((System.Object) (GameState.pendingDestroy[index])) as RicochetSpawner);
+        this.Triggers.Add(GameState.pendingDestroy[index] as RicochetSpawner);
         break;
       case 9:
-        this.Projectiles.Add(((System.Object) (GameState.pendingDestroy[index])) as HomingChaser);
+        this.Projectiles.Add(GameState.pendingDestroy[index] as HomingChaser);
         break;
       case 10:
-        this.Walls.Add(((System.Object) (GameState.pendingDestroy[index])) as FadingEffect);
+        this.Walls.Add(GameState.pendingDestroy[index] as FadingEffect);
         break;
       case 11:
-        this.Sounds.Add(((System.Object) (GameState.pendingDestroy[index])) as Bouncer);
+        this.Sounds.Add(GameState.pendingDestroy[index] as Bouncer);
         break;
       case 12:
-        this.Emitters.Add(((System.Object) (GameState.pendingDestroy[index])) as ValueReadout);
+        this.Emitters.Add(GameState.pendingDestroy[index] as ValueReadout);
         break;
       case 13:
-        this.Checkpoints.Add(((System.Object) (GameState.pendingDestroy[index])) as LinkedSlider);
+        this.Checkpoints.Add(GameState.pendingDestroy[index] as LinkedSlider);
         break;
       case 14:
-        this.Hazards.Add(((System.Object) (GameState.pendingDestroy[index])) as ToggleButton);
+        this.Hazards.Add(GameState.pendingDestroy[index] as ToggleButton);
         break;
       case 15:
-        this.Signs.Add(((System.Object) (GameState.pendingDestroy[index])) as ProgressGate);
+        this.Signs.Add(GameState.pendingDestroy[index] as ProgressGate);
         break;
       case 16:
-        this.Bonuses.Add(((System.Object) (GameState.pendingDestroy[index])) as CenteredSprite);
+        this.Bonuses.Add(GameState.pendingDestroy[index] as CenteredSprite);
         break;
       case 17:
-        this.Portals.Add(((System.Object) (GameState.pendingDestroy[index])) as PendingSlot);
+        this.Portals.Add(GameState.pendingDestroy[index] as PendingSlot);
         break;
       case 18:
-        this.Cannons.Add(((System.Object) (GameState.pendingDestroy[index])) as MenuButton2);
+        this.Cannons.Add(GameState.pendingDestroy[index] as MenuButton2);
         break;
       case 19:
-        this.Bridges.Add(((System.Object) (GameState.pendingDestroy[index])) as PlayerUnit);
+        this.Bridges.Add(GameState.pendingDestroy[index] as PlayerUnit);
         break;
       case 20:
-        this.Ropes.Add(((System.Object) (GameState.pendingDestroy[index])) as PulseUnit);
+        this.Ropes.Add(GameState.pendingDestroy[index] as PulseUnit);
         break;
       case 21:
-        this.Crates.Add(((System.Object) (GameState.pendingDestroy[index])) as CenteredButton);
+        this.Crates.Add(GameState.pendingDestroy[index] as CenteredButton);
         break;
       case 22:
-        this.Springs.Add(((System.Object) (GameState.pendingDestroy[index])) as CenteredPanel);
+        this.Springs.Add(GameState.pendingDestroy[index] as CenteredPanel);
         break;
       case 23:
-        this.Turrets.Add(((System.Object) (GameState.pendingDestroy[index])) as SpikeUnit);
+        this.Turrets.Add(GameState.pendingDestroy[index] as SpikeUnit);
         break;
       case 24:
-        this.Lights.Add(((System.Object) (GameState.pendingDestroy[index])) as TrapUnit);
+        this.Lights.Add(GameState.pendingDestroy[index] as TrapUnit);
         break;
       case 25:
-        this.Cameras.Add(((System.Object) (GameState.pendingDestroy[index])) as TimedTrapUnit);
+        this.Cameras.Add(GameState.pendingDestroy[index] as TimedTrapUnit);
         break;
       case 26:
-        this.Animations.Add(((System.Object) (GameState.pendingDestroy[index])) as ActionButton);
+        this.Animations.Add(GameState.pendingDestroy[index] as ActionButton);
         break;
       case 27:
-        this.Effects.Add(((System.Object) (GameState.pendingDestroy[index])) as StartButton);
+        this.Effects.Add(GameState.pendingDestroy[index] as StartButton);
         break;
       case 28:
-        this.Props.Add(((System.Object) (GameState.pendingDestroy[index])) as ShieldUnit);
+        this.Props.Add(GameState.pendingDestroy[index] as ShieldUnit);
         break;
       case 29:
-        this.Zones.Add(((System.Object) (GameState.pendingDestroy[index])) as ActorSprite);
+        this.Zones.Add(GameState.pendingDestroy[index] as ActorSprite);
         break;
       case 30:
-        this.Barriers.Add(((System.Object) (GameState.pendingDestroy[index])) as ChainedUnit);
+        this.Barriers.Add(GameState.pendingDestroy[index] as ChainedUnit);
         break;
       case 31:
-        this.Rails.Add(((System.Object) (GameState.pendingDestroy[index])) as SwitchUnit);
+        this.Rails.Add(GameState.pendingDestroy[index] as SwitchUnit);
         break;
       case 32:
-        this.Fans.Add(((System.Object) (GameState.pendingDestroy[index])) as HoldUnit);
+        this.Fans.Add(GameState.pendingDestroy[index] as HoldUnit);
         break;
       case 33:
-        this.Mirrors.Add(((System.Object) (GameState.pendingDestroy[index])) as RelayUnit);
+        this.Mirrors.Add(GameState.pendingDestroy[index] as RelayUnit);
         break;
       case 34:
-        this.Anchors.Add(((System.Object) (GameState.pendingDestroy[index])) as BurstUnit);
+        this.Anchors.Add(GameState.pendingDestroy[index] as BurstUnit);
         break;
       case 35:
-        this.Beacons.Add(((System.Object) (GameState.pendingDestroy[index])) as PanelControl);
+        this.Beacons.Add(GameState.pendingDestroy[index] as PanelControl);
         break;
       case 36:
-        this.Shields.Add(((System.Object) (GameState.pendingDestroy[index])) as StatSliderTwo);
+        this.Shields.Add(GameState.pendingDestroy[index] as StatSliderTwo);
         break;
       case 37:
-        this.Wires.Add(((System.Object) (GameState.pendingDestroy[index])) as StatSliderThree);
+        this.Wires.Add(GameState.pendingDestroy[index] as StatSliderThree);
         break;
       case 38:
-        this.Tokens.Add(((System.Object) (GameState.pendingDestroy[index])) as StatSliderFive);
+        this.Tokens.Add(GameState.pendingDestroy[index] as StatSliderFive);
         break;
       case 39:
-        this.Gates.Add(((System.Object) (GameState.pendingDestroy[index])) as FirstOptionButton);
+        this.Gates.Add(GameState.pendingDestroy[index] as FirstOptionButton);
         break;
       case 40:
-        this.Levers.Add(((System.Object) (GameState.pendingDestroy[index])) as SecondOptionButton);
+        this.Levers.Add(GameState.pendingDestroy[index] as SecondOptionButton);
         break;
       case 41:
-        this.Pipes.Add(((System.Object) (GameState.pendingDestroy[index])) as StatSliderOne);
+        this.Pipes.Add(GameState.pendingDestroy[index] as StatSliderOne);
         break;
       case 42:
-        this.Ramps.Add(((System.Object) (GameState.pendingDestroy[index])) as StatSliderFour);
+        this.Ramps.Add(GameState.pendingDestroy[index] as StatSliderFour);
         break;
       case 43:
-        this.Stairs.Add(((System.Object) (GameState.pendingDestroy[index])) as StatSliderSix);
+        this.Stairs.Add(GameState.pendingDestroy[index] as StatSliderSix);
         break;
       case 44:
-        this.Markers.Add(((System.Object) (GameState.pendingDestroy[index])) as LeadGuardUnit);
+        this.Markers.Add(GameState.pendingDestroy[index] as LeadGuardUnit);
         break;
       case 45:
-        this.Platformers.Add(((System.Object) (GameState.pendingDestroy[index])) as ConfirmButton);
+        this.Platformers.Add(GameState.pendingDestroy[index] as ConfirmButton);
         break;
       case 46:
-        this.Buttons.Add(((System.Object) (GameState.pendingDestroy[index])) as MenuButton);
+        this.Buttons.Add(GameState.pendingDestroy[index] as MenuButton);
         break;
       case 47:
-        this.Keys.Add(((System.Object) (GameState.pendingDestroy[index])) as GlowUnit);
+        this.Keys.Add(GameState.pendingDestroy[index] as GlowUnit);
         break;
       case 48:
-        this.Vents.Add(((System.Object) (GameState.pendingDestroy[index])) as DriftingOrb);
+        this.Vents.Add(GameState.pendingDestroy[index] as DriftingOrb);
         break;
       case 49:
-        this.Chains.Add(((System.Object) (GameState.pendingDestroy[index])) as FadeOutSprite);
+        this.Chains.Add(GameState.pendingDestroy[index] as FadeOutSprite);
         break;
       case 50:
-        this.Weights.Add(((System.Object) (GameState.pendingDestroy[index])) as ScrollingCredits);
+        this.Weights.Add(GameState.pendingDestroy[index] as ScrollingCredits);
         break;
       case 51:
-        this.Nets.Add(((System.Object) (GameState.pendingDestroy[index])) as TimedPickup);
+        this.Nets.Add(GameState.pendingDestroy[index] as TimedPickup);
         break;
       }
     }
