@@ -329,12 +329,12 @@ public sealed partial class GameScreen : Level
 					// below X,Y.
 					if (current.PathOffset > 0.0 && current.PathIndex != current.MovePath.Children.Count)
 					{
-						current.SetAngle((float)GameUtilities.AngleBetween((object)(current.X + 16f), (object)(current.Y + 16f), (object)current.MovePath.Children[current.PathIndex].X, (object)current.MovePath.Children[current.PathIndex].Y));
+						current.SetAngle((float)GameUtilities.AngleBetween(current.X + 16f, current.Y + 16f, current.MovePath.Children[current.PathIndex].X, current.MovePath.Children[current.PathIndex].Y));
 						// Angles are in degrees (0.01745… is π/180). The sine is negated so
 						// positive angles move up the screen.
 						current.X += (float)(System.Math.Cos(0.017453292519943295 * (double)current.GetAngle()) * (current.PathOffset * (current.MovePath.Children[current.PathIndex].Z / 100.0)));
 						current.Y += (float)(-(System.Math.Sin(0.017453292519943295 * (double)current.GetAngle()) * (current.PathOffset * (current.MovePath.Children[current.PathIndex].Z / 100.0))));
-						float distance = GameUtilities.DistanceBetween((object)(current.X + 16f), (object)(current.Y + 16f), (object)current.MovePath.Children[current.PathIndex].X, (object)current.MovePath.Children[current.PathIndex].Y);
+						float distance = GameUtilities.DistanceBetween(current.X + 16f, current.Y + 16f, current.MovePath.Children[current.PathIndex].X, current.MovePath.Children[current.PathIndex].Y);
 						// A waypoint counts as reached once it is within one step. Only the last
 						// waypoint snaps exactly; earlier ones keep any overshoot.
 						if ((double)distance <= current.PathOffset * (current.MovePath.Children[current.PathIndex].Z / 100.0))

@@ -32,7 +32,7 @@ public sealed class PlayScreen : Level
 
     // This screen is registered as the current scene before any objects are sorted or spawned.
     GameState.currentScene = this;
-    Screens.Systems[6] = ((Level) (this));
+    Screens.Systems[6] = this;
 
     // Objects queued in GameState.pendingDestroy are moved into TileList and into the typed list
     // chosen by Category. Category must match the object's runtime type, because `as` yields null
@@ -359,14 +359,14 @@ public sealed class PlayScreen : Level
             if ((((System.Double) (item.PathOffset)) > 0) && (item.PathIndex != item.MovePath.Children.Count)) {
               // X+16, Y+16 is treated as the object's centre, so heading and distance are measured
               // from the centre to the waypoint.
-              item.SetAngle((System.Single) (GameUtilities.AngleBetween(((System.Object) ((item.X + 16))), ((System.Object) ((item.Y + 16))), ((System.Object) (item.MovePath.Children[item.PathIndex].X)), ((System.Object) (item.MovePath.Children[item.PathIndex].Y)))));
+              item.SetAngle((System.Single) (GameUtilities.AngleBetween((item.X + 16), (item.Y + 16), item.MovePath.Children[item.PathIndex].X, item.MovePath.Children[item.PathIndex].Y)));
               
               // The angle is in degrees, and 0.0174532925 is pi/180. Y uses -sin because screen Y
               // grows downward, so 90 degrees moves up.
               item.X = ((System.Single) ((item.X + (((System.Double) (System.Math.Cos(0.017453292519943295 * ((System.Double) (item.GetAngle()))))) * ((System.Double) ((item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100.0)))))))); 
               item.Y = ((System.Single) ((item.Y + (-((System.Double) (System.Math.Sin(0.017453292519943295 * ((System.Double) (item.GetAngle()))))) * ((System.Double) ((item.PathOffset * (item.MovePath.Children[item.PathIndex].Z / 100.0))))))));
                                                         
-              System.Single distance = GameUtilities.DistanceBetween(((System.Object) ((item.X + 16))), ((System.Object) ((item.Y + 16))), ((System.Object) (item.MovePath.Children[item.PathIndex].X)), ((System.Object) (item.MovePath.Children[item.PathIndex].Y)));
+              System.Single distance = GameUtilities.DistanceBetween((item.X + 16), (item.Y + 16), item.MovePath.Children[item.PathIndex].X, item.MovePath.Children[item.PathIndex].Y);
 
               // A waypoint counts as reached when the remaining distance is no more than one step.
               // Only the last waypoint snaps the position. Intermediate ones keep any overshoot.
@@ -514,7 +514,7 @@ public sealed class PlayScreen : Level
   public override void HandleInput(InputState input)
   {
     // This throws before any polling, so no input state is updated on a null argument.
-    if (((System.Object) (input)) == ((System.Object) (null))) { throw new System.ArgumentNullException(ResourceStrings.GetString(1092265041)); }
+    if (input == null) { throw new System.ArgumentNullException(ResourceStrings.GetString(1092265041)); }
 
     KeyboardPoller.PollKeys();
     MouseInput.Update();
