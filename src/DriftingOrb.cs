@@ -43,7 +43,7 @@ public sealed class DriftingOrb : GameObject
         TurnRate = Y;
         Solid = false;
         Animated = true;
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < Slots.Length; i++)
         {
             Slots[i] = 0;
         }
@@ -157,7 +157,7 @@ public sealed class ProgressGate : MenuButton2
         TurnRate = Y;
         Solid = false;
         Animated = true;
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < Slots.Length; i++)
         {
             Slots[i] = 0;
         }

@@ -44,7 +44,7 @@ public sealed class MainMenuScreen : GameObject
         TurnRate = Y;
         Solid = false;
         Animated = true;
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < Slots.Length; i++)
         {
             Slots[i] = 0;
         }

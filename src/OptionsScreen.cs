@@ -52,9 +52,9 @@ public sealed class OptionsScreen : GameObject
         TurnRate = Y;
         Solid = false;
         Animated = true;
-        for (int slot = 0; slot < 12; slot++)
+        for (int i = 0; i < Slots.Length; i++)
         {
-            Slots[slot] = 0;
+            Slots[i] = 0;
         }
         GameState.currentScene.TileList.Add(this);
         GameState.currentScene.Doors.Add(this);
@@ -863,9 +863,9 @@ public sealed class FrameOverlay : GameObject
         TurnRate = Y;
         Solid = false;
         Animated = true;
-        for (int slot = 0; slot < 12; slot++)
+        for (int i = 0; i < Slots.Length; i++)
         {
-            Slots[slot] = 0;
+            Slots[i] = 0;
         }
         GameState.currentScene.TileList.Add(this);
         GameState.currentScene.Bullets.Add(this);
@@ -993,9 +993,9 @@ public sealed class HighScoreScreen : GameObject
         TurnRate = Y;
         Solid = false;
         Animated = true;
-        for (int slot = 0; slot < 12; slot++)
+        for (int i = 0; i < Slots.Length; i++)
         {
-            Slots[slot] = 0;
+            Slots[i] = 0;
         }
         GameState.currentScene.TileList.Add(this);
         GameState.currentScene.Switches.Add(this);

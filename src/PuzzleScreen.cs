@@ -128,8 +128,7 @@ public sealed class PuzzleScreen : GameObject
 
     /// <summary>
     /// Registers this object with the scene's objects and input receivers. When the scene starts
-    /// immediately, it runs OnStart at once. Slots 0 to 11 are cleared, so Slots needs at least 12
-    /// entries.
+    /// immediately, it runs OnStart at once.
     /// </summary>
     public override void OnCreated()
     {
@@ -148,7 +147,7 @@ public sealed class PuzzleScreen : GameObject
         TurnRate = Y;
         Solid = false;
         Animated = true;
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < Slots.Length; i++)
         {
             Slots[i] = 0;
         }

@@ -79,7 +79,7 @@ public sealed class ScoreHistoryScreen : GameObject
         TurnRate = Y;
         Solid = false;
         Animated = true;
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < Slots.Length; i++)
         {
             Slots[i] = 0;
         }

@@ -365,8 +365,7 @@ public class MenuButton2 : GameObject
         Animated = true;
         tickCounter = 0;
 
-        // Slots must hold at least 12 entries.
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < Slots.Length; i++)
         {
             Slots[i] = 0;
         }
@@ -708,7 +707,7 @@ public sealed class FirstOptionButton : MenuButton2
         Solid = false;
         Animated = true;
 
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < Slots.Length; i++)
         {
             Slots[i] = 0;
         }
@@ -834,7 +833,7 @@ public sealed class SecondOptionButton : MenuButton2
         Solid = false;
         Animated = true;
 
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < Slots.Length; i++)
         {
             Slots[i] = 0;
         }

@@ -41,9 +41,9 @@ public sealed class StatSliderFour : MenuButton2
         Solid = false;
         Animated = true;
 
-        for (int Index = 0; Index < 12; Index++)
+        for (int i = 0; i < Slots.Length; i++)
         {
-            Slots[Index] = 0;
+            Slots[i] = 0;
         }
 
         GameState.currentScene.TileList.Add(this);
@@ -175,9 +175,9 @@ public sealed class StatSliderFive : MenuButton2
         Solid = false;
         Animated = true;
 
-        for (int Index = 0; Index < 12; Index++)
+        for (int i = 0; i < Slots.Length; i++)
         {
-            Slots[Index] = 0;
+            Slots[i] = 0;
         }
 
         GameState.currentScene.TileList.Add(this);
@@ -307,9 +307,9 @@ public sealed class StatSliderSix : MenuButton2
         Animated = true;
 
 
-        for (int Index = 0; Index < 12; Index++)
+        for (int i = 0; i < Slots.Length; i++)
         {
-            Slots[Index] = 0;
+            Slots[i] = 0;
         }
 
         GameState.currentScene.TileList.Add(this);

@@ -44,10 +44,9 @@ public sealed class StatSliderOne : MenuButton2
         Solid = false;
         Animated = true;
 
-        // Clears the first twelve slots, so Slots must hold at least twelve entries.
-        for (int Index = 0; Index < 12; Index++)
+        for (int i = 0; i < Slots.Length; i++)
         {
-            Slots[Index] = 0;
+            Slots[i] = 0;
         }
 
         GameState.currentScene.TileList.Add(this);
@@ -185,9 +184,9 @@ public sealed class StatSliderTwo : MenuButton2
         Solid = false;
         Animated = true;
 
-        for (int Index = 0; Index < 12; Index++)
+        for (int i = 0; i < Slots.Length; i++)
         {
-            Slots[Index] = 0;
+            Slots[i] = 0;
         }
 
         GameState.currentScene.TileList.Add(this);
@@ -312,9 +311,9 @@ public sealed class StatSliderThree : MenuButton2
         Solid = false;
         Animated = true;
 
-        for (int Index = 0; Index < 12; Index++)
+        for (int i = 0; i < Slots.Length; i++)
         {
-            Slots[Index] = 0;
+            Slots[i] = 0;
         }
 
         GameState.currentScene.TileList.Add(this);

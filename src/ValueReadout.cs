@@ -43,7 +43,7 @@ public sealed class ValueReadout : GameObject
         TurnRate = Y;
         Solid = false;
         Animated = true;
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < Slots.Length; i++)
         {
             Slots[i] = 0;
         }
@@ -217,7 +217,7 @@ public sealed class ToggleButton : GameObject
         TurnRate = Y;
         Solid = false;
         Animated = true;
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < Slots.Length; i++)
         {
             Slots[i] = 0;
         }
