@@ -443,13 +443,13 @@ public sealed class PuzzleScreen : GameObject
                 // Fraction of the target still to hit, floored at 0 once primaryCount reaches
                 // targetValue. With target 50 and 20 hits it is (50 - 20) / 50 = 0.6. targetValue
                 // must be above zero, since zero makes this 0/0.
-                double remaining = GameUtilities.ToNumber(GameUtilities.ToSingle((double)targetValue - GameUtilities.MinOf(remainingPair)) / GameUtilities.ToSingle(targetValue));
+                double remaining = GameUtilities.ToNumber(GameUtilities.ToSingle(targetValue - GameUtilities.MinOf(remainingPair)) / GameUtilities.ToSingle(targetValue));
                 double[] donePair = new double[] { primaryCount, targetValue };
                 // Fraction already hit, which is the complement of remaining: 20 / 50 = 0.4 in the
                 // same example. Each eased value below is start * remaining + end * done, so it
                 // moves linearly from its start setting to its end setting and holds at the end
                 // once the target is reached.
-                double done = GameUtilities.ToNumber(GameUtilities.ToSingle((double)targetValue - ((double)targetValue - GameUtilities.MinOf(donePair))) / GameUtilities.ToSingle(targetValue));
+                double done = GameUtilities.ToNumber(GameUtilities.ToSingle(targetValue - (targetValue - GameUtilities.MinOf(donePair))) / GameUtilities.ToSingle(targetValue));
                 if (scaleEnabled)
                 {
                     // With scaleStart 1.5 and scaleEnd 0.5, the scale at 20 of 50 hits is 1.5 *
@@ -504,7 +504,7 @@ public sealed class PuzzleScreen : GameObject
                     spawner.ScaleX = GameUtilities.ToSingle(scaleCurrent);
                     spawner.ScaleY = GameUtilities.ToSingle(scaleCurrent);
                     spawner.SetSpeed(GameUtilities.ToSingle(rotationCurrent));
-                    spawner.SetAngle((float)GameUtilities.NextRandom(360));
+                    spawner.SetAngle(GameUtilities.NextRandom(360));
                     spawner.IdleTimer = alphaCurrent;
                     // MoveSpeed is read back from the speed just given to SetSpeed, so it must
                     // stay after that call.

@@ -45,12 +45,12 @@ public sealed class ScoreHistoryScreen : GameObject
     /// This is computed once, when the object is constructed. While the scene width stays the same,
     /// Width - graphRightMargin is 900, so the graph's right edge is at x 900.
     /// </summary>
-    private float graphRightMargin = (float) (GameState.currentScene.Width - 900);
+    private float graphRightMargin = GameState.currentScene.Width - 900;
     /// <summary>
     /// Likewise, Height - graphBottomMargin is 675 while the height is unchanged, which puts the
     /// graph baseline at y 675.
     /// </summary>
-    private float graphBottomMargin = (float) (GameState.currentScene.Height - 675);
+    private float graphBottomMargin = GameState.currentScene.Height - 675;
     private float graphPadding = 320f;
     public ScoreHistoryScreen(Vector2 position) : base(position)
     {

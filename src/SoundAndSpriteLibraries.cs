@@ -669,7 +669,7 @@ public sealed class SpriteDrawer
         // that is 400 wide, shown in a port 800 wide, Position.X 150 gives 150*800/400 -
         // 100*800/400 = 300 - 200 = 100, and a Width of 32 draws 64 wide. Each term is truncated
         // to int separately, so the result can differ by a pixel from scaling the difference.
-        GameState.currentScene.SpriteBatch.Draw(texture, new Microsoft.Xna.Framework.Rectangle((int)(Position.X * portWidth / viewWidth) - (int)((float)viewX * (float)portWidth / viewWidth), (int)(Position.Y * portHeight / viewHeight) - (int)((float)viewY * (float)portHeight / viewHeight), (int)(drawWidth * 1f * portWidth / viewWidth), (int)(drawHeight * 1f * portHeight / viewHeight)), new System.Nullable<Microsoft.Xna.Framework.Rectangle>(source), Microsoft.Xna.Framework.Color.White, GameState.ToRotation(0f), origin, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, GameState.ScaleDepth((float)Depth));
+        GameState.currentScene.SpriteBatch.Draw(texture, new Microsoft.Xna.Framework.Rectangle((int)(Position.X * portWidth / viewWidth) - (int)((float)viewX * portWidth / viewWidth), (int)(Position.Y * portHeight / viewHeight) - (int)((float)viewY * portHeight / viewHeight), (int)(drawWidth * 1f * portWidth / viewWidth), (int)(drawHeight * 1f * portHeight / viewHeight)), new System.Nullable<Microsoft.Xna.Framework.Rectangle>(source), Microsoft.Xna.Framework.Color.White, GameState.ToRotation(0f), origin, Microsoft.Xna.Framework.Graphics.SpriteEffects.None, GameState.ScaleDepth(Depth));
     }
 }
 
