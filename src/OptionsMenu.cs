@@ -8,9 +8,7 @@ using Microsoft.Xna.Framework;
 public sealed class OptionsMenu : GameObject
 {
     /// <summary>
-    /// DrawRow places row n at y = RowTop + n * RowSpacing. OnStart writes 150 and 34 out by
-    /// hand, so changing these values means changing those too, or the switches will no longer line
-    /// up with their rows.
+    /// DrawRow places row n at y = RowTop + n * RowSpacing.
     /// </summary>
     private const int RowLeft = 120;
     private const int RowTop = 150;
@@ -67,17 +65,17 @@ public sealed class OptionsMenu : GameObject
             int row = 0;
             // The cast yields null if kind 14 does not build a ToggleButton, and the field write
             // would then throw.
-            ToggleButton firstToggle = GameUtilities.CreateObjectByKind(205f, (float)(150 + 34 * row), 14) as ToggleButton;
+            ToggleButton firstToggle = GameUtilities.CreateObjectByKind(205f, RowTop + RowSpacing * row, 14) as ToggleButton;
             // Button indexes 6, 7 and 8 drive FlagAlpha, FlagBeta and FlagGamma, the same settings
             // as text rows 0 to 2.
             firstToggle.buttonIndex = 6;
             firstToggle.usesStoredState = true;
             row++;
-            ToggleButton secondToggle = GameUtilities.CreateObjectByKind(375f, (float)(150 + 34 * row), 14) as ToggleButton;
+            ToggleButton secondToggle = GameUtilities.CreateObjectByKind(375f, RowTop + RowSpacing * row, 14) as ToggleButton;
             secondToggle.buttonIndex = 7;
             secondToggle.usesStoredState = true;
             row++;
-            ToggleButton thirdToggle = GameUtilities.CreateObjectByKind(408f, (float)(150 + 34 * row), 14) as ToggleButton;
+            ToggleButton thirdToggle = GameUtilities.CreateObjectByKind(408f, RowTop + RowSpacing * row, 14) as ToggleButton;
             thirdToggle.buttonIndex = 8;
             thirdToggle.usesStoredState = true;
             row++;
@@ -87,32 +85,32 @@ public sealed class OptionsMenu : GameObject
             // Slider numbers 12 to 23 follow ValueReadout's sourceIndex order: 12 to 14 are the
             // volumes and 15 to 23 are CounterAlpha to CounterIota. Each range repeats the bounds
             // the keyboard steps below clamp to.
-            SliderFactory.SpawnSlider(12, 432f, sliderTop + 34 * row, minVolume, maxVolume, true);
+            SliderFactory.SpawnSlider(12, 432f, sliderTop + RowSpacing * row, minVolume, maxVolume, true);
             row++;
-            SliderFactory.SpawnSlider(13, 604f, sliderTop + 34 * row, minVolume, maxVolume, true);
+            SliderFactory.SpawnSlider(13, 604f, sliderTop + RowSpacing * row, minVolume, maxVolume, true);
             row++;
-            SliderFactory.SpawnSlider(14, 637f, sliderTop + 34 * row, minVolume, maxVolume, true);
+            SliderFactory.SpawnSlider(14, 637f, sliderTop + RowSpacing * row, minVolume, maxVolume, true);
             row++;
-            SliderFactory.SpawnSlider(15, 452f, sliderTop + 34 * row, GameSettings.MaxHealth, GameSettings.TimeLimit, true);
+            SliderFactory.SpawnSlider(15, 452f, sliderTop + RowSpacing * row, GameSettings.MaxHealth, GameSettings.TimeLimit, true);
             row++;
-            SliderFactory.SpawnSlider(16, 430f, sliderTop + 34 * row, GameSettings.BonusPoints, GameSettings.ComboLimit, true);
+            SliderFactory.SpawnSlider(16, 430f, sliderTop + RowSpacing * row, GameSettings.BonusPoints, GameSettings.ComboLimit, true);
             row++;
-            SliderFactory.SpawnSlider(17, 543f, sliderTop + 34 * row, GameSettings.BaseSpeed, GameSettings.MaxOpacity, true);
+            SliderFactory.SpawnSlider(17, 543f, sliderTop + RowSpacing * row, GameSettings.BaseSpeed, GameSettings.MaxOpacity, true);
             row++;
-            SliderFactory.SpawnSlider(18, 566f, sliderTop + 34 * row, GameSettings.BaseSpeed, GameSettings.MaxOpacity, true);
+            SliderFactory.SpawnSlider(18, 566f, sliderTop + RowSpacing * row, GameSettings.BaseSpeed, GameSettings.MaxOpacity, true);
             row++;
-            SliderFactory.SpawnSlider(19, 547f, sliderTop + 34 * row, GameSettings.BaseSpeed, GameSettings.MaxOpacity, true);
+            SliderFactory.SpawnSlider(19, 547f, sliderTop + RowSpacing * row, GameSettings.BaseSpeed, GameSettings.MaxOpacity, true);
             row++;
-            SliderFactory.SpawnSlider(20, 493f, sliderTop + 34 * row, GameSettings.BaseSpeed, GameSettings.MaxOpacity, true);
+            SliderFactory.SpawnSlider(20, 493f, sliderTop + RowSpacing * row, GameSettings.BaseSpeed, GameSettings.MaxOpacity, true);
             row++;
-            SliderFactory.SpawnSlider(21, 519f, sliderTop + 34 * row, GameSettings.BaseSpeed, GameSettings.MaxOpacity, true);
+            SliderFactory.SpawnSlider(21, 519f, sliderTop + RowSpacing * row, GameSettings.BaseSpeed, GameSettings.MaxOpacity, true);
             row++;
-            SliderFactory.SpawnSlider(22, 501f, sliderTop + 34 * row, GameSettings.BaseSpeed, GameSettings.MaxOpacity, true);
+            SliderFactory.SpawnSlider(22, 501f, sliderTop + RowSpacing * row, GameSettings.BaseSpeed, GameSettings.MaxOpacity, true);
             row++;
-            SliderFactory.SpawnSlider(23, 538f, sliderTop + 34 * row, GameSettings.StartStage, GameSettings.StepSize, true);
+            SliderFactory.SpawnSlider(23, 538f, sliderTop + RowSpacing * row, GameSettings.StartStage, GameSettings.StepSize, true);
             row++;
             // Row 15, at y = 660, level with the last text row.
-            GameUtilities.CreateObjectByKind(221f, (float)(150 + 34 * row), 47);
+            GameUtilities.CreateObjectByKind(221f, RowTop + RowSpacing * row, 47);
             row++;
             // DriftingOrb uses Category 48. It chooses its own position on create, and the one
             // that finds two orbs listed takes the second colour set.
