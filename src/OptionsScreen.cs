@@ -933,13 +933,11 @@ public sealed class FrameOverlay : GameObject
         {
             // Input polling and the timers are told to run only while GameSettings.SelectedIndex
             // is 0 or less.
-            bool pollInput = GameSettings.SelectedIndex <= 0;
-            InputPoller.UpdateInput(pollInput);
+            InputPoller.UpdateInput(GameSettings.SelectedIndex <= 0);
         }
         if (eventIndex == -1 || eventIndex == 2)
         {
-            bool updateTimers = GameSettings.SelectedIndex <= 0;
-            InputTimers.UpdateTimers(updateTimers);
+            InputTimers.UpdateTimers(GameSettings.SelectedIndex <= 0);
         }
     }
     public override void DrawAnimated(int eventIndex, bool isForced)
