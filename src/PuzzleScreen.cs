@@ -110,10 +110,10 @@ public sealed class PuzzleScreen : GameObject
     private int rankPosition = -500;
     private int scoreGap = -500;
 
-    public PuzzleScreen(Vector2 v) : base(v)
+    public PuzzleScreen(Vector2 position) : base(position)
     {
     }
-    public PuzzleScreen(Vector2 v, int n) : base(v, n)
+    public PuzzleScreen(Vector2 position, int id) : base(position, id)
     {
     }
 
@@ -161,12 +161,12 @@ public sealed class PuzzleScreen : GameObject
     }
 
     /// <summary>
-    /// Runs only for match -1 or 0. The three path sets are rebuilt on every appearance, then the
+    /// Runs only for eventIndex -1 or 0. The three path sets are rebuilt on every appearance, then the
     /// screen enters name entry or the level menu.
     /// </summary>
-    public override void OnStart(int match, bool sync)
+    public override void OnStart(int eventIndex, bool inherited)
     {
-        if (match == -1 || match == 0)
+        if (eventIndex == -1 || eventIndex == 0)
         {
             ShortPathBuilder.BuildShortPaths();
             MediumPathBuilder.BuildMediumPaths();
@@ -194,18 +194,18 @@ public sealed class PuzzleScreen : GameObject
         }
     }
 
-    public override void Init(int match, bool sync)
+    public override void Init(int eventIndex, bool inherited)
     {
     }
 
     /// <summary>
-    /// Input and logic for every state; it acts only when match is -1 or 0. Each branch sets
+    /// Input and logic for every state; it acts only when eventIndex is -1 or 0. Each branch sets
     /// CurrentState for the next call, and most branches fall through to the end of the method
     /// after that.
     /// </summary>
-    public override void OnCollide(int match, bool sync)
+    public override void OnCollide(int eventIndex, bool inherited)
     {
-        if (match == -1 || match == 0)
+        if (eventIndex == -1 || eventIndex == 0)
         {
             if (CurrentState == StateEditCode)
             {
@@ -811,11 +811,11 @@ public sealed class PuzzleScreen : GameObject
     }
 
     /// <summary>
-    /// Draws only for match -1 or 8 and while Animated is set. Each state draws its own screen.
+    /// Draws only for eventIndex -1 or 8 and while Animated is set. Each state draws its own screen.
     /// </summary>
-    public override void DrawAnimated(int match, bool sync)
+    public override void DrawAnimated(int eventIndex, bool inherited)
     {
-        if (match == -1 || match == 8)
+        if (eventIndex == -1 || eventIndex == 8)
         {
             if (Animated)
             {
@@ -938,14 +938,14 @@ public sealed class PuzzleScreen : GameObject
                 if (CurrentState == StateRunning)
                 {
                     // progress bars
-                    int cw = 461;
+                    int barWidth = 461;
                     // Bars are 461 wide and centred; on a 1280-wide screen they start at 640 - 230
                     // = 410. Rows are 36 apart with 32-high bars, leaving 4 pixels between them.
                     // row counts only the bars actually drawn.
-                    int cx = GameState.currentScene.Width / 2 - cw / 2;
-                    int cy = 80;
-                    int ing = 36;
-                    int ch = 32;
+                    int barLeft = GameState.currentScene.Width / 2 - barWidth / 2;
+                    int top = 80;
+                    int rowHeight = 36;
+                    int barHeight = 32;
                     int row = 0;
                     if (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092269064))
                     {
@@ -960,33 +960,33 @@ public sealed class PuzzleScreen : GameObject
                             GameUtilities.SetDrawColor(Color.Red);
                             // Every bar draws the same slice at 100 of 100, then the live pair
                             // over it, then a 2-pixel outline.
-                            GameUtilities.DrawTextureSlice(cx, cy + ing * row, cw, ch, 100f, 100f, 29, 0);
+                            GameUtilities.DrawTextureSlice(barLeft, top + rowHeight * row, barWidth, barHeight, 100f, 100f, 29, 0);
                             GameUtilities.SetDrawColor(Color.Green);
-                            GameUtilities.DrawTextureSlice(cx, cy + ing * row, cw, ch, missLeft, missTotal, 29, 0);
+                            GameUtilities.DrawTextureSlice(barLeft, top + rowHeight * row, barWidth, barHeight, missLeft, missTotal, 29, 0);
                             GameUtilities.SetDrawColor(Color.White);
-                            GameUtilities.DrawBoxThickOutline(cx, cy + ing * row, cx + cw, cy + ing * row + ch, 2);
+                            GameUtilities.DrawBoxThickOutline(barLeft, top + rowHeight * row, barLeft + barWidth, top + rowHeight * row + barHeight, 2);
                             GameUtilities.SetFont(28);
                             GameUtilities.SetTextAlignY(1);
                             GameUtilities.SetTextAlignX(1);
                             GameUtilities.SetDrawColor(Color.White);
-                            GameUtilities.DrawTextAt(cx + cw / 2, cy + ch / 2 + ing * row, ResourceStrings.GetString(1092271126));
+                            GameUtilities.DrawTextAt(barLeft + barWidth / 2, top + barHeight / 2 + rowHeight * row, ResourceStrings.GetString(1092271126));
                             row++;
                         }
                         GameUtilities.SetDrawColor(Color.White);
                         float targetsLeft = targetValue - primaryCount;
                         float targetsTotal = targetValue;
                         GameUtilities.SetDrawColor(Color.Gray);
-                        GameUtilities.DrawTextureSlice(cx, cy + ing * row, cw, ch, 100f, 100f, 29, 0);
+                        GameUtilities.DrawTextureSlice(barLeft, top + rowHeight * row, barWidth, barHeight, 100f, 100f, 29, 0);
                         GameUtilities.SetDrawColor(Color.Blue);
-                        GameUtilities.DrawTextureSlice(cx, cy + ing * row, cw, ch, targetsLeft, targetsTotal, 29, 0);
+                        GameUtilities.DrawTextureSlice(barLeft, top + rowHeight * row, barWidth, barHeight, targetsLeft, targetsTotal, 29, 0);
                         GameUtilities.SetDrawColor(Color.White);
-                        GameUtilities.DrawBoxThickOutline(cx, cy + ing * row, cx + cw, cy + ing * row + ch, 2);
+                        GameUtilities.DrawBoxThickOutline(barLeft, top + rowHeight * row, barLeft + barWidth, top + rowHeight * row + barHeight, 2);
                         GameUtilities.SetFont(28);
                         GameUtilities.SetFont(28);
                         GameUtilities.SetTextAlignY(1);
                         GameUtilities.SetTextAlignX(1);
                         GameUtilities.SetDrawColor(Color.White);
-                        GameUtilities.DrawTextAt(cx + cw / 2, cy + ch / 2 + ing * row, ResourceStrings.GetString(1092271109));
+                        GameUtilities.DrawTextAt(barLeft + barWidth / 2, top + barHeight / 2 + rowHeight * row, ResourceStrings.GetString(1092271109));
                         row++;
                         // Shown only while the current run is at or under the best, counting down
                         // BestTicks - elapsedTicks.
@@ -996,17 +996,17 @@ public sealed class PuzzleScreen : GameObject
                             float bestLeft = BestTicks - elapsedTicks;
                             float bestTotal = BestTicks;
                             GameUtilities.SetDrawColor(Color.Gray);
-                            GameUtilities.DrawTextureSlice(cx, cy + ing * row, cw, ch, 100f, 100f, 29, 0);
+                            GameUtilities.DrawTextureSlice(barLeft, top + rowHeight * row, barWidth, barHeight, 100f, 100f, 29, 0);
                             GameUtilities.SetDrawColor(Color.Yellow);
-                            GameUtilities.DrawTextureSlice(cx, cy + ing * row, cw, ch, bestLeft, bestTotal, 29, 0);
+                            GameUtilities.DrawTextureSlice(barLeft, top + rowHeight * row, barWidth, barHeight, bestLeft, bestTotal, 29, 0);
                             GameUtilities.SetDrawColor(Color.White);
-                            GameUtilities.DrawBoxThickOutline(cx, cy + ing * row, cx + cw, cy + ing * row + ch, 2);
+                            GameUtilities.DrawBoxThickOutline(barLeft, top + rowHeight * row, barLeft + barWidth, top + rowHeight * row + barHeight, 2);
                             GameUtilities.SetFont(28);
                             GameUtilities.SetFont(28);
                             GameUtilities.SetTextAlignY(1);
                             GameUtilities.SetTextAlignX(1);
                             GameUtilities.SetDrawColor(Color.White);
-                            GameUtilities.DrawTextAt(cx + cw / 2, cy + ch / 2 + ing * row, ResourceStrings.GetString(1092272109));
+                            GameUtilities.DrawTextAt(barLeft + barWidth / 2, top + barHeight / 2 + rowHeight * row, ResourceStrings.GetString(1092272109));
                             row++;
                         }
                         GameUtilities.SetFont(27);
@@ -1023,16 +1023,16 @@ public sealed class PuzzleScreen : GameObject
                         float ticksLeft = timeLimitTicks - elapsedTicks;
                         float ticksTotal = timeLimitTicks;
                         GameUtilities.SetDrawColor(Color.Gray);
-                        GameUtilities.DrawTextureSlice(cx, cy + ing * row, cw, ch, 100f, 100f, 29, 0);
+                        GameUtilities.DrawTextureSlice(barLeft, top + rowHeight * row, barWidth, barHeight, 100f, 100f, 29, 0);
                         GameUtilities.SetDrawColor(Color.Yellow);
-                        GameUtilities.DrawTextureSlice(cx, cy + ing * row, cw, ch, ticksLeft, ticksTotal, 29, 0);
+                        GameUtilities.DrawTextureSlice(barLeft, top + rowHeight * row, barWidth, barHeight, ticksLeft, ticksTotal, 29, 0);
                         GameUtilities.SetDrawColor(Color.White);
-                        GameUtilities.DrawBoxThickOutline(cx, cy + ing * row, cx + cw, cy + ing * row + ch, 2);
+                        GameUtilities.DrawBoxThickOutline(barLeft, top + rowHeight * row, barLeft + barWidth, top + rowHeight * row + barHeight, 2);
                         GameUtilities.SetFont(28);
                         GameUtilities.SetTextAlignY(1);
                         GameUtilities.SetTextAlignX(1);
                         GameUtilities.SetDrawColor(Color.White);
-                        GameUtilities.DrawTextAt(cx + cw / 2, cy + ch / 2 + ing * row, ResourceStrings.GetString(1092272084));
+                        GameUtilities.DrawTextAt(barLeft + barWidth / 2, top + barHeight / 2 + rowHeight * row, ResourceStrings.GetString(1092272084));
                         row++;
                         // distance to the last ranked score
                         GameUtilities.SetDrawColor(Color.White);
@@ -1047,11 +1047,11 @@ public sealed class PuzzleScreen : GameObject
                         float gapShown = (float)GameUtilities.MinOf(shownPair);
                         float gapTotal = GameSettings.CountSlots[10];
                         GameUtilities.SetDrawColor(Color.Gray);
-                        GameUtilities.DrawTextureSlice(cx, cy + ing * row, cw, ch, 100f, 100f, 29, 0);
+                        GameUtilities.DrawTextureSlice(barLeft, top + rowHeight * row, barWidth, barHeight, 100f, 100f, 29, 0);
                         GameUtilities.SetDrawColor(Color.Blue);
-                        GameUtilities.DrawTextureSlice(cx, cy + ing * row, cw, ch, gapShown, gapTotal, 29, 0);
+                        GameUtilities.DrawTextureSlice(barLeft, top + rowHeight * row, barWidth, barHeight, gapShown, gapTotal, 29, 0);
                         GameUtilities.SetDrawColor(Color.White);
-                        GameUtilities.DrawBoxThickOutline(cx, cy + ing * row, cx + cw, cy + ing * row + ch, 2);
+                        GameUtilities.DrawBoxThickOutline(barLeft, top + rowHeight * row, barLeft + barWidth, top + rowHeight * row + barHeight, 2);
                         GameUtilities.SetFont(28);
                         GameUtilities.SetTextAlignY(1);
                         GameUtilities.SetTextAlignX(1);
@@ -1063,11 +1063,11 @@ public sealed class PuzzleScreen : GameObject
                             // only at exactly 1.
                             float hitsNeeded = GameUtilities.ToSingle(GameUtilities.RoundValue(GameUtilities.ToSingle(GameSettings.CountSlots[10]) / GameUtilities.ToSingle(GameSettings.UpperBound)) - GameUtilities.RoundValue(GameUtilities.ToSingle(ComputeScore()) / GameUtilities.ToSingle(GameSettings.UpperBound)));
                             string plural = hitsNeeded == 1f ? string.Empty : ResourceStrings.GetString(1092272067);
-                            GameUtilities.DrawTextAt(cx + cw / 2, cy + ch / 2 + ing * row, GameUtilities.ToText(hitsNeeded) + ResourceStrings.GetString(1092272059) + plural + ResourceStrings.GetString(1092272047));
+                            GameUtilities.DrawTextAt(barLeft + barWidth / 2, top + barHeight / 2 + rowHeight * row, GameUtilities.ToText(hitsNeeded) + ResourceStrings.GetString(1092272059) + plural + ResourceStrings.GetString(1092272047));
                         }
                         else
                         {
-                            GameUtilities.DrawTextAt(cx + cw / 2, cy + ch / 2 + ing * row, ResourceStrings.GetString(1092272029));
+                            GameUtilities.DrawTextAt(barLeft + barWidth / 2, top + barHeight / 2 + rowHeight * row, ResourceStrings.GetString(1092272029));
                         }
                         row++;
                         GameUtilities.SetFont(27);
@@ -1091,10 +1091,9 @@ public sealed class PuzzleScreen : GameObject
                     GameUtilities.SetTextAlignY(1);
                     GameUtilities.DrawTextAt(centerX, 150, ResourceStrings.GetString(1092271996));
                     // menu
-                    int cxx = 0;
-                    int cwx = GameState.currentScene.Width / 2;
-                    int cyx = 300;
-                    int chx = 35;
+                    int row = 0;
+                    int top = 300;
+                    int rowHeight = 35;
                     GameUtilities.SetFont(4);
                     GameUtilities.SetTextAlignX(1);
                     GameUtilities.SetTextAlignY(1);
@@ -1105,24 +1104,24 @@ public sealed class PuzzleScreen : GameObject
                         GameUtilities.SetDrawColor(Color.Yellow);
                         GameUtilities.SetFont(4);
                     }
-                    GameUtilities.DrawTextAt(cwx, cyx + cxx * chx, ResourceStrings.GetString(1092271987));
-                    cxx++;
+                    GameUtilities.DrawTextAt(centerX, top + row * rowHeight, ResourceStrings.GetString(1092271987));
+                    row++;
                     GameUtilities.SetDrawColor(Color.White);
                     if (pauseCursor == pauseItem1)
                     {
                         GameUtilities.SetDrawColor(Color.Yellow);
                         GameUtilities.SetFont(4);
                     }
-                    GameUtilities.DrawTextAt(cwx, cyx + cxx * chx, ResourceStrings.GetString(1092271974));
-                    cxx++;
+                    GameUtilities.DrawTextAt(centerX, top + row * rowHeight, ResourceStrings.GetString(1092271974));
+                    row++;
                     GameUtilities.SetDrawColor(Color.White);
                     if (pauseCursor == pauseItem2)
                     {
                         GameUtilities.SetDrawColor(Color.Yellow);
                         GameUtilities.SetFont(4);
                     }
-                    GameUtilities.DrawTextAt(cwx, cyx + cxx * chx, ResourceStrings.GetString(1092271956));
-                    cxx++;
+                    GameUtilities.DrawTextAt(centerX, top + row * rowHeight, ResourceStrings.GetString(1092271956));
+                    row++;
                 }
                 if (CurrentState == StateSummary)
                 {
@@ -1182,10 +1181,9 @@ public sealed class PuzzleScreen : GameObject
                             }
                         }
                         // menu
-                        int cxy = 0;
-                        int cwy = GameState.currentScene.Width / 2;
-                        int cyy = 400;
-                        int chy = 35;
+                        int row = 0;
+                        int top = 400;
+                        int rowHeight = 35;
                         GameUtilities.SetFont(5);
                         GameUtilities.SetDrawColor(Color.White);
                         if (scoreResultCursor == scoreResultItem0)
@@ -1193,32 +1191,32 @@ public sealed class PuzzleScreen : GameObject
                             GameUtilities.SetDrawColor(Color.Yellow);
                             GameUtilities.SetFont(5);
                         }
-                        GameUtilities.DrawTextAt(cwy, cyy + cxy * chy, ResourceStrings.GetString(1092271654));
-                        cxy++;
+                        GameUtilities.DrawTextAt(centerX, top + row * rowHeight, ResourceStrings.GetString(1092271654));
+                        row++;
                         GameUtilities.SetDrawColor(Color.White);
                         if (scoreResultCursor == scoreResultItem1)
                         {
                             GameUtilities.SetDrawColor(Color.Yellow);
                             GameUtilities.SetFont(5);
                         }
-                        GameUtilities.DrawTextAt(cwy, cyy + cxy * chy, ResourceStrings.GetString(1092271631));
-                        cxy++;
+                        GameUtilities.DrawTextAt(centerX, top + row * rowHeight, ResourceStrings.GetString(1092271631));
+                        row++;
                         GameUtilities.SetDrawColor(Color.White);
                         if (scoreResultCursor == scoreResultItem2)
                         {
                             GameUtilities.SetDrawColor(Color.Yellow);
                             GameUtilities.SetFont(5);
                         }
-                        GameUtilities.DrawTextAt(cwy, cyy + cxy * chy, ResourceStrings.GetString(1092256239));
-                        cxy++;
+                        GameUtilities.DrawTextAt(centerX, top + row * rowHeight, ResourceStrings.GetString(1092256239));
+                        row++;
                         GameUtilities.SetDrawColor(Color.White);
                         if (scoreResultCursor == scoreResultItem3)
                         {
                             GameUtilities.SetDrawColor(Color.Yellow);
                             GameUtilities.SetFont(5);
                         }
-                        GameUtilities.DrawTextAt(cwy, cyy + cxy * chy, ResourceStrings.GetString(1092271956));
-                        cxy++;
+                        GameUtilities.DrawTextAt(centerX, top + row * rowHeight, ResourceStrings.GetString(1092271956));
+                        row++;
                     }
                     if (GameSettings.LocalizedFooter == ResourceStrings.GetString(1092269064))
                     {
@@ -1258,10 +1256,9 @@ public sealed class PuzzleScreen : GameObject
                         }
                         GameUtilities.DrawTextAt(centerX, 300, ResourceStrings.GetString(1092256130) + bestText + bestUnit);
                         // menu
-                        int cxz = 0;
-                        int cwz = GameState.currentScene.Width / 2;
-                        int cyz = 420;
-                        int chz = 35;
+                        int row = 0;
+                        int top = 420;
+                        int rowHeight = 35;
                         GameUtilities.SetFont(5);
                         GameUtilities.SetDrawColor(Color.White);
                         if (timeResultCursor == timeResultItem0)
@@ -1269,24 +1266,24 @@ public sealed class PuzzleScreen : GameObject
                             GameUtilities.SetDrawColor(Color.Yellow);
                             GameUtilities.SetFont(5);
                         }
-                        GameUtilities.DrawTextAt(cwz, cyz + cxz * chz, ResourceStrings.GetString(1092256100));
-                        cxz++;
+                        GameUtilities.DrawTextAt(centerX, top + row * rowHeight, ResourceStrings.GetString(1092256100));
+                        row++;
                         GameUtilities.SetDrawColor(Color.White);
                         if (timeResultCursor == timeResultItem1)
                         {
                             GameUtilities.SetDrawColor(Color.Yellow);
                             GameUtilities.SetFont(5);
                         }
-                        GameUtilities.DrawTextAt(cwz, cyz + cxz * chz, ResourceStrings.GetString(1092256064));
-                        cxz++;
+                        GameUtilities.DrawTextAt(centerX, top + row * rowHeight, ResourceStrings.GetString(1092256064));
+                        row++;
                         GameUtilities.SetDrawColor(Color.White);
                         if (timeResultCursor == timeResultItem2)
                         {
                             GameUtilities.SetDrawColor(Color.Yellow);
                             GameUtilities.SetFont(5);
                         }
-                        GameUtilities.DrawTextAt(cwz, cyz + cxz * chz, ResourceStrings.GetString(1092271956));
-                        cxz++;
+                        GameUtilities.DrawTextAt(centerX, top + row * rowHeight, ResourceStrings.GetString(1092271956));
+                        row++;
                     }
                 }
             }
