@@ -77,7 +77,7 @@ public sealed class DriftingOrb : GameObject
             PickTarget();
             speed = minSpeed + GameUtilities.NextRandom(GameUtilities.ToInt(speedRange));
             MoveTowards(targetX, targetY, speed);
-            // OnCreated adds the orb to DriftingOrbs before calling this, so the count includes
+            // OnCreated adds the orb to Vents before calling this, so the count includes
             // itself. Only the orb that sees exactly two takes the second colour set.
             if (GameState.currentScene.Vents.Count == 2)
             {
