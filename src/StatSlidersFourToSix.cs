@@ -10,8 +10,8 @@ public sealed class StatSliderFour : MenuButton2
         : base(pos)
     {
     }
-    public StatSliderFour(Vector2 pos, int InputID)
-        : base(pos, InputID)
+    public StatSliderFour(Vector2 pos, int id)
+        : base(pos, id)
     {
     }
     public override void OnCreated()
@@ -145,8 +145,8 @@ public sealed class StatSliderFive : MenuButton2
         : base(pos)
     {
     }
-    public StatSliderFive(Vector2 pos, int InputID)
-        : base(pos, InputID)
+    public StatSliderFive(Vector2 pos, int id)
+        : base(pos, id)
     {
     }
     public override void OnCreated()
@@ -274,8 +274,8 @@ public sealed class StatSliderSix : MenuButton2
         : base(pos)
     {
     }
-    public StatSliderSix(Vector2 pos, int InputID)
-        : base(pos, InputID)
+    public StatSliderSix(Vector2 pos, int id)
+        : base(pos, id)
     {
     }
     public override void OnCreated()

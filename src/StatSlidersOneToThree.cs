@@ -9,8 +9,8 @@ public sealed class StatSliderOne : MenuButton2
         : base(pos)
     {
     }
-    public StatSliderOne(Vector2 pos, int InputID)
-        : base(pos, InputID)
+    public StatSliderOne(Vector2 pos, int id)
+        : base(pos, id)
     {
     }
     /// <summary>
@@ -153,8 +153,8 @@ public sealed class StatSliderTwo : MenuButton2
         : base(pos)
     {
     }
-    public StatSliderTwo(Vector2 pos, int InputID)
-        : base(pos, InputID)
+    public StatSliderTwo(Vector2 pos, int id)
+        : base(pos, id)
     {
     }
     public override void OnCreated()
@@ -280,8 +280,8 @@ public sealed class StatSliderThree : MenuButton2
         : base(pos)
     {
     }
-    public StatSliderThree(Vector2 pos, int InputID)
-        : base(pos, InputID)
+    public StatSliderThree(Vector2 pos, int id)
+        : base(pos, id)
     {
     }
     public override void OnCreated()
