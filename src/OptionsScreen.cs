@@ -64,7 +64,7 @@ public sealed class OptionsScreen : GameObject
             IsMoving = true;
         }
     }
-    public override void OnStart(int eventIndex, bool isForced)
+    public override void OnStart(int eventIndex, bool inherited)
     {
         // Event −1 runs every handler. Event 0 is the start event.
         if (eventIndex == -1 || eventIndex == 0)
@@ -176,7 +176,7 @@ public sealed class OptionsScreen : GameObject
     /// Per-pass input, in this order: back, forward, decrease, increase, change notice, FlagMu
     /// actions, FlagNu. The order matters where two flags arrive in the same pass.
     /// </summary>
-    public override void OnCollide(int eventIndex, bool isForced)
+    public override void OnCollide(int eventIndex, bool inherited)
     {
         if (eventIndex == -1 || eventIndex == 0)
         {
@@ -569,7 +569,7 @@ public sealed class OptionsScreen : GameObject
     /// While paused, only the pause text is drawn. Otherwise the whole menu is drawn, but only when
     /// frameCounter equals updateInterval, the same test as input.
     /// </summary>
-    public override void DrawAnimated(int eventIndex, bool isForced)
+    public override void DrawAnimated(int eventIndex, bool inherited)
     {
         if (eventIndex == -1 || eventIndex == 8)
         {
@@ -875,7 +875,7 @@ public sealed class FrameOverlay : GameObject
             IsMoving = true;
         }
     }
-    public override void OnStart(int eventIndex, bool isForced)
+    public override void OnStart(int eventIndex, bool inherited)
     {
         if (eventIndex == -1 || eventIndex == 0)
         {
@@ -900,7 +900,7 @@ public sealed class FrameOverlay : GameObject
             }
         }
     }
-    public override void Init(int eventIndex, bool isForced)
+    public override void Init(int eventIndex, bool inherited)
     {
         if (eventIndex == -1 || eventIndex == 4)
         {
@@ -911,7 +911,7 @@ public sealed class FrameOverlay : GameObject
             ModeIconDrawer.DrawModeIcon();
         }
     }
-    public override void OnCollide(int eventIndex, bool isForced)
+    public override void OnCollide(int eventIndex, bool inherited)
     {
         if (eventIndex == -1 || eventIndex == 0)
         {
@@ -940,7 +940,7 @@ public sealed class FrameOverlay : GameObject
             InputTimers.UpdateTimers(GameSettings.SelectedIndex <= 0);
         }
     }
-    public override void DrawAnimated(int eventIndex, bool isForced)
+    public override void DrawAnimated(int eventIndex, bool inherited)
     {
         if (eventIndex == -1 || eventIndex == 8)
         {
@@ -1007,10 +1007,10 @@ public sealed class HighScoreScreen : GameObject
     /// Nothing is prepared at start, because the table reads GameSettings directly each time it is
     /// drawn.
     /// </summary>
-    public override void OnStart(int eventIndex, bool isForced)
+    public override void OnStart(int eventIndex, bool inherited)
     {
     }
-    public override void OnCollide(int eventIndex, bool isForced)
+    public override void OnCollide(int eventIndex, bool inherited)
     {
         if (eventIndex == -1 || eventIndex == 0)
         {
@@ -1039,7 +1039,7 @@ public sealed class HighScoreScreen : GameObject
             }
         }
     }
-    public override void DrawAnimated(int eventIndex, bool isForced)
+    public override void DrawAnimated(int eventIndex, bool inherited)
     {
         if (eventIndex == -1 || eventIndex == 8)
         {
