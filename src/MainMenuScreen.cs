@@ -24,7 +24,7 @@ public sealed class MainMenuScreen : GameObject
     public MainMenuScreen(Vector2 position) : base(position)
     {
     }
-    public MainMenuScreen(Vector2 position, int objectId) : base(position, objectId)
+    public MainMenuScreen(Vector2 position, int id) : base(position, id)
     {
     }
     public override void OnCreated()

@@ -55,7 +55,7 @@ public sealed class ScoreHistoryScreen : GameObject
     public ScoreHistoryScreen(Vector2 position) : base(position)
     {
     }
-    public ScoreHistoryScreen(Vector2 position, int objectId) : base(position, objectId)
+    public ScoreHistoryScreen(Vector2 position, int id) : base(position, id)
     {
     }
     /// <summary>
