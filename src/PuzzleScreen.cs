@@ -44,7 +44,7 @@ public sealed class PuzzleScreen : GameObject
     public double speedEnd;
     public bool isMoving;
     public double moveThreshold;
-    public bool positionEnabled;
+    public bool timeEnabled;
     public double timeStart;
     public double timeEnd;
     private bool isRanked;
@@ -373,9 +373,9 @@ public sealed class PuzzleScreen : GameObject
                         speedEnd = GameSettings.ScoreAttackSpeedEnd;
                         isMoving = false;
                         moveThreshold = 0d;
-                        // positionEnabled is off here, so displayedTime keeps the selected level
+                        // timeEnabled is off here, so displayedTime keeps the selected level
                         // for the whole session.
-                        positionEnabled = false;
+                        timeEnabled = false;
                         scaleCurrent = scaleStart;
                         rotationCurrent = rotationStart;
                         alphaCurrent = alphaStart;
@@ -407,7 +407,7 @@ public sealed class PuzzleScreen : GameObject
                         speedEnd = GameSettings.TimeAttackSpeedEnd;
                         isMoving = GameSettings.TimeAttackMoveEnabled;
                         moveThreshold = GameSettings.TimeAttackMoveThreshold;
-                        positionEnabled = GameSettings.TimeAttackTimeEnabled;
+                        timeEnabled = GameSettings.TimeAttackTimeEnabled;
                         timeStart = GameSettings.TimeAttackTimeStart;
                         timeEnd = GameSettings.TimeAttackTimeEnd;
                         scaleCurrent = scaleStart;
@@ -480,7 +480,7 @@ public sealed class PuzzleScreen : GameObject
                     // next state
                     CurrentState = StateResults;
                 }
-                if (positionEnabled)
+                if (timeEnabled)
                 {
                     displayedTime = timeStart * remaining + timeEnd * done;
                 }
