@@ -33,10 +33,10 @@ public struct BoundingRect
         for (i = 0; i < points.Length; i++)
         {
             Vector2 point = points[i];
-            MinX = (float)Math.Min(MinX, point.X);
-            MaxX = (float)Math.Max(MaxX, point.X);
-            MinY = (float)Math.Min(MinY, point.Y);
-            MaxY = (float)Math.Max(MaxY, point.Y);
+            MinX = Math.Min(MinX, point.X);
+            MaxX = Math.Max(MaxX, point.X);
+            MinY = Math.Min(MinY, point.Y);
+            MaxY = Math.Max(MaxY, point.Y);
         }
     }
     /// <summary>

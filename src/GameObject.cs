@@ -120,7 +120,7 @@ public class GameObject
 			angle = value;
 		}
 		vectorX = (float)(Math.Cos(0.017453292519943295 * angle) * speed);
-		vectorY = (float)(-(float)(Math.Sin(0.017453292519943295 * angle) * speed));
+		vectorY = -(float)(Math.Sin(0.017453292519943295 * angle) * speed);
 	}
 
 	public float GetVectorX()
@@ -136,13 +136,13 @@ public class GameObject
 	public void SetVectorX(float value)
 	{
 		vectorX = value;
-		if (57.29577951308232 * Math.Atan2((double)(-vectorY), (double)vectorX) >= 0.0)
+		if (57.29577951308232 * Math.Atan2(-vectorY, vectorX) >= 0.0)
 		{
-			angle = (float)(57.29577951308232 * Math.Atan2((double)(-vectorY), (double)vectorX));
+			angle = (float)(57.29577951308232 * Math.Atan2(-vectorY, vectorX));
 		}
 		else
 		{
-			angle = 180f + (float)(57.29577951308232 * Math.Atan2((double)vectorY, (double)(-vectorX)));
+			angle = 180f + (float)(57.29577951308232 * Math.Atan2(vectorY, -vectorX));
 		}
 		float f = (float)Math.Cos(0.017453292519943295 * angle);
 		float f2 = (float)(-Math.Sin(0.017453292519943295 * angle));
@@ -157,13 +157,13 @@ public class GameObject
 	public void SetVectorY(float value)
 	{
 		vectorY = value;
-		if (57.29577951308232 * Math.Atan2((double)(-vectorY), (double)vectorX) >= 0.0)
+		if (57.29577951308232 * Math.Atan2(-vectorY, vectorX) >= 0.0)
 		{
-			angle = (float)(57.29577951308232 * Math.Atan2((double)(-vectorY), (double)vectorX));
+			angle = (float)(57.29577951308232 * Math.Atan2(-vectorY, vectorX));
 		}
 		else
 		{
-			angle = 180f + (float)(57.29577951308232 * Math.Atan2((double)vectorY, (double)(-vectorX)));
+			angle = 180f + (float)(57.29577951308232 * Math.Atan2(vectorY, -vectorX));
 		}
 		float f = (float)Math.Cos(0.017453292519943295 * angle);
 		float f2 = (float)(-Math.Sin(0.017453292519943295 * angle));
@@ -183,7 +183,7 @@ public class GameObject
 	{
 		speed = value;
 		vectorX = (float)(Math.Cos(0.017453292519943295 * angle) * speed);
-		vectorY = (float)(-(float)(Math.Sin(0.017453292519943295 * angle) * speed));
+		vectorY = -(float)(Math.Sin(0.017453292519943295 * angle) * speed);
 	}
 
 	public float GetCombinedVector()
@@ -587,15 +587,15 @@ public class GameObject
 	/// </summary>
 	public bool TryPathTo(double targetX, double targetY, int angleStep, bool flag)
 	{
-		if ((double)X == targetX && (double)Y == targetY)
+		if (X == targetX && Y == targetY)
 		{
 			return true;
 		}
-		double num = GameUtilities.Distance((double)X, (double)Y, targetX, targetY);
+		double num = GameUtilities.Distance(X, Y, targetX, targetY);
 		// Within one step of the target, this returns true even when TryMoveTo refuses the target
 		// and the position stays unchanged. The angle is taken before X and Y change, so it is the
 		// bearing from the old spot.
-		if (num <= (double)GetSpeed())
+		if (num <= GetSpeed())
 		{
 			if (this.TryMoveTo(targetX, targetY))
 			{
@@ -613,19 +613,19 @@ public class GameObject
 		// Candidates go out from the direct bearing, with the minus side before the plus side, so
 		// the closest bearings are tried first. Offset 0 adds the direct bearing twice. Example:
 		// bearing 90, step 10 and current angle 80 give 90, 90, 80, 100, 70, 110, 60, 50.
-		for (double num6 = 0.0; num6 < 180.0; num6 += (double)num5)
+		for (double num6 = 0.0; num6 < 180.0; num6 += num5)
 		{
 			double num7 = (num2 - num6 + 360.0) % 360.0;
-			double num8 = ((double)GetAngle() - num7 + 360.0) % 360.0;
-			if (num8 <= (double)num4 || num8 >= (double)(360 - num4))
+			double num8 = (GetAngle() - num7 + 360.0) % 360.0;
+			if (num8 <= num4 || num8 >= 360 - num4)
 			{
 				list.Add(0.0);
 				list[num3] = num7;
 				num3++;
 			}
 			num7 = (num2 + num6 + 360.0) % 360.0;
-			num8 = ((double)GetAngle() - num7 + 360.0) % 360.0;
-			if (num8 <= (double)num4 || num8 >= (double)(360 - num4))
+			num8 = (GetAngle() - num7 + 360.0) % 360.0;
+			if (num8 <= num4 || num8 >= 360 - num4)
 			{
 				list.Add(0.0);
 				list[num3] = num7;
@@ -642,7 +642,7 @@ public class GameObject
 			this.SetAngle((float)list[j]);
 			this.GetVectorX();
 			this.GetVectorY();
-			if (this.TryMoveTo((double)(X + (float)num9 * this.GetVectorX()), (double)(Y + (float)num9 * this.GetVectorY())) && this.TryMoveTo((double)(X + this.GetVectorX()), (double)(Y + this.GetVectorY())))
+			if (this.TryMoveTo((double)(X + num9 * this.GetVectorX()), (double)(Y + num9 * this.GetVectorY())) && this.TryMoveTo((double)(X + this.GetVectorX()), (double)(Y + this.GetVectorY())))
 			{
 				X += this.GetVectorX();
 				Y += this.GetVectorY();
@@ -664,23 +664,23 @@ public class GameObject
 		float num4 = num2;
 		// Must run before the Min and Max fields below are read.
 		Collision.UpdateBounds(this);
-		if (num < (float)this.MinX)
+		if (num < this.MinX)
 		{
-			num3 = (float)this.MinX;
+			num3 = this.MinX;
 		}
-		if (num >= (float)this.MaxX)
+		if (num >= this.MaxX)
 		{
-			num3 = (float)this.MaxX;
+			num3 = this.MaxX;
 		}
-		if (num2 < (float)this.MinY)
+		if (num2 < this.MinY)
 		{
-			num4 = (float)this.MinY;
+			num4 = this.MinY;
 		}
-		if (num2 >= (float)this.MaxY)
+		if (num2 >= this.MaxY)
 		{
-			num4 = (float)this.MaxY;
+			num4 = this.MaxY;
 		}
-		return (double)Vector2.Distance(new Vector2(num3, num4), new Vector2(num, num2));
+		return Vector2.Distance(new Vector2(num3, num4), new Vector2(num, num2));
 	}
 
 	/// <summary>
@@ -1235,8 +1235,8 @@ public class GameObject
 			this.MaxY
 		});
 		double[] array = new double[2];
-		array[0] = (double)this.MinY;
-		array[1] = (double)this.MaxY;
+		array[0] = this.MinY;
+		array[1] = this.MaxY;
 		double num2 = GameUtilities.MaxOf(array);
 		double num3 = GameUtilities.MinOf(new double[]
 		{
@@ -1244,8 +1244,8 @@ public class GameObject
 			other.MaxY
 		});
 		double[] array2 = new double[2];
-		array2[0] = (double)other.MinY;
-		array2[1] = (double)other.MaxY;
+		array2[0] = other.MinY;
+		array2[1] = other.MaxY;
 		double num4 = GameUtilities.MaxOf(array2);
 		double num5 = GameUtilities.MinOf(new double[]
 		{
@@ -1266,21 +1266,21 @@ public class GameObject
 		}
 		double num6 = GameUtilities.MinOf(new double[]
 		{
-			(double)this.MinX,
-			(double)this.MaxX
+			this.MinX,
+			this.MaxX
 		});
 		double[] array3 = new double[2];
-		array3[0] = (double)this.MinX;
-		array3[1] = (double)this.MaxX;
+		array3[0] = this.MinX;
+		array3[1] = this.MaxX;
 		double num7 = GameUtilities.MaxOf(array3);
 		double num8 = GameUtilities.MinOf(new double[]
 		{
-			(double)other.MinX,
-			(double)other.MaxX
+			other.MinX,
+			other.MaxX
 		});
 		double[] array4 = new double[2];
-		array4[0] = (double)other.MinX;
-		array4[1] = (double)other.MaxX;
+		array4[0] = other.MinX;
+		array4[1] = other.MaxX;
 		double num9 = GameUtilities.MaxOf(array4);
 		double num10 = GameUtilities.MinOf(new double[]
 		{
@@ -1393,11 +1393,11 @@ public class GameObject
 			// silently, so FrameTimer may not advance.
 			try
 			{
-				GameUtilities.DrawTileWithAlpha(this.GetFrame(), (float)Convert.ToInt32(Math.Floor((double)this.FrameTimer)), this.X, this.Y, this.ScaleX, this.ScaleY, this.GetHeading(), Color.White, this.Alpha);
+				GameUtilities.DrawTileWithAlpha(this.GetFrame(), Convert.ToInt32(Math.Floor(this.FrameTimer)), this.X, this.Y, this.ScaleX, this.ScaleY, this.GetHeading(), Color.White, this.Alpha);
 				this.FrameTimer += this.FrameStep;
-				if (this.FrameTimer >= (float)this.GetSpriteFrame().Layer)
+				if (this.FrameTimer >= this.GetSpriteFrame().Layer)
 				{
-					this.FrameTimer %= (float)this.GetSpriteFrame().Layer;
+					this.FrameTimer %= this.GetSpriteFrame().Layer;
 					if (this.FrameStep > 0f)
 					{
 						this.Init(7, false);

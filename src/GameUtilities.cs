@@ -137,7 +137,7 @@ public static partial class GameUtilities
     /// </summary>
     public static int GetCharCode(string s)
     {
-        return (int)s[0];
+        return s[0];
     }
 
     #endregion
