@@ -144,9 +144,9 @@ public class GameObject
 		{
 			angle = 180f + (float)(57.29577951308232 * Math.Atan2(vectorY, -vectorX));
 		}
-		float f = (float)Math.Cos(0.017453292519943295 * angle);
-		float f2 = (float)(-Math.Sin(0.017453292519943295 * angle));
-		speed = (float)Math.Abs((double)(f * vectorX + f2 * vectorY));
+		float unitX = (float)Math.Cos(0.017453292519943295 * angle);
+		float unitY = (float)(-Math.Sin(0.017453292519943295 * angle));
+		speed = (float)Math.Abs((double)(unitX * vectorX + unitY * vectorY));
 	}
 
 	public float GetVectorY()
@@ -165,9 +165,9 @@ public class GameObject
 		{
 			angle = 180f + (float)(57.29577951308232 * Math.Atan2(vectorY, -vectorX));
 		}
-		float f = (float)Math.Cos(0.017453292519943295 * angle);
-		float f2 = (float)(-Math.Sin(0.017453292519943295 * angle));
-		speed = (float)Math.Abs((double)(f * vectorX + f2 * vectorY));
+		float unitX = (float)Math.Cos(0.017453292519943295 * angle);
+		float unitY = (float)(-Math.Sin(0.017453292519943295 * angle));
+		speed = (float)Math.Abs((double)(unitX * vectorX + unitY * vectorY));
 	}
 
 	public float GetSpeed()
@@ -591,11 +591,11 @@ public class GameObject
 		{
 			return true;
 		}
-		double num = GameUtilities.Distance(X, Y, targetX, targetY);
+		double distance = GameUtilities.Distance(X, Y, targetX, targetY);
 		// Within one step of the target, this returns true even when TryMoveTo refuses the target
 		// and the position stays unchanged. The angle is taken before X and Y change, so it is the
 		// bearing from the old spot.
-		if (num <= GetSpeed())
+		if (distance <= GetSpeed())
 		{
 			if (this.TryMoveTo(targetX, targetY))
 			{
@@ -605,44 +605,43 @@ public class GameObject
 			}
 			return true;
 		}
-		double num2 = GameUtilities.AngleBetween(X, Y, targetX, targetY);
-		int num3 = 0;
-		int num4 = 30;
-		int num5 = angleStep;
+		double bearing = GameUtilities.AngleBetween(X, Y, targetX, targetY);
+		int count = 0;
+		int maxTurn = 30;
 		List<double> list = new List<double>();
 		// Candidates go out from the direct bearing, with the minus side before the plus side, so
 		// the closest bearings are tried first. Offset 0 adds the direct bearing twice. Example:
 		// bearing 90, step 10 and current angle 80 give 90, 90, 80, 100, 70, 110, 60, 50.
-		for (double num6 = 0.0; num6 < 180.0; num6 += num5)
+		for (double offset = 0.0; offset < 180.0; offset += angleStep)
 		{
-			double num7 = (num2 - num6 + 360.0) % 360.0;
-			double num8 = (GetAngle() - num7 + 360.0) % 360.0;
-			if (num8 <= num4 || num8 >= 360 - num4)
+			double candidate = (bearing - offset + 360.0) % 360.0;
+			double turn = (GetAngle() - candidate + 360.0) % 360.0;
+			if (turn <= maxTurn || turn >= 360 - maxTurn)
 			{
 				list.Add(0.0);
-				list[num3] = num7;
-				num3++;
+				list[count] = candidate;
+				count++;
 			}
-			num7 = (num2 + num6 + 360.0) % 360.0;
-			num8 = (GetAngle() - num7 + 360.0) % 360.0;
-			if (num8 <= num4 || num8 >= 360 - num4)
+			candidate = (bearing + offset + 360.0) % 360.0;
+			turn = (GetAngle() - candidate + 360.0) % 360.0;
+			if (turn <= maxTurn || turn >= 360 - maxTurn)
 			{
 				list.Add(0.0);
-				list[num3] = num7;
-				num3++;
+				list[count] = candidate;
+				count++;
 			}
 		}
 		// A candidate must be clear 4 steps ahead and also one step ahead before the single step
 		// is taken. This lets the object turn before it reaches an obstacle.
-		int num9 = 4;
-		for (int j = 0; j < num3; j++)
+		int lookAhead = 4;
+		for (int j = 0; j < count; j++)
 		{
 			// SetAngle is left on the last candidate tried, so a failed call still changes the
 			// angle.
 			this.SetAngle((float)list[j]);
 			this.GetVectorX();
 			this.GetVectorY();
-			if (this.TryMoveTo((double)(X + num9 * this.GetVectorX()), (double)(Y + num9 * this.GetVectorY())) && this.TryMoveTo((double)(X + this.GetVectorX()), (double)(Y + this.GetVectorY())))
+			if (this.TryMoveTo((double)(X + lookAhead * this.GetVectorX()), (double)(Y + lookAhead * this.GetVectorY())) && this.TryMoveTo((double)(X + this.GetVectorX()), (double)(Y + this.GetVectorY())))
 			{
 				X += this.GetVectorX();
 				Y += this.GetVectorY();
@@ -658,29 +657,29 @@ public class GameObject
 
 	public double ClampedDistance(object pointX, object pointY)
 	{
-		float num = (float)Convert.ToDouble(pointX);
-		float num2 = (float)Convert.ToDouble(pointY);
-		float num3 = num;
-		float num4 = num2;
+		float x = (float)Convert.ToDouble(pointX);
+		float y = (float)Convert.ToDouble(pointY);
+		float nearestX = x;
+		float nearestY = y;
 		// Must run before the Min and Max fields below are read.
 		Collision.UpdateBounds(this);
-		if (num < this.MinX)
+		if (x < this.MinX)
 		{
-			num3 = this.MinX;
+			nearestX = this.MinX;
 		}
-		if (num >= this.MaxX)
+		if (x >= this.MaxX)
 		{
-			num3 = this.MaxX;
+			nearestX = this.MaxX;
 		}
-		if (num2 < this.MinY)
+		if (y < this.MinY)
 		{
-			num4 = this.MinY;
+			nearestY = this.MinY;
 		}
-		if (num2 >= this.MaxY)
+		if (y >= this.MaxY)
 		{
-			num4 = this.MaxY;
+			nearestY = this.MaxY;
 		}
-		return Vector2.Distance(new Vector2(num3, num4), new Vector2(num, num2));
+		return Vector2.Distance(new Vector2(nearestX, nearestY), new Vector2(x, y));
 	}
 
 	/// <summary>
@@ -691,8 +690,7 @@ public class GameObject
 	public double GetNearestDistance(int category)
 	{
 		double num = 1000000.0;
-		int num2 = category;
-		switch (num2)
+		switch (category)
 		{
 		case 0:
 			foreach (FrameOverlay current in GameState.currentScene.Bullets)
@@ -1229,77 +1227,77 @@ public class GameObject
 		// Collision.UpdateBounds runs on both objects before their Min and Max fields are read.
 		Collision.UpdateBounds(this);
 		Collision.UpdateBounds(other);
-		double num = GameUtilities.MinOf(new double[]
+		double top = GameUtilities.MinOf(new double[]
 		{
 			this.MinY,
 			this.MaxY
 		});
-		double[] array = new double[2];
-		array[0] = this.MinY;
-		array[1] = this.MaxY;
-		double num2 = GameUtilities.MaxOf(array);
-		double num3 = GameUtilities.MinOf(new double[]
+		double[] ys = new double[2];
+		ys[0] = this.MinY;
+		ys[1] = this.MaxY;
+		double bottom = GameUtilities.MaxOf(ys);
+		double otherTop = GameUtilities.MinOf(new double[]
 		{
 			other.MinY,
 			other.MaxY
 		});
-		double[] array2 = new double[2];
-		array2[0] = other.MinY;
-		array2[1] = other.MaxY;
-		double num4 = GameUtilities.MaxOf(array2);
-		double num5 = GameUtilities.MinOf(new double[]
+		double[] otherYs = new double[2];
+		otherYs[0] = other.MinY;
+		otherYs[1] = other.MaxY;
+		double otherBottom = GameUtilities.MaxOf(otherYs);
+		double yDifference = GameUtilities.MinOf(new double[]
 		{
-			num4 - num,
-			num2 - num3
+			otherBottom - top,
+			bottom - otherTop
 		});
-		if (num >= num3 && num <= num4)
+		if (top >= otherTop && top <= otherBottom)
 		{
-			num5 = 0.0;
+			yDifference = 0.0;
 		}
-		if (num2 >= num3 && num2 <= num4)
+		if (bottom >= otherTop && bottom <= otherBottom)
 		{
-			num5 = 0.0;
+			yDifference = 0.0;
 		}
-		if (num < num3 && num2 > num4)
+		if (top < otherTop && bottom > otherBottom)
 		{
-			num5 = 0.0;
+			yDifference = 0.0;
 		}
-		double num6 = GameUtilities.MinOf(new double[]
+		double left = GameUtilities.MinOf(new double[]
 		{
 			this.MinX,
 			this.MaxX
 		});
-		double[] array3 = new double[2];
-		array3[0] = this.MinX;
-		array3[1] = this.MaxX;
-		double num7 = GameUtilities.MaxOf(array3);
-		double num8 = GameUtilities.MinOf(new double[]
+		double[] xs = new double[2];
+		xs[0] = this.MinX;
+		xs[1] = this.MaxX;
+		double right = GameUtilities.MaxOf(xs);
+		double otherLeft = GameUtilities.MinOf(new double[]
 		{
 			other.MinX,
 			other.MaxX
 		});
-		double[] array4 = new double[2];
-		array4[0] = other.MinX;
-		array4[1] = other.MaxX;
-		double num9 = GameUtilities.MaxOf(array4);
-		double num10 = GameUtilities.MinOf(new double[]
+		double[] otherXs = new double[2];
+		otherXs[0] = other.MinX;
+		otherXs[1] = other.MaxX;
+		double otherRight = GameUtilities.MaxOf(otherXs);
+		double xDifference = GameUtilities.MinOf(new double[]
 		{
-			num9 - num6,
-			num7 - num8
+			otherRight - left,
+			right - otherLeft
 		});
-		if (num6 >= num8 && num6 <= num9)
+		if (left >= otherLeft && left <= otherRight)
 		{
-			num10 = 0.0;
+			xDifference = 0.0;
 		}
-		if (num7 >= num8 && num7 <= num9)
+		if (right >= otherLeft && right <= otherRight)
 		{
-			num10 = 0.0;
+			xDifference = 0.0;
 		}
-		if (num6 < num8 && num7 > num9)
+		if (left < otherLeft && right > otherRight)
 		{
-			num10 = 0.0;
+			xDifference = 0.0;
 		}
-		return Math.Abs(num5 + num10);
+		return Math.Abs(yDifference + xDifference);
 	}
 
 	/// <summary>
