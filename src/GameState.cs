@@ -26,7 +26,7 @@ public sealed class Actor : GameObject {
 		TurnRate = Y;
 		Solid = false;
 		Animated = true;
-		for (int i = 0; i < 12; i += 1)Slots[i] = 0;
+		for (int i = 0; i < Slots.Length; i += 1)Slots[i] = 0;
 		// The object is registered in both scene lists.
 		GameState.currentScene.TileList.Add(this);
 		GameState.currentScene.Ladders.Add(this);
@@ -262,9 +262,7 @@ public static class GameState {
 	static public float fpsTimer = 0;
 	static public int noValue = -1337;
 	public static void UpdateFps(GameTime gameTime) {
-		TimeSpan elapsed = gameTime.ElapsedGameTime;
-		float seconds = (float)elapsed.TotalSeconds;
-		fpsTimer += seconds;
+		fpsTimer += (float)gameTime.ElapsedGameTime.TotalSeconds;
 		// At 60 steps of 1/60 s, 60 is published once the accumulated time reaches one second.
 		if (fpsTimer >= 1) {
 			MouseHelper.framesPerSecond = frameCounter;
