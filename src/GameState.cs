@@ -36,8 +36,8 @@ public sealed class Actor : GameObject {
 			IsMoving = true;
 		}
 	}
-	public Actor(Vector2 forecolor) : base(forecolor) { }
-	public Actor(Vector2 forecolor, int backgroundcolor) : base(forecolor, backgroundcolor) { }
+	public Actor(Vector2 position) : base(position) { }
+	public Actor(Vector2 position, int id) : base(position, id) { }
 
 	public override void OnStart(int playerIndex, bool sendout) {
 	}
@@ -159,10 +159,10 @@ public sealed class PrimitiveBatch : IDisposable {
 		this.basicEffect.Projection = Matrix.CreateOrthographicOffCenter(0, graphicsDevice.Viewport.Width, graphicsDevice.Viewport.Height, 0, 0, 1);
 	}
 	public void Dispose() {
-		this.Dispose2(true);
+		this.Dispose(true);
 		GC.SuppressFinalize(this);
 	}
-	protected void Dispose2(bool disposing) {
+	protected void Dispose(bool disposing) {
 		// A second call does nothing, so the effect is disposed at most once.
 		if (disposing && !this.isDisposed) {
 			if (this.basicEffect != null) {
@@ -273,19 +273,19 @@ public static class GameState {
 		// that opened it.
 		frameCounter += 1;
 	}
-	public static float ScaleDepth(float prevRate) {
-		if (prevRate == 0f) {
-			prevRate = 0.5f;
+	public static float ScaleDepth(float depth) {
+		if (depth == 0f) {
+			depth = 0.5f;
 		}
-		else if (prevRate > 0.0f) {
+		else if (depth > 0.0f) {
 			// This maps a value to 0.5 + value / 2E+07. For example, 1E+07 gives 1.0, -1E+07 gives
 			// 0.0 and 0 gives 0.5. NaN fails every test and is returned as it was.
-			prevRate = prevRate / 2E+07f + 0.5f;
+			depth = depth / 2E+07f + 0.5f;
 		}
-		else if (prevRate < 0) {
-			prevRate = (-1 * (Math.Abs(prevRate) / 2E+07f)) + 0.5f;
+		else if (depth < 0) {
+			depth = (-1 * (Math.Abs(depth) / 2E+07f)) + 0.5f;
 		}
-		return prevRate;
+		return depth;
 	}
 	public static float ToRotation(float a) {
 		// The sign is flipped. For example, 90 gives about -1.57.
@@ -348,14 +348,14 @@ public static class GameState {
 	/// The threshold is 100000, and IsSmallId is its exact complement. nextInstanceId starts above
 	/// it.
 	/// </summary>
-	public static bool IsLargeId(int var) {
-		if (var >= 100000) {
+	public static bool IsLargeId(int id) {
+		if (id >= 100000) {
 			return true;
 		}
 		return false;
 	}
-	public static bool IsSmallId(int var) {
-		if (var < 100000) {
+	public static bool IsSmallId(int id) {
+		if (id < 100000) {
 			return true;
 		}
 		return false;
@@ -403,13 +403,13 @@ public static class GameState {
 		int potW = 0;
 		int potH = 0;
 		// Render side
-		foreach (ViewportState next_du in currentScene.Particles) {
-			if (next_du.IsScalable) {
-				if ((next_du.Viewport.X + next_du.Viewport.Width) > potW) {
-					potW = next_du.Viewport.X + next_du.Viewport.Width;
+		foreach (ViewportState view in currentScene.Particles) {
+			if (view.IsScalable) {
+				if ((view.Viewport.X + view.Viewport.Width) > potW) {
+					potW = view.Viewport.X + view.Viewport.Width;
 				}
-				if ((next_du.Viewport.Y + next_du.Viewport.Height) > potH) {
-					potH = next_du.Viewport.Y + next_du.Viewport.Height;
+				if ((view.Viewport.Y + view.Viewport.Height) > potH) {
+					potH = view.Viewport.Y + view.Viewport.Height;
 				}
 			}
 		}
@@ -433,9 +433,9 @@ public static class GameState {
 			Window.Graphics.ApplyChanges();
 		}
 	}
-	public static void SwitchScene(int profileIndex) {
+	public static void SwitchScene(int sceneIndex) {
 		// An index outside the registered screens leaves everything unchanged.
-		if (profileIndex < Screens.Systems.Count && profileIndex >= 0) {
+		if (sceneIndex < Screens.Systems.Count && sceneIndex >= 0) {
 			// The list is copied to an array first, so handlers that add or remove objects during
 			// the event do not disturb this loop.
 			currentScene.Tiles = currentScene.TileList.ToArray();
@@ -452,7 +452,7 @@ public static class GameState {
 			if (currentScene.IsComplete) {
 				Screens.Systems[currentScene.Score] = currentScene;
 			}
-			PauseScreen.Show(currentScene.ScreenManager(), false, null, new Screen[] { Screens.Systems[profileIndex] });
+			PauseScreen.Show(currentScene.ScreenManager(), false, null, new Screen[] { Screens.Systems[sceneIndex] });
 		}
 	}
 }
@@ -513,25 +513,25 @@ public sealed class Polygon {
 		if (!bounds.Overlaps(point)) {
 			return false;
 		}
-		bool _Contains = false;
+		bool inside = false;
 		// Starts at the last vertex, so the first edge checked is the one that closes the polygon.
-		int num = localVertices.Length - 1;
-		float constx = point.X;
-		float consty = point.Y;
+		int previousIndex = localVertices.Length - 1;
+		float x = point.X;
+		float y = point.Y;
 		for (int i = 0; i < worldVertices.Length; i++) {
-			Vector2 scurpnt = worldVertices[i];
-			Vector2 othrpnt = worldVertices[num];
+			Vector2 current = worldVertices[i];
+			Vector2 previous = worldVertices[previousIndex];
 			// Even-odd ray cast. The half-open test (< on one end, >= on the other) counts a
 			// vertex lying exactly on the ray only once, and it guarantees the two Y values
 			// differ, so the division below never divides by zero.
-			if (((scurpnt.Y < consty) && (othrpnt.Y >= consty)) || ((othrpnt.Y < consty) && (scurpnt.Y >= consty))) {
-				if (scurpnt.X + (consty - scurpnt.Y) / (othrpnt.Y - scurpnt.Y) * (othrpnt.X - scurpnt.X) < constx) {
-					_Contains = !_Contains;
+			if (((current.Y < y) && (previous.Y >= y)) || ((previous.Y < y) && (current.Y >= y))) {
+				if (current.X + (y - current.Y) / (previous.Y - current.Y) * (previous.X - current.X) < x) {
+					inside = !inside;
 				}
 			}
-			num = i;
+			previousIndex = i;
 		}
-		return _Contains;
+		return inside;
 	}
 	public static bool Intersects(Polygon poly, Polygon polyComp) {
 		if (poly.GetBounds().Overlaps(polyComp.GetBounds())) {
@@ -567,18 +567,18 @@ public sealed class Polygon {
 	/// <summary>
 	/// Line-Line intersection test
 	/// </summary>
-	private static bool LinesIntersect(Vector2 l0a, Vector2 l0b, Vector2 l1a, Vector2 l1b) {
-		// Each segment is a start plus a fraction of its length: l0a + t * (l0b - l0a) and
-		// l1a + u * (l1b - l1a). Cross products give t and u, and stay finite for vertical and
+	private static bool LinesIntersect(Vector2 p0, Vector2 p1, Vector2 p2, Vector2 p3) {
+		// Each segment is a start plus a fraction of its length: p0 + t * (p1 - p0) and
+		// p2 + u * (p3 - p2). Cross products give t and u, and stay finite for vertical and
 		// horizontal segments.
-		float x0 = l0a.X;
-		float y0 = l0a.Y;
-		float x1 = l0b.X;
-		float y1 = l0b.Y;
-		float x2 = l1a.X;
-		float y2 = l1a.Y;
-		float x3 = l1b.X;
-		float y3 = l1b.Y;
+		float x0 = p0.X;
+		float y0 = p0.Y;
+		float x1 = p1.X;
+		float y1 = p1.Y;
+		float x2 = p2.X;
+		float y2 = p2.Y;
+		float x3 = p3.X;
+		float y3 = p3.Y;
 		float d = (x1 - x0) * (y3 - y2) - (y1 - y0) * (x3 - x2);
 
 		// Check if the lines are parallel
@@ -611,14 +611,14 @@ public static class MouseHelper {
 	public static bool GetMouseVisible() {
 		return GameState.Window.IsMouseVisible;
 	}
-	public static void SetMouseVisible(bool language) {
-		GameState.Window.IsMouseVisible = language;
+	public static void SetMouseVisible(bool visible) {
+		GameState.Window.IsMouseVisible = visible;
 	}
 	public static bool GetCursorVisible() {
 		return GameState.Window.debugConsole.Visible;
 	}
-	public static void SetCursorVisible(bool language) {
-		GameState.Window.debugConsole.Visible = language;
+	public static void SetCursorVisible(bool visible) {
+		GameState.Window.debugConsole.Visible = visible;
 	}
 	public static int GetCursorStyle() {
 		switch (GameState.Window.debugConsole.GetPassKind()) {
@@ -657,7 +657,7 @@ public static class MouseHelper {
 	public static int GetCurrentSceneIndex() {
 		return GameState.currentScene.Score;
 	}
-	public static void SetCurrentSceneIndex(int playerIndex) {
-		GameUtilities.SetPendingCode(playerIndex);
+	public static void SetCurrentSceneIndex(int sceneIndex) {
+		GameUtilities.SetPendingCode(sceneIndex);
 	}
 }
