@@ -159,7 +159,7 @@ public static class InputPoller
     private static bool ControllerPresent(int Gamepad)
     {
         // A stick value whose magnitude is 0.15 or less sets no direction.
-        float DelayMP = 0.15f;
+        float deadZone = 0.15f;
 
         if (GameSettings.IsLocked == false)
         {
@@ -167,11 +167,11 @@ public static class InputPoller
             // DelayOne (>=, where the keyboard uses >). While the axis rests at exactly 0,
             // Timer_Deal pins the counter to DelayOne, so the first deflection fires immediately.
             if (GameUtilities.IsPlayerButtonPressed(364, Gamepad) ||
-                (GameSettings.SpeedSamplesOne[Gamepad] + GameSettings.SpeedSamplesThree[Gamepad] >= GameSettings.DelayOne && GameUtilities.GetStickValue(721, Gamepad) > DelayMP))
+                (GameSettings.SpeedSamplesOne[Gamepad] + GameSettings.SpeedSamplesThree[Gamepad] >= GameSettings.DelayOne && GameUtilities.GetStickValue(721, Gamepad) > deadZone))
             {
                 // Only a stick-driven move restarts the counter, so a button press does not delay
                 // the stick.
-                if (GameUtilities.GetStickValue(721, Gamepad) > DelayMP)
+                if (GameUtilities.GetStickValue(721, Gamepad) > deadZone)
                     GameSettings.SpeedSamplesOne[Gamepad] = 0;
 
                 GameSettings.IsRunning = true;
@@ -180,9 +180,9 @@ public static class InputPoller
         if (GameSettings.IsLocked == false)
         {
             if (GameUtilities.IsPlayerButtonPressed(365, Gamepad) ||
-                (GameSettings.SpeedSamplesOne[Gamepad] + GameSettings.SpeedSamplesThree[Gamepad] >= GameSettings.DelayOne && GameUtilities.GetStickValue(721, Gamepad) < -DelayMP))
+                (GameSettings.SpeedSamplesOne[Gamepad] + GameSettings.SpeedSamplesThree[Gamepad] >= GameSettings.DelayOne && GameUtilities.GetStickValue(721, Gamepad) < -deadZone))
             {
-                if (GameUtilities.GetStickValue(721, Gamepad) < -DelayMP)
+                if (GameUtilities.GetStickValue(721, Gamepad) < -deadZone)
                     GameSettings.SpeedSamplesOne[Gamepad] = 0;
 
                 GameSettings.IsPending = true;
@@ -193,9 +193,9 @@ public static class InputPoller
             // Axis 720 drives Left and Right with its own pair, SpeedSamplesTwo and
             // SpeedSamplesFour.
             if (GameUtilities.IsPlayerButtonPressed(362, Gamepad) ||
-                (GameSettings.SpeedSamplesTwo[Gamepad] + GameSettings.SpeedSamplesFour[Gamepad] >= GameSettings.DelayOne && GameUtilities.GetStickValue(720, Gamepad) < -DelayMP))
+                (GameSettings.SpeedSamplesTwo[Gamepad] + GameSettings.SpeedSamplesFour[Gamepad] >= GameSettings.DelayOne && GameUtilities.GetStickValue(720, Gamepad) < -deadZone))
             {
-                if (GameUtilities.GetStickValue(720, Gamepad) < -DelayMP)
+                if (GameUtilities.GetStickValue(720, Gamepad) < -deadZone)
                     GameSettings.SpeedSamplesTwo[Gamepad] = 0;
 
                 GameSettings.FlagKappa = true;
@@ -204,9 +204,9 @@ public static class InputPoller
         if (GameSettings.IsLocked == false)
         {
             if (GameUtilities.IsPlayerButtonPressed(363, Gamepad) ||
-                (GameSettings.SpeedSamplesTwo[Gamepad] + GameSettings.SpeedSamplesFour[Gamepad] >= GameSettings.DelayOne && GameUtilities.GetStickValue(720, Gamepad) > DelayMP))
+                (GameSettings.SpeedSamplesTwo[Gamepad] + GameSettings.SpeedSamplesFour[Gamepad] >= GameSettings.DelayOne && GameUtilities.GetStickValue(720, Gamepad) > deadZone))
             {
-                if (GameUtilities.GetStickValue(720, Gamepad) > DelayMP)
+                if (GameUtilities.GetStickValue(720, Gamepad) > deadZone)
                     GameSettings.SpeedSamplesTwo[Gamepad] = 0;
 
                 GameSettings.FlagLambda = true;
@@ -301,25 +301,25 @@ public static class HighScoreTable
     /// Slots 0 to 10 hold scores in descending order, so each array needs at least 11 entries. A
     /// tie ranks the new entry above the older one. A score below slot 10 changes nothing.
     /// </summary>
-    public static void Insert(string name, DateTime dt, int s)
+    public static void Insert(string name, DateTime time, int score)
     {
         // Walking up from slot 10, each lower or equal score moves down one slot and the new entry
-        // takes its place, so the entry bubbles up to its rank. Example: slots 90, 80, 70 and s =
+        // takes its place, so the entry bubbles up to its rank. Example: slots 90, 80, 70 and score =
         // 75. 70 moves to slot 3 and 75 lands in slot 2; 80 is larger, so nothing above changes.
-        for (int All = 10; All >= 0; All--)
-            if (s >= GameSettings.CountSlots[All])
+        for (int slot = 10; slot >= 0; slot--)
+            if (score >= GameSettings.CountSlots[slot])
             {
                 // Slot 10 has nowhere to move to, so its old entry is dropped.
-                if (All < 10)
+                if (slot < 10)
                 {
-                    GameSettings.CountSlots[All + 1] = GameSettings.CountSlots[All];
-                    GameSettings.NameSlots[All + 1] = GameSettings.NameSlots[All];
-                    GameSettings.TimeSlots[All + 1] = GameSettings.TimeSlots[All];
+                    GameSettings.CountSlots[slot + 1] = GameSettings.CountSlots[slot];
+                    GameSettings.NameSlots[slot + 1] = GameSettings.NameSlots[slot];
+                    GameSettings.TimeSlots[slot + 1] = GameSettings.TimeSlots[slot];
                 }
                 
-                GameSettings.CountSlots[All] = s;
-                GameSettings.NameSlots[All] = name;
-                GameSettings.TimeSlots[All] = dt;
+                GameSettings.CountSlots[slot] = score;
+                GameSettings.NameSlots[slot] = name;
+                GameSettings.TimeSlots[slot] = time;
             }
     }
 }
