@@ -24,8 +24,7 @@ namespace Microsoft.Xna.Framework.Storage
 
 		public IAsyncResult BeginOpenContainer(string displayName, AsyncCallback callback, object state)
 		{
-			OpenResult result = new OpenResult { Name = displayName, AsyncState = state };
-			return result;
+			return new OpenResult { Name = displayName, AsyncState = state };
 		}
 
 		public StorageContainer EndOpenContainer(IAsyncResult result)
