@@ -6,7 +6,7 @@ public static class HighScoreLoader
     {
         // Labels and Timestamps need at least as many entries as Indices. Every entry goes through
         // Insert, so only the top 11 remain, in rank order.
-        for (int Entry = 0; Entry < GameSettings.Indices.Count; Entry++)
-            HighScoreTable.Insert(GameSettings.Labels[Entry], GameSettings.Timestamps[Entry], GameSettings.Indices[Entry]);
+        for (int i = 0; i < GameSettings.Indices.Count; i++)
+            HighScoreTable.Insert(GameSettings.Labels[i], GameSettings.Timestamps[i], GameSettings.Indices[i]);
     }
 }

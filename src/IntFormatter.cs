@@ -6,10 +6,10 @@ using Microsoft.Xna.Framework.Input;
 
 public static class IntFormatter
 {
-    public static string Format(int first_number)
+    public static string Format(int value)
     {
         // The format string comes from the resource table. Invariant culture keeps the output the
         // same on every machine locale.
-        return first_number.ToString(ResourceStrings.GetString(1092266724), System.Globalization.CultureInfo.InvariantCulture);
+        return value.ToString(ResourceStrings.GetString(1092266724), System.Globalization.CultureInfo.InvariantCulture);
     }
 }

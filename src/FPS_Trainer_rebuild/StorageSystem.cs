@@ -76,24 +76,24 @@ namespace FPS_Trainer_rebuild
                 {
                     try
                     {
-                        var UNKEY = Decryptor.DecryptText(item, KEY);
+                        var entry = Decryptor.DecryptText(item, KEY);
                         var regex = new System.Text.RegularExpressions.Regex(ResourceStrings.GetString(1092268670));
-                        var array = regex.Split(UNKEY);
+                        var parts = regex.Split(entry);
                         // Only entries that split into exactly three parts are used, in the order
                         // name, timestamp, score, which is the order SaveGame joins them.
-                        if (array.Length == 3)
+                        if (parts.Length == 3)
                         {
                             // Both the parse here and the concatenation in SaveGame use the
                             // current culture's date format.
-                            var temptimelast = System.Convert.ToDateTime(array[1]);
-                            var tempname = array[0];
-                            int tempscore = System.Convert.ToInt32(array[2]);
+                            var timestamp = System.Convert.ToDateTime(parts[1]);
+                            var name = parts[0];
+                            int score = System.Convert.ToInt32(parts[2]);
                             // The three lists are appended in step, so index i refers to the same
                             // entry in each. Loading again adds to the existing lists rather than
                             // replacing them.
-                            GameSettings.Labels.Add(tempname);
-                            GameSettings.Timestamps.Add(temptimelast);
-                            GameSettings.Indices.Add(tempscore);
+                            GameSettings.Labels.Add(name);
+                            GameSettings.Timestamps.Add(timestamp);
+                            GameSettings.Indices.Add(score);
                         }
                     }
                     catch
@@ -191,8 +191,7 @@ namespace FPS_Trainer_rebuild
                     try
                     {
                         // The same separator string is used here and in the split in LoadGame.
-                        var what = Encryptor.EncryptText(System.String.Concat(GameSettings.Labels[i], ResourceStrings.GetString(1092268670), GameSettings.Timestamps[i], ResourceStrings.GetString(1092268670), GameSettings.Indices[i]), KEY);
-                        savegame.Pages.Add(what);
+                        savegame.Pages.Add(Encryptor.EncryptText(System.String.Concat(GameSettings.Labels[i], ResourceStrings.GetString(1092268670), GameSettings.Timestamps[i], ResourceStrings.GetString(1092268670), GameSettings.Indices[i]), KEY));
                     }
                     catch
                     {
