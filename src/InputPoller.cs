@@ -23,19 +23,19 @@ public static class InputPoller
         // LocalizedSubtitle is matched against two resource strings to choose the keyboard or the
         // gamepad path. If it matches neither, every flag stays false.
         if (GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092265594))
-            KeyPress();
+            PollKeyboard();
 
         if (GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092266806))
             if(All==true)
             {
-                // Polls pads 1 to 4 and stops at the first one ControllerPresent reports as
+                // Polls pads 1 to 4 and stops at the first one PollGamepad reports as
                 // selected, so later pads are not read on that call.
                 for (int Gamepad = 1; Gamepad <= 4; Gamepad++)
-                    if (ControllerPresent(Gamepad) == true)
+                    if (PollGamepad(Gamepad) == true)
                         return;
             }
             else
-            ControllerPresent(GameSettings.SelectedIndex);
+            PollGamepad(GameSettings.SelectedIndex);
     }
 
     /// <summary>
@@ -43,7 +43,7 @@ public static class InputPoller
     /// true, once counter plus accumulator exceed DelayTwo. Up and Down share DelayThree and
     /// AccumulatorOne; Left and Right share DelayFour and AccumulatorTwo.
     /// </summary>
-    private static void KeyPress()
+    private static void PollKeyboard()
     {
         if (GameSettings.IsLocked == false)
         {
@@ -132,7 +132,7 @@ public static class InputPoller
                 GameSettings.FlagNu = true;
             }
         }
-        // Set when the mouse values differ from those Timer stored on its last call.
+        // Set when the mouse values differ from those UpdateKeyboardTimers stored on its last call.
         if (GameSettings.IsLocked == false && (GameSettings.ElapsedSeconds != MouseHelper.mouseDeltaX || GameSettings.TotalSeconds != MouseHelper.mouseDeltaY))
             GameSettings.FlagOmicron = true;
 
@@ -156,7 +156,7 @@ public static class InputPoller
     /// Reads one pad (1 to 4) into the same flags the keyboard uses. Returns whether SelectedIndex
     /// names this pad.
     /// </summary>
-    private static bool ControllerPresent(int Gamepad)
+    private static bool PollGamepad(int Gamepad)
     {
         // A stick value whose magnitude is 0.15 or less sets no direction.
         float deadZone = 0.15f;
@@ -165,7 +165,7 @@ public static class InputPoller
         {
             // A button fires at once. Axis 721 repeats once counter plus accumulator reach
             // DelayOne (>=, where the keyboard uses >). While the axis rests at exactly 0,
-            // Timer_Deal pins the counter to DelayOne, so the first deflection fires immediately.
+            // UpdatePadTimers pins the counter to DelayOne, so the first deflection fires immediately.
             if (GameUtilities.IsPlayerButtonPressed(364, Gamepad) ||
                 (GameSettings.SpeedSamplesOne[Gamepad] + GameSettings.SpeedSamplesThree[Gamepad] >= GameSettings.DelayOne && GameUtilities.GetStickValue(721, Gamepad) > deadZone))
             {
@@ -330,19 +330,19 @@ public static class InputTimers
         if (All == true)
         {
             for (int Gamepad = 1; Gamepad <= 4; Gamepad++)
-                Timer_Deal(Gamepad);
+                UpdatePadTimers(Gamepad);
         }
         else
-            Timer_Deal(GameSettings.SelectedIndex);
+            UpdatePadTimers(GameSettings.SelectedIndex);
 
-        Timer();
+        UpdateKeyboardTimers();
     }
 
-    private static void Timer()
+    private static void UpdateKeyboardTimers()
     {
         if (GameSettings.LocalizedSubtitle == ResourceStrings.GetString(1092265594))
         {
-            // Stores the mouse values that KeyPress compares against to detect movement.
+            // Stores the mouse values that PollKeyboard compares against to detect movement.
             GameSettings.ElapsedSeconds = MouseHelper.mouseDeltaX;
             GameSettings.TotalSeconds = MouseHelper.mouseDeltaY;
 
@@ -368,7 +368,7 @@ public static class InputTimers
         }
     }
 
-    private static void Timer_Deal(int Gamepad)
+    private static void UpdatePadTimers(int Gamepad)
     {
         // While an axis rests at exactly 0, its counter is pinned to DelayOne and its accumulator
         // cleared. Any other value, including one inside the 0.15 band, grows the accumulator by
