@@ -614,13 +614,13 @@ public static class MouseHelper {
 	public static void SetMouseVisible(bool visible) {
 		GameState.Window.IsMouseVisible = visible;
 	}
-	public static bool GetCursorVisible() {
+	public static bool GetPostProcessVisible() {
 		return GameState.Window.debugConsole.Visible;
 	}
-	public static void SetCursorVisible(bool visible) {
+	public static void SetPostProcessVisible(bool visible) {
 		GameState.Window.debugConsole.Visible = visible;
 	}
-	public static int GetCursorStyle() {
+	public static int GetPostProcessPass() {
 		switch (GameState.Window.debugConsole.GetPassKind()) {
 			case PostProcessComponent.PassKind.None:
 				return 0;
@@ -638,7 +638,7 @@ public static class MouseHelper {
 	/// <summary>
 	/// Values outside 0 to 3 leave the setting unchanged.
 	/// </summary>
-	public static void SetCursorStyle(int type) {
+	public static void SetPostProcessPass(int type) {
 		switch (type) {
 			case 0:
 				GameState.Window.debugConsole.SetPassKind(PostProcessComponent.PassKind.None);
