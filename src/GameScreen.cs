@@ -195,7 +195,7 @@ public sealed partial class GameScreen : Level
 		// keeps the current scene state.
 		if (!this.IsPaused)
 		{
-			this.Score = 8;
+			this.SceneIndex = 8;
 			this.Title = string.Empty;
 			this.Width = 1024;
 			this.Height = 768;

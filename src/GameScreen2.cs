@@ -145,7 +145,7 @@ public sealed class GameScreen2 : Level {
         // Update sets IsPaused on its first pass. A reload after that keeps the scene's state and
         // spawns nothing new.
         if (this.IsPaused == false) {
-            this.Score = 3;
+            this.SceneIndex = 3;
             this.Title = string.Empty;
             // Width is read by ActorSprite to centre itself.
             this.Width = 1024;

@@ -189,7 +189,7 @@ public sealed partial class GameScreen3 : Level
 		// Setup runs only before the first Update has marked the screen as started.
 		if (!IsPaused)
 		{
-			Score = 5;
+			SceneIndex = 5;
 			Title = string.Empty;
 			Width = 1024;
 			Height = 768;

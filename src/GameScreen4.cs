@@ -196,7 +196,7 @@ public sealed class GameScreen4 : Level
 
         if (!IsPaused)
         {
-            Score = 4;
+            SceneIndex = 4;
             Title = string.Empty;
             Width = 1024;
             Height = 768;

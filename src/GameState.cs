@@ -448,9 +448,9 @@ public static class GameState {
 					pendingDestroy.Add(currentScene.TileList[index]);
 				}
 			}
-			// A completed scene is stored back into its slot, using Score as the index.
+			// A completed scene is stored back into its slot, using SceneIndex as the index.
 			if (currentScene.IsComplete) {
-				Screens.Systems[currentScene.Score] = currentScene;
+				Screens.Systems[currentScene.SceneIndex] = currentScene;
 			}
 			PauseScreen.Show(currentScene.ScreenManager(), false, null, new Screen[] { Screens.Systems[sceneIndex] });
 		}
@@ -655,7 +655,7 @@ public static class MouseHelper {
 		}
 	}
 	public static int GetCurrentSceneIndex() {
-		return GameState.currentScene.Score;
+		return GameState.currentScene.SceneIndex;
 	}
 	public static void SetCurrentSceneIndex(int sceneIndex) {
 		GameUtilities.SetPendingCode(sceneIndex);

@@ -200,7 +200,7 @@ public sealed partial class GameplayScreen : Level
 		// after the first frame, so this block runs only before that.
 		if (!IsPaused)
 		{
-			Score = 7;
+			SceneIndex = 7;
 			Title = string.Empty;
 			Width = 1024;
 			Height = 768;

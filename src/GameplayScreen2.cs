@@ -196,7 +196,7 @@ public sealed class GameplayScreen2 : Level
       // later reload keeps the existing state.
       if (!this.IsPaused) 
       {
-         this.Score = 2;
+         this.SceneIndex = 2;
          this.Title = string.Empty;
          this.Width = 1024;
          this.Height = 768;

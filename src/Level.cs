@@ -19,7 +19,7 @@ public class Level : Screen
 
     public bool IsPaused;
     public string Title;
-    public int Score;
+    public int SceneIndex;
     public int Lives;
     public int Width;
     public int Height;

@@ -30,7 +30,7 @@ public sealed class MenuScreenPanel : Level {
         }
         GameState.pendingDestroy.Clear();
         if (this.IsPaused == false) {
-            this.Score = 0;
+            this.SceneIndex = 0;
             this.Title = string.Empty;
             this.Width = 1024;
             this.Height = 768;

@@ -204,7 +204,7 @@ public sealed class PlayScreen : Level
     // The level is initialized only while IsPaused is false. Once Update has set it, reloading
     // this instance keeps the existing state.
     if (this.IsPaused == false) {
-      this.Score = 6;
+      this.SceneIndex = 6;
       this.Title = System.String.Empty;
       this.Width = 1024;
       this.Height = 768;

@@ -215,7 +215,7 @@ public sealed partial class WorldScene : Level
 		//Create information if it doesn't already exist
 		if(!IsPaused)
 		{
-			Score = 1;
+			SceneIndex = 1;
 			Title = "";
 			Width = 1024;
 			Height = 768;

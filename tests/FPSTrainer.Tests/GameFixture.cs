@@ -55,10 +55,10 @@ public sealed class GameFixture : IDisposable
         // room would load its objects again), so a switch under way is waited for and another room
         // is opened first.
         WaitFor(AtRest);
-        if (GameState.currentScene.Score == index)
+        if (GameState.currentScene.SceneIndex == index)
             GoToRoom(index == 1 ? 5 : 1);
         MouseHelper.SetCurrentSceneIndex(index);
-        WaitFor(() => GameState.currentScene.Score == index && AtRest());
+        WaitFor(() => GameState.currentScene.SceneIndex == index && AtRest());
         return GameState.currentScene;
     }
 

@@ -67,7 +67,7 @@ public class RoomTests
             Assert.Equal("PauseScreen", screens[1].GetType().Name);
 
             carried.Seen.Clear();
-            fixture.WaitFor(() => GameState.currentScene.Score == 8 && GameState.currentScene.IsPaused);
+            fixture.WaitFor(() => GameState.currentScene.SceneIndex == 8 && GameState.currentScene.IsPaused);
             Level credits = GameState.currentScene;
             Assert.Equal(new Screen[] { credits }, credits.ScreenManager().GetScreens());
             Assert.Contains(carried, credits.TileList);

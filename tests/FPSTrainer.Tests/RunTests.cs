@@ -158,7 +158,7 @@ public class RunTests
             Press(setup, () => GameSettings.IsPending = true);
             Confirm(setup);
             Assert.Equal(TimeAttack, GameSettings.LocalizedFooter);
-            fixture.WaitFor(() => GameState.currentScene.Score == 2 && GameState.currentScene.IsPaused);
+            fixture.WaitFor(() => GameState.currentScene.SceneIndex == 2 && GameState.currentScene.IsPaused);
             Assert.Equal(Puzzle.StateMenu, Puzzle.CurrentState);
             Confirm(Puzzle);
             Assert.Equal(Puzzle.StateRunning, Puzzle.CurrentState);
@@ -212,7 +212,7 @@ public class RunTests
         Press(Puzzle, () => GameSettings.FlagNu = true);
         Press(Puzzle, () => GameSettings.IsRunning = true);
         Confirm(Puzzle);
-        fixture.WaitFor(() => GameState.currentScene.Score == 1);
+        fixture.WaitFor(() => GameState.currentScene.SceneIndex == 1);
     }
 }
 

@@ -14,7 +14,7 @@ public class StartTests
     [Fact]
     public void StartReachesRoomZeroThenTheMainMenuWithTheOverlayCarried()
     {
-        fixture.WaitFor(() => GameState.currentScene.Score == 1 && GameState.currentScene.Enemies.Count == 1);
+        fixture.WaitFor(() => GameState.currentScene.SceneIndex == 1 && GameState.currentScene.Enemies.Count == 1);
         Assert.Single(GameState.currentScene.Bullets);
         Assert.Contains(GameState.currentScene.Bullets[0], GameState.currentScene.TileList);
         Assert.Equal(34, Fonts.AllFonts.Count);
