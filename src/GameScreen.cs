@@ -204,7 +204,7 @@ public sealed partial class GameScreen : Level
 			this.IsDirty = true;
 			this.CameraPosition = new Microsoft.Xna.Framework.Vector3(0f, 0f, 0f);
 			// Also sets the frame rate below: 1/60 s, about 16.7 ms per frame.
-			this.Lives = 60;
+			this.FrameRate = 60;
 			// All eight view slots start identical. Draw always walks exactly 8 slots.
 			this.Particles[0] = new ViewportState(false, 0, 0, 640, 480, new Microsoft.Xna.Framework.Rectangle(0, 0, 640, 480), -1, new Microsoft.Xna.Framework.Vector2(32f, 32f), new Microsoft.Xna.Framework.Vector2(-1f, -1f));
 			this.Particles[1] = new ViewportState(false, 0, 0, 640, 480, new Microsoft.Xna.Framework.Rectangle(0, 0, 640, 480), -1, new Microsoft.Xna.Framework.Vector2(32f, 32f), new Microsoft.Xna.Framework.Vector2(-1f, -1f));
@@ -223,7 +223,7 @@ public sealed partial class GameScreen : Level
 			this.Sprites[6] = new SpriteSpecWithSpeed(-1, ResourceStrings.GetString(1092266009), null, false, false, true, true, 0, 0, false, new Microsoft.Xna.Framework.Vector2(0f, 0f), new Microsoft.Xna.Framework.Vector2(0f, 0f));
 			this.Sprites[7] = new SpriteSpecWithSpeed(-1, ResourceStrings.GetString(1092266009), null, false, false, true, true, 0, 0, false, new Microsoft.Xna.Framework.Vector2(0f, 0f), new Microsoft.Xna.Framework.Vector2(0f, 0f));
 			GameUtilities.SpawnObject(0f, 0f, 50, 100074);
-			GameState.Window.TargetElapsedTime = System.TimeSpan.FromSeconds(1.0 / (double)this.Lives);
+			GameState.Window.TargetElapsedTime = System.TimeSpan.FromSeconds(1.0 / (double)this.FrameRate);
 		}
 		// ResetElapsedTime keeps load time from counting as one long frame.
 		GameState.ApplyBackBufferSize();

@@ -156,7 +156,7 @@ public sealed class GameScreen2 : Level {
             // Draw uses these components as 0 to 255 colour channels for the clear colour, so (0,
             // 0, 0) is black.
             this.CameraPosition = new Microsoft.Xna.Framework.Vector3(0f, 0f, 0f);
-            this.Lives = 60;
+            this.FrameRate = 60;
             // Eight views. While ShowHud is false, Draw ignores them and renders once with the
             // current viewport.
             this.Particles[0] = new ViewportState(false, 0, 0, 640, 480, new Microsoft.Xna.Framework.Rectangle(0, 0, 640, 480), -1, new Microsoft.Xna.Framework.Vector2(32, 32), new Microsoft.Xna.Framework.Vector2(-1, -1));
@@ -184,9 +184,9 @@ public sealed class GameScreen2 : Level {
             GameUtilities.SpawnObject(368, 416, 22, 100042);
             GameUtilities.SpawnObject(676, 78, 20, 100043);
             GameUtilities.SpawnObject(676, 158, 19, 100044);
-            // Lives sets the fixed step. 60 gives 1/60 s, about 16.7 ms. A Lives of 0 would give
+            // FrameRate sets the fixed step. 60 gives 1/60 s, about 16.7 ms. A FrameRate of 0 would give
             // an infinite span, which TimeSpan.FromSeconds rejects with an OverflowException.
-            GameState.Window.TargetElapsedTime = TimeSpan.FromSeconds(1.0 / ((double)(this.Lives)));
+            GameState.Window.TargetElapsedTime = TimeSpan.FromSeconds(1.0 / ((double)(this.FrameRate)));
         }
         GameState.ApplyBackBufferSize();
         // Stops the time spent loading from being treated as frames the fixed-step loop must catch

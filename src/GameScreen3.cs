@@ -197,7 +197,7 @@ public sealed partial class GameScreen3 : Level
 			ShowHud = false;
 			IsDirty = true;
 			CameraPosition = new Vector3(0f, 0f, 0f);
-			Lives = 60;
+			FrameRate = 60;
 			Particles[0] = new ViewportState(false, 0, 0, 640, 480, new Rectangle(0, 0, 640, 480), -1, new Vector2(32f, 32f), new Vector2(- 1f, - 1f));
 			Particles[1] = new ViewportState(false, 0, 0, 640, 480, new Rectangle(0, 0, 640, 480), -1, new Vector2(32f, 32f), new Vector2(- 1f, - 1f));
 			Particles[2] = new ViewportState(false, 0, 0, 640, 480, new Rectangle(0, 0, 640, 480), -1, new Vector2(32f, 32f), new Vector2(- 1f, - 1f));
@@ -218,9 +218,9 @@ public sealed partial class GameScreen3 : Level
 			GameUtilities.SpawnObject(368f, 336f, 23, 100046);
 			GameUtilities.SpawnObject(368f, 416f, 24, 100047);
 			GameUtilities.SpawnObject(676f, 78f, 25, 100048);
-			// This must come after Lives is set: Lives 60 gives a target frame time of 1/60 s,
+			// This must come after FrameRate is set: FrameRate 60 gives a target frame time of 1/60 s,
 			// about 16.7 ms.
-			GameState.Window.TargetElapsedTime = TimeSpan.FromSeconds(1d / Lives);
+			GameState.Window.TargetElapsedTime = TimeSpan.FromSeconds(1d / FrameRate);
 		}
 		GameState.ApplyBackBufferSize();
 		// Restarts game timing so the time spent loading is not treated as a long frame.

@@ -204,7 +204,7 @@ public sealed class GameScreen4 : Level
             ShowHud = false;
             IsDirty = true;
             CameraPosition = new Vector3(0f, 0f, 0f);
-            Lives = 60;
+            FrameRate = 60;
 
             // All eight view slots are filled because Draw reads every one without a null check
             // when ShowHud is set.
@@ -228,9 +228,9 @@ public sealed class GameScreen4 : Level
             GameUtilities.SpawnObject(0f, 0f, 7, 100004);
             GameUtilities.SpawnObject(676f, 78f, 32, 100045);
 
-            // With Lives at 60 this targets 1/60 s, about 16.7 ms per update, so Lives must be set
+            // With FrameRate at 60 this targets 1/60 s, about 16.7 ms per update, so FrameRate must be set
             // before this line.
-            GameState.Window.TargetElapsedTime = TimeSpan.FromSeconds(1d / Lives);
+            GameState.Window.TargetElapsedTime = TimeSpan.FromSeconds(1d / FrameRate);
         }
 
         GameState.ApplyBackBufferSize();

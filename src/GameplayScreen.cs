@@ -208,7 +208,7 @@ public sealed partial class GameplayScreen : Level
 			ShowHud = false;
 			IsDirty = true;
 			CameraPosition = new Vector3(0, 0, 0);
-			Lives = 60;
+			FrameRate = 60;
 			// All eight views start disabled at 640x480; Layer -1 means the view follows no
 			// object.
 			Particles[0] = new ViewportState(false, 0, 0, 640, 480, new Rectangle(0, 0, 640, 480), -1, new Vector2(32, 32), new Vector2(-1, -1));
@@ -230,8 +230,8 @@ public sealed partial class GameplayScreen : Level
 			GameUtilities.SpawnObject(0, 0, 6, 100007);
 			GameUtilities.SpawnObject(672, 608, 34, 100054);
 			GameUtilities.SpawnObject(644, 510, 33, 100055);
-			// The frame time follows Lives, e.g. 60 gives about 16.7 ms per frame.
-			GameState.Window.TargetElapsedTime = TimeSpan.FromSeconds(1d / Lives);
+			// The frame time follows FrameRate, e.g. 60 gives about 16.7 ms per frame.
+			GameState.Window.TargetElapsedTime = TimeSpan.FromSeconds(1d / FrameRate);
 		}
 		GameState.ApplyBackBufferSize();
 		ScreenManager().Game.ResetElapsedTime();

@@ -205,7 +205,7 @@ public sealed class GameplayScreen2 : Level
          this.IsDirty = true;
          this.CameraPosition = new Vector3(0f, 0f, 0f);
          // Drives the frame rate at the end of this block.
-         this.Lives = 60;
+         this.FrameRate = 60;
          {
             // Draw reads Particles[0] through [7], so all eight slots must be filled.
             this.Particles[0] = new ViewportState(false, 0, 0, 640, 480, new Rectangle(0, 0, 640, 480), -1, new Vector2(32f, 32f), new Vector2(-1f, -1f));
@@ -242,7 +242,7 @@ public sealed class GameplayScreen2 : Level
          GameUtilities.SpawnObject(640f, 288f, 43, 100069);
 
          // 60 gives 1/60 s, about 16.7 ms per frame.
-         GameState.Window.TargetElapsedTime = TimeSpan.FromSeconds((1 / (Double)this.Lives));
+         GameState.Window.TargetElapsedTime = TimeSpan.FromSeconds((1 / (Double)this.FrameRate));
       }
       // Runs on every load. The elapsed-time reset follows so the time spent loading is not
       // treated as one long frame.

@@ -20,7 +20,7 @@ public class Level : Screen
     public bool IsPaused;
     public string Title;
     public int SceneIndex;
-    public int Lives;
+    public int FrameRate;
     public int Width;
     public int Height;
     public int Timer;

@@ -38,9 +38,9 @@ public sealed class MenuScreenPanel : Level {
             this.ShowHud = false;
             this.IsDirty = true;
             this.CameraPosition = new Microsoft.Xna.Framework.Vector3(0f, 0f, 0f);
-            this.Lives = 60;
+            this.FrameRate = 60;
             GameUtilities.SpawnObject(0, 0, 0, 100001);
-            GameState.Window.TargetElapsedTime = TimeSpan.FromSeconds(1.0 / ((double)(this.Lives)));
+            GameState.Window.TargetElapsedTime = TimeSpan.FromSeconds(1.0 / ((double)(this.FrameRate)));
         }
         GameState.ApplyBackBufferSize();
         this.ScreenManager().Game.ResetElapsedTime();

@@ -212,7 +212,7 @@ public sealed class PlayScreen : Level
       this.ShowHud = false;
       this.IsDirty = true;
       this.CameraPosition = new Microsoft.Xna.Framework.Vector3(0f, 0f, 0f);
-      this.Lives = 60;
+      this.FrameRate = 60;
 
       this.Particles[0] = new ViewportState(false, 0, 0, 640, 480, new Microsoft.Xna.Framework.Rectangle(0, 0, 640, 480), -1, new Microsoft.Xna.Framework.Vector2(32f, 32f), new Microsoft.Xna.Framework.Vector2(-1f, -1f));
       this.Particles[1] = new ViewportState(false, 0, 0, 640, 480, new Microsoft.Xna.Framework.Rectangle(0, 0, 640, 480), -1, new Microsoft.Xna.Framework.Vector2(32f, 32f), new Microsoft.Xna.Framework.Vector2(-1f, -1f));
@@ -240,8 +240,8 @@ public sealed class PlayScreen : Level
       GameUtilities.SpawnObject(160f, 176f, 44, 100070);
       GameUtilities.SpawnObject(160f, 656f, 45, 100071);
 
-      // With Lives at 60, the fixed step is 1/60 s, about 16.7 ms per update.
-      GameState.Window.TargetElapsedTime = System.TimeSpan.FromSeconds(1.0/ ((System.Double) (this.Lives)));
+      // With FrameRate at 60, the fixed step is 1/60 s, about 16.7 ms per update.
+      GameState.Window.TargetElapsedTime = System.TimeSpan.FromSeconds(1.0/ ((System.Double) (this.FrameRate)));
     }
 
     // This runs on every load, including loads where the initialization block above is skipped.

@@ -223,7 +223,7 @@ public sealed partial class WorldScene : Level
 			ShowHud = false;
 			IsDirty = true;
 			CameraPosition = new Microsoft.Xna.Framework.Vector3(0, 0, 0);
-			Lives = 60;
+			FrameRate = 60;
 			
 			// These eight slots match the eight viewport passes in Draw.
 			for(int i = 0; i < Particles.Length; i++)
@@ -243,8 +243,8 @@ public sealed partial class WorldScene : Level
 			GameUtilities.SpawnObject(96f, 16f, 16, 100036);
 			GameUtilities.SpawnObject(0f, 0f, 1, 100038);
 
-			// Lives also sets the update rate: 60 gives a target of about 16.7 ms per frame.
-			GameState.Window.TargetElapsedTime = TimeSpan.FromSeconds(1.0 / Lives);
+			// FrameRate also sets the update rate: 60 gives a target of about 16.7 ms per frame.
+			GameState.Window.TargetElapsedTime = TimeSpan.FromSeconds(1.0 / FrameRate);
 		}
 		
 		GameState.ApplyBackBufferSize();
