@@ -518,7 +518,7 @@ public sealed partial class GameScreen : Level
 		{
 			return;
 		}
-		GameState.Window.debugConsole.BeginDraw();
+		GameState.Window.postProcess.BeginDraw();
 		GameState.UpdateFps(gameTime);
 		// MonoGame's SDL window cannot take an empty title, so a blank one is shown as a space.
 		GameState.Window.Window.Title = this.Title == string.Empty ? " " : this.Title;

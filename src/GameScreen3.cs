@@ -511,7 +511,7 @@ public sealed partial class GameScreen3 : Level
 		// Nothing is drawn until the first Update has finished setup.
 		if (IsPaused)
 		{
-			GameState.Window.debugConsole.BeginDraw();
+			GameState.Window.postProcess.BeginDraw();
 			GameState.UpdateFps(gameTime);
 			// MonoGame's SDL window cannot take an empty title, so a blank one is shown as a space.
 			GameState.Window.Window.Title = Title == string.Empty ? " " : Title;

@@ -537,7 +537,7 @@ public sealed class GameScreen4 : Level
         // Nothing is drawn until the first Update has run the one-time branch.
         if (IsPaused)
         {
-            GameState.Window.debugConsole.BeginDraw();
+            GameState.Window.postProcess.BeginDraw();
 
             GameState.UpdateFps(gameTime);
             // MonoGame's SDL window cannot take an empty title, so a blank one is shown as a space.

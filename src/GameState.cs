@@ -615,13 +615,13 @@ public static class MouseHelper {
 		GameState.Window.IsMouseVisible = visible;
 	}
 	public static bool GetPostProcessVisible() {
-		return GameState.Window.debugConsole.Visible;
+		return GameState.Window.postProcess.Visible;
 	}
 	public static void SetPostProcessVisible(bool visible) {
-		GameState.Window.debugConsole.Visible = visible;
+		GameState.Window.postProcess.Visible = visible;
 	}
 	public static int GetPostProcessPass() {
-		switch (GameState.Window.debugConsole.GetPassKind()) {
+		switch (GameState.Window.postProcess.GetPassKind()) {
 			case PostProcessComponent.PassKind.None:
 				return 0;
 			case PostProcessComponent.PassKind.Low:
@@ -641,16 +641,16 @@ public static class MouseHelper {
 	public static void SetPostProcessPass(int type) {
 		switch (type) {
 			case 0:
-				GameState.Window.debugConsole.SetPassKind(PostProcessComponent.PassKind.None);
+				GameState.Window.postProcess.SetPassKind(PostProcessComponent.PassKind.None);
 				break;
 			case 1:
-				GameState.Window.debugConsole.SetPassKind(PostProcessComponent.PassKind.Low);
+				GameState.Window.postProcess.SetPassKind(PostProcessComponent.PassKind.Low);
 				break;
 			case 2:
-				GameState.Window.debugConsole.SetPassKind(PostProcessComponent.PassKind.Medium);
+				GameState.Window.postProcess.SetPassKind(PostProcessComponent.PassKind.Medium);
 				break;
 			case 3:
-				GameState.Window.debugConsole.SetPassKind(PostProcessComponent.PassKind.High);
+				GameState.Window.postProcess.SetPassKind(PostProcessComponent.PassKind.High);
 				break;
 		}
 	}

@@ -515,7 +515,7 @@ public sealed partial class GameplayScreen : Level
 		// Nothing is drawn until the first Update has set IsPaused.
 		if (IsPaused)
 		{
-			GameState.Window.debugConsole.BeginDraw();
+			GameState.Window.postProcess.BeginDraw();
 			GameState.UpdateFps(gameTime);
 			// MonoGame's SDL window cannot take an empty title, so a blank one is shown as a space.
 			GameState.Window.Window.Title = Title == string.Empty ? " " : Title;

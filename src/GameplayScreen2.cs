@@ -526,7 +526,7 @@ public sealed class GameplayScreen2 : Level
       // Nothing is drawn until the first Update has run the one-time setup.
       if (this.IsPaused)
       {
-         GameState.Window.debugConsole.BeginDraw();
+         GameState.Window.postProcess.BeginDraw();
          GameState.UpdateFps(gameTime);
          // MonoGame's SDL window cannot take an empty title, so a blank one is shown as a space.
          GameState.Window.Window.Title = this.Title == string.Empty ? " " : this.Title;

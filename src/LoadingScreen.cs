@@ -58,7 +58,7 @@ public sealed class LoadingScreen : Screen
          PostProcessSettings.All.Add(new PostProcessSettings(ResourceStrings.GetString(1092266402), 0f, 2f, 1f, 0.1f, 1f, 1f));
          PostProcessSettings.All.Add(new PostProcessSettings(ResourceStrings.GetString(1092266385), 0.5f, 2f, 1f, 1f, 1f, 1f));
          // This indexes the list filled above, so it must follow the Adds.
-         GameState.Window.debugConsole.SetSettings(PostProcessSettings.All[0]);
+         GameState.Window.postProcess.SetSettings(PostProcessSettings.All[0]);
          // Screens.Systems is indexed below, so registration has to come first.
          Screens.RegisterSystems();
          Fonts.LoadFonts();

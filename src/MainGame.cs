@@ -13,7 +13,7 @@ public sealed class MainGame : Game
     public GraphicsDeviceManager Graphics;
 
     private ComponentLogger screenManager;
-    public PostProcessComponent debugConsole;
+    public PostProcessComponent postProcess;
 
     public MainGame()
     {
@@ -31,11 +31,11 @@ public sealed class MainGame : Game
 
         // The screen manager goes into Components before the first screen is added to it.
         screenManager = new ComponentLogger(this);
-        debugConsole = new PostProcessComponent(this);
-        debugConsole.Visible = false;
+        postProcess = new PostProcessComponent(this);
+        postProcess.Visible = false;
 
         Components.Add(screenManager);
-        Components.Add(debugConsole);
+        Components.Add(postProcess);
         screenManager.AddScreen(Screens.LoadingScreen, null);
     }
 

@@ -100,7 +100,7 @@ public sealed class MenuScreenPanel : Level {
     public override void Draw(GameTime gameTime) {
         // Nothing is drawn until Update has run the start pass.
         if (this.IsPaused) {
-            GameState.Window.debugConsole.BeginDraw();
+            GameState.Window.postProcess.BeginDraw();
             GameState.UpdateFps(gameTime);
             // MonoGame's SDL window cannot take an empty title, so a blank one is shown as a space.
             GameState.Window.Window.Title = this.Title == string.Empty ? " " : this.Title;

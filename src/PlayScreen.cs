@@ -525,7 +525,7 @@ public sealed class PlayScreen : Level
   {
     // Nothing is drawn until the first Update has sent the start-up events.
     if (this.IsPaused == true) {
-      GameState.Window.debugConsole.BeginDraw();
+      GameState.Window.postProcess.BeginDraw();
 
       GameState.UpdateFps(gameTime);
 

@@ -590,7 +590,7 @@ public sealed partial class WorldScene : Level
 		// Nothing is drawn until the first Update has set IsPaused.
 		if(IsPaused)
 		{
-			GameState.Window.debugConsole.BeginDraw();
+			GameState.Window.postProcess.BeginDraw();
 			
 			GameState.UpdateFps(gameTime);
 			
