@@ -3,7 +3,7 @@ using SpriteSheetRuntime;
 using System.Text;
 
 /// <summary>
-/// Registered in Animations and Cannons. It uses the same Label2 resource and Variant 11 as
+/// Registered in Animations and Cannons. It uses the same Caption resource and Variant 11 as
 /// CenteredPanel but keeps its placed X.
 /// </summary>
 public sealed class ActionButton : MenuButton2
@@ -51,7 +51,7 @@ public sealed class ActionButton : MenuButton2
     {
         if (caller == -1 || caller == 0)
         {
-            Label2 = ResourceStrings.GetString(1092269079);
+            Caption = ResourceStrings.GetString(1092269079);
             Variant = 11;
             base.OnStart(0, true);
         }

@@ -50,7 +50,7 @@ public sealed class ActorSprite : MenuButton2 {
     public override void OnStart(int eventId, bool inherited) {
         if (eventId == -1 || eventId == 0) {
             RequiredMode = true;
-            Label2 = ResourceStrings.GetString(1092269079);
+            Caption = ResourceStrings.GetString(1092269079);
             Variant = 11;
             // Centres the button horizontally. With Width 1024 and a sprite column of 200, X is
             // 512 - 100 = 412.

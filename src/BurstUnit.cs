@@ -59,7 +59,7 @@ public sealed class BurstUnit : MenuButton2
     {
         if (eventId == -1 || eventId == 0)
         {
-            Label2 = ResourceStrings.GetString(1092269177);
+            Caption = ResourceStrings.GetString(1092269177);
             Variant = 11;
             RequiredMode = true;
             base.OnStart(0, true);

@@ -52,7 +52,7 @@ public sealed class CenteredButton : MenuButton2
         if (caller == -1 || caller == 0)
         {
             RequiredMode = true;
-            Label2 = ResourceStrings.GetString(1092269811);
+            Caption = ResourceStrings.GetString(1092269811);
             Variant = 10;
             // X = Width/2 − spriteWidth/2, so 1280 and 200 give 540. This must be set before
             // base.OnStart.

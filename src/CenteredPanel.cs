@@ -51,7 +51,7 @@ public sealed class CenteredPanel : MenuButton2
         if (caller == -1 || caller == 0)
         {
             RequiredMode = true;
-            Label2 = ResourceStrings.GetString(1092269079);
+            Caption = ResourceStrings.GetString(1092269079);
             Variant = 11;
             // Centering uses X = Width/2 − spriteWidth/2, for example 1280/2 − 200/2 = 540.
             // This is set before base.OnStart.

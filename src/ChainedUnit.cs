@@ -59,7 +59,7 @@ public sealed class ChainedUnit : MenuButton2
     {
         if (eventId == -1 || eventId == 0)
         {
-            Label2 = ResourceStrings.GetString(1092269079);
+            Caption = ResourceStrings.GetString(1092269079);
             Variant = 11;
             base.OnStart(0, true);
         }

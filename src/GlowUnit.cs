@@ -59,7 +59,7 @@ public sealed class GlowUnit : MenuButton2
     {
         if (eventId == -1 || eventId == 0)
         {
-            Label2 = ResourceStrings.GetString(1092269892);
+            Caption = ResourceStrings.GetString(1092269892);
             Variant = 31;
             TextColor = Color.Black;
             base.OnStart(0, true);

@@ -58,7 +58,7 @@ public sealed class HoldUnit : MenuButton2
     {
         if (eventId == -1 || eventId == 0)
         {
-            Label2 = ResourceStrings.GetString(1092269079);
+            Caption = ResourceStrings.GetString(1092269079);
             Variant = 11;
             // Set before the base initializer runs, so that code already sees the flag.
             AlwaysEnabled = true;

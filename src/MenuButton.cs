@@ -50,7 +50,7 @@ public sealed class MenuButton : MenuButton2
     {
         if (caller == -1 || caller == 0)
         {
-            Label2 = ResourceStrings.GetString(1092269892);
+            Caption = ResourceStrings.GetString(1092269892);
             Variant = 31;
             TextColor = Color.Black;
             // These fields are set before base.OnStart runs with caller 0.

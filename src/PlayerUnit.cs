@@ -53,7 +53,7 @@ public sealed class PlayerUnit : MenuButton2
    {
       if (eventId == -1 || eventId == 0)
       {
-         this.Label2 = ResourceStrings.GetString(1092270027);
+         this.Caption = ResourceStrings.GetString(1092270027);
          this.Variant = 9;
          base.OnStart(0, true);
       }

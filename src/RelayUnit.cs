@@ -59,7 +59,7 @@ public sealed class RelayUnit : MenuButton2
     {
         if (eventId == -1 || eventId == 0)
         {
-            Label2 = ResourceStrings.GetString(1092269132);
+            Caption = ResourceStrings.GetString(1092269132);
             Variant = 10;
             RequiredMode = true;
             base.OnStart(0, true);

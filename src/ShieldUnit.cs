@@ -61,7 +61,7 @@ public sealed class ShieldUnit : MenuButton2
         if (eventId == -1 || eventId == 0)
         {
             RequiredMode = true;
-            Label2 = ResourceStrings.GetString(1092269811);
+            Caption = ResourceStrings.GetString(1092269811);
             Variant = 10;
             // Centres the button. For example, Width 640 and sprite column 120 give X = 320
             // - 60 = 260. Y keeps the creation position.

@@ -326,7 +326,7 @@ public class MenuButton2 : GameObject
     /// </summary>
     public int Serial = MouseHelper.GetCurrentSceneIndex();
 
-    public string Label2 = ResourceStrings.GetString(1092269265);
+    public string Caption = ResourceStrings.GetString(1092269265);
 
     public Microsoft.Xna.Framework.Color TextColor = Microsoft.Xna.Framework.Color.White;
 
@@ -580,7 +580,7 @@ public class MenuButton2 : GameObject
                     GameUtilities.SetDrawColor(TextColor);
                     float textX = X + GetSpriteColumn() / 2;
                     float textY = Y + GetSpriteRow() / 2;
-                    GameUtilities.DrawTextAt(textX, textY, Label2);
+                    GameUtilities.DrawTextAt(textX, textY, Caption);
                     // Alignment, font and colour are reset to 0, 0, 1 and black, so later draws do
                     // not inherit the label settings.
                     GameUtilities.SetTextAlignX(0);

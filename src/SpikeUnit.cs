@@ -59,7 +59,7 @@ public sealed class SpikeUnit : MenuButton2
         if (eventId == -1 || eventId == 0)
         {
             RequiredMode = true;
-            Label2 = ResourceStrings.GetString(1092269811);
+            Caption = ResourceStrings.GetString(1092269811);
             Variant = 10;
             // Centres the button. For example, Width 480 and sprite column 100 give X = 240
             // - 50 = 190. Y keeps the creation position.

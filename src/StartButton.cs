@@ -50,7 +50,7 @@ public sealed class StartButton : MenuButton2
     {
         if (caller == -1 || caller == 0)
         {
-            Label2 = ResourceStrings.GetString(1092269722);
+            Caption = ResourceStrings.GetString(1092269722);
             Variant = 10;
             base.OnStart(0, true);
         }

@@ -59,7 +59,7 @@ public sealed class SwitchUnit : MenuButton2
     {
         if (eventId == -1 || eventId == 0)
         {
-            Label2 = ResourceStrings.GetString(1092270042);
+            Caption = ResourceStrings.GetString(1092270042);
             Variant = 10;
             base.OnStart(0, true);
         }
@@ -118,20 +118,20 @@ public sealed class SwitchUnit : MenuButton2
         {
             base.OnCollide(0, true);
             // Reset first, so any mode other than StateEditCode or StateMenu leaves the button not
-            // Animated with its previous Label2.
+            // Animated with its previous Caption.
             Animated = false;
 
             if (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateEditCode)
             {
                 Animated = true;
-                Label2 = ResourceStrings.GetString(1092270042);
+                Caption = ResourceStrings.GetString(1092270042);
             }
             // Checked after StateEditCode, so if both modes compare equal, this label is the one
             // that stays.
             if (GameState.currentScene.Pickups[0].CurrentState == GameState.currentScene.Pickups[0].StateMenu)
             {
                 Animated = true;
-                Label2 = ResourceStrings.GetString(1092270027);
+                Caption = ResourceStrings.GetString(1092270027);
             }
         }
     }

@@ -60,7 +60,7 @@ public sealed class TrapUnit : MenuButton2
         if (eventId == -1 || eventId == 0)
         {
             RequiredMode = true;
-            Label2 = ResourceStrings.GetString(1092269079);
+            Caption = ResourceStrings.GetString(1092269079);
             Variant = 11;
             // Centres the button. For example, Width 1024 and sprite column 256 give X = 512
             // - 128 = 384.
