@@ -490,15 +490,15 @@ public sealed partial class GameScreen : Level
 			}
 		}
 		GameState.CleanupSounds();
-		// noValue holds a requested scene index, and -1337 means no request. Negative requests are
+		// requestedSceneIndex holds the scene asked for, and -1337 means no request. Negative requests are
 		// dropped. Resetting the value makes each switch happen once.
-		if (GameState.noValue != -1337)
+		if (GameState.requestedSceneIndex != -1337)
 		{
-			if (GameState.noValue >= 0)
+			if (GameState.requestedSceneIndex >= 0)
 			{
-				GameState.SwitchScene(GameState.noValue);
+				GameState.SwitchScene(GameState.requestedSceneIndex);
 			}
-			GameState.noValue = -1337;
+			GameState.requestedSceneIndex = -1337;
 		}
 	}
 	public override void HandleInput(InputState input)

@@ -397,11 +397,11 @@ public sealed class GameScreen2 : Level {
             GameState.CleanupSounds();
             // -1337 means no switch is pending. Any other negative value is cleared without
             // switching. A switch only happens after every event of this frame has run.
-            if ((GameState.noValue != -1337)) {
-                if ((GameState.noValue >= 0)) {
-                    GameState.SwitchScene(GameState.noValue);
+            if ((GameState.requestedSceneIndex != -1337)) {
+                if ((GameState.requestedSceneIndex >= 0)) {
+                    GameState.SwitchScene(GameState.requestedSceneIndex);
                 }
-                GameState.noValue = -1337;
+                GameState.requestedSceneIndex = -1337;
             }
         }
     }

@@ -486,13 +486,13 @@ public sealed partial class GameScreen3 : Level
 			GameState.CleanupSounds();
 			// -1337 means no scene switch is pending. A non-negative value switches scene only
 			// after every pass of this frame has run; any other value is simply cleared.
-			if (GameState.noValue != - 1337)
+			if (GameState.requestedSceneIndex != - 1337)
 			{
-				if (GameState.noValue >= 0)
+				if (GameState.requestedSceneIndex >= 0)
 				{
-					GameState.SwitchScene(GameState.noValue);
+					GameState.SwitchScene(GameState.requestedSceneIndex);
 				}
-				GameState.noValue = - 1337;
+				GameState.requestedSceneIndex = - 1337;
 			}
 		}
 	}

@@ -508,13 +508,13 @@ public sealed class GameScreen4 : Level
 
             // -1337 means no scene change is pending. Other negative values drop the request
             // without switching. Resetting afterwards makes each request switch only once.
-            if (GameState.noValue != -1337)
+            if (GameState.requestedSceneIndex != -1337)
             {
-                if (GameState.noValue >= 0)
+                if (GameState.requestedSceneIndex >= 0)
                 {
-                    GameState.SwitchScene(GameState.noValue);
+                    GameState.SwitchScene(GameState.requestedSceneIndex);
                 }
-                GameState.noValue = -1337;
+                GameState.requestedSceneIndex = -1337;
             }
         }
     }

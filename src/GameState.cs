@@ -260,7 +260,7 @@ public static class GameState {
 	static public Random random = new Random();
 	static public int frameCounter = 0;
 	static public float fpsTimer = 0;
-	static public int noValue = -1337;
+	static public int requestedSceneIndex = -1337;
 	public static void UpdateFps(GameTime gameTime) {
 		fpsTimer += (float)gameTime.ElapsedGameTime.TotalSeconds;
 		// At 60 steps of 1/60 s, 60 is published once the accumulated time reaches one second.

@@ -163,11 +163,11 @@ public static partial class GameUtilities
 
     /// <summary>
     /// Asks for a switch to the given room. The running room's Update carries it out through
-    /// GameState.SwitchScene and puts noValue back to -1337.
+    /// GameState.SwitchScene and puts requestedSceneIndex back to -1337.
     /// </summary>
     public static void SetPendingCode(int code)
     {
-        GameState.noValue = code;
+        GameState.requestedSceneIndex = code;
     }
 
     #endregion

@@ -488,13 +488,13 @@ public sealed partial class GameplayScreen : Level
 			GameState.CleanupSounds();
 			// -1337 means no scene change is requested; any other negative value clears the
 			// request without switching.
-			if (GameState.noValue != -1337)
+			if (GameState.requestedSceneIndex != -1337)
 			{
-				if (GameState.noValue >= 0)
+				if (GameState.requestedSceneIndex >= 0)
 				{
-					GameState.SwitchScene(GameState.noValue);
+					GameState.SwitchScene(GameState.requestedSceneIndex);
 				}
-				GameState.noValue = -1337;
+				GameState.requestedSceneIndex = -1337;
 			}
 		}
 	}

@@ -495,13 +495,13 @@ public sealed class GameplayScreen2 : Level
          GameState.CleanupSounds();
          // -1337 means no scene change is pending. Any other negative value is cleared without
          // switching.
-         if (GameState.noValue != -1337)
+         if (GameState.requestedSceneIndex != -1337)
          {
-             if (GameState.noValue >= 0)
+             if (GameState.requestedSceneIndex >= 0)
              {
-                 GameState.SwitchScene(GameState.noValue);
+                 GameState.SwitchScene(GameState.requestedSceneIndex);
              }
-             GameState.noValue = -1337;
+             GameState.requestedSceneIndex = -1337;
          }
       }
    }

@@ -79,11 +79,11 @@ public sealed class MenuScreenPanel : Level {
             }
             GameState.CleanupSounds();
             // -1337 means no switch is pending.
-            if ((GameState.noValue != -1337)) {
-                if ((GameState.noValue >= 0)) {
-                    GameState.SwitchScene(GameState.noValue);
+            if ((GameState.requestedSceneIndex != -1337)) {
+                if ((GameState.requestedSceneIndex >= 0)) {
+                    GameState.SwitchScene(GameState.requestedSceneIndex);
                 }
-                GameState.noValue = -1337;
+                GameState.requestedSceneIndex = -1337;
             }
         }
     }

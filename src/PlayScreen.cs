@@ -501,12 +501,12 @@ public sealed class PlayScreen : Level
       GameState.CleanupSounds();
       // -1337 means no scene change is requested. Any other negative value clears the request
       // without switching.
-      if (GameState.noValue != -1337) {
-        if (GameState.noValue >= 0) {
-          GameState.SwitchScene(GameState.noValue);
+      if (GameState.requestedSceneIndex != -1337) {
+        if (GameState.requestedSceneIndex >= 0) {
+          GameState.SwitchScene(GameState.requestedSceneIndex);
         }
 
-        GameState.noValue = -1337;
+        GameState.requestedSceneIndex = -1337;
       }
     }
   }

@@ -550,14 +550,14 @@ public sealed partial class WorldScene : Level
 			
 			// -1337 means no pending switch. Any other negative value is discarded without
 			// switching, and the value is always reset after being read.
-			if(GameState.noValue != -1337)
+			if(GameState.requestedSceneIndex != -1337)
 			{
-				if(GameState.noValue >= 0)
+				if(GameState.requestedSceneIndex >= 0)
 				{
-					GameState.SwitchScene(GameState.noValue);
+					GameState.SwitchScene(GameState.requestedSceneIndex);
 				}
 				
-				GameState.noValue = -1337;
+				GameState.requestedSceneIndex = -1337;
 			}
 		}
     }

@@ -64,7 +64,7 @@ public sealed class GameFixture : IDisposable
 
     private static bool AtRest()
     {
-        return GameState.currentScene != null && GameState.currentScene.IsLoaded && GameState.currentScene.IsPaused && !GameState.currentScene.IsExiting() && GameState.noValue == -1337;
+        return GameState.currentScene != null && GameState.currentScene.IsLoaded && GameState.currentScene.IsPaused && !GameState.currentScene.IsExiting() && GameState.requestedSceneIndex == -1337;
     }
 
     public void Dispose()

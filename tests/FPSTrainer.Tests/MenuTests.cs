@@ -35,8 +35,8 @@ public class MenuTests
 
     private static int TakeRequest()
     {
-        int room = GameState.noValue;
-        GameState.noValue = -1337;
+        int room = GameState.requestedSceneIndex;
+        GameState.requestedSceneIndex = -1337;
         GameSettings.IsLocked = false;
         return room;
     }
@@ -208,7 +208,7 @@ public class MenuTests
             Press(menu, v => GameSettings.FlagMu = v);
             Assert.True(GameState.isLoading);
             Assert.False(GameState.Window.Graphics.IsFullScreen);
-            Assert.Equal(-1337, GameState.noValue);
+            Assert.Equal(-1337, GameState.requestedSceneIndex);
         }
         finally
         {
