@@ -242,8 +242,8 @@ public static class GameState {
 	static public string statusText = ResourceStrings.GetString(1092264985);
 	static public int nextInstanceId = 100075;
 	static public int nextTileId = 10000000;
-	static public int pendingSceneIndex = -1;
-	static public int nextSceneIndex = -1;
+	static public int nextGridId = -1;
+	static public int nextSlotId = -1;
 	static public int previousSceneIndex = -1;
 	static public Level previousScene;
 	static public Level currentScene;

@@ -19,8 +19,8 @@ public sealed class Slot
 
         // Each Slot takes the next value of the shared counter, so Ids follow creation order
         // across both constructors.
-        GameState.nextSceneIndex++;
-        Id = GameState.nextSceneIndex;
+        GameState.nextSlotId++;
+        Id = GameState.nextSlotId;
     }
 
     public Slot(int layer, bool visible, int depth)
@@ -30,7 +30,7 @@ public sealed class Slot
         Depth = depth;
         Children = new List<TileCoordinate>();
 
-        GameState.nextSceneIndex++;
-        Id = GameState.nextSceneIndex;
+        GameState.nextSlotId++;
+        Id = GameState.nextSlotId;
     }
 }

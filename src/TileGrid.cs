@@ -9,7 +9,7 @@ public sealed class TileGrid
 	public int CellHeight;
 	public bool[,] Occupied;
 	/// <summary>
-	/// Each grid takes the next pendingSceneIndex as its Id. Occupied is Columns × Rows, all false.
+	/// Each grid takes the next value of nextGridId as its Id. Occupied is Columns × Rows, all false.
 	/// </summary>
 	public TileGrid(int a, int b, int c, int d, int e, int f)
 	{
@@ -20,7 +20,7 @@ public sealed class TileGrid
 		this.CellWidth = e;
 		this.CellHeight = f;
 		this.Occupied = new bool[c, d];
-		GameState.pendingSceneIndex++;
-		this.Id = GameState.pendingSceneIndex;
+		GameState.nextGridId++;
+		this.Id = GameState.nextGridId;
 	}
 }
