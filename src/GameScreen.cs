@@ -19,10 +19,10 @@ public sealed partial class GameScreen : Level
 	{
 		base.LoadContent();
 		this.primitiveBatch = new PrimitiveBatch(this.ScreenManager().GraphicsDevice);
-		// Makes this the current scene and replaces slot 8 of Screens.Systems. This throws if
-		// Systems holds fewer than 9 entries.
+		// Makes this the current scene and replaces slot 8 of Screens.Scenes. This throws if
+		// Scenes holds fewer than 9 entries.
 		GameState.currentScene = this;
-		Screens.Systems[8] = this;
+		Screens.Scenes[8] = this;
 		// Each queued object goes into TileList and into the typed list chosen by Category. A
 		// category outside 0–51 lands only in TileList. An "as" mismatch adds null to the typed
 		// list.

@@ -28,7 +28,7 @@ public sealed class GameScreen2 : Level {
         // The scene is made current before the queue is sorted and objects are spawned, because
         // objects register themselves with GameState.currentScene.
         GameState.currentScene = this;
-        Screens.Systems[3] = this;
+        Screens.Scenes[3] = this;
         // Every queued object goes into TileList. It is also added to the typed list for its
         // Category. `as` gives null when the object is not the class paired with that category.
         // Categories outside 0 to 51 go into TileList only.

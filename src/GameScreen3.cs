@@ -17,7 +17,7 @@ public sealed partial class GameScreen3 : Level
 		base.LoadContent();
 		primitiveBatch = new PrimitiveBatch(ScreenManager().GraphicsDevice);
 		GameState.currentScene = this;
-		Screens.Systems[5] = this;
+		Screens.Scenes[5] = this;
 		// Every pending object goes into TileList. Category 0-51 also adds it to the matching
 		// typed list, and other values leave it only in TileList. "as" yields null when the object
 		// is not of that list's type.

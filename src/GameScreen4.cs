@@ -22,7 +22,7 @@ public sealed class GameScreen4 : Level
         base.LoadContent();
         primitiveBatch = new PrimitiveBatch(ScreenManager().GraphicsDevice);
         GameState.currentScene = this;
-        Screens.Systems[4] = this;
+        Screens.Scenes[4] = this;
 
         // Every queued object goes into TileList. It also goes into the list for its Category, 0
         // to 51; any other Category lands only in TileList. An object whose type does not match

@@ -435,7 +435,7 @@ public static class GameState {
 	}
 	public static void SwitchScene(int sceneIndex) {
 		// An index outside the registered screens leaves everything unchanged.
-		if (sceneIndex < Screens.Systems.Count && sceneIndex >= 0) {
+		if (sceneIndex < Screens.Scenes.Count && sceneIndex >= 0) {
 			// The list is copied to an array first, so handlers that add or remove objects during
 			// the event do not disturb this loop.
 			currentScene.Tiles = currentScene.TileList.ToArray();
@@ -450,9 +450,9 @@ public static class GameState {
 			}
 			// A completed scene is stored back into its slot, using SceneIndex as the index.
 			if (currentScene.IsComplete) {
-				Screens.Systems[currentScene.SceneIndex] = currentScene;
+				Screens.Scenes[currentScene.SceneIndex] = currentScene;
 			}
-			PauseScreen.Show(currentScene.ScreenManager(), false, null, new Screen[] { Screens.Systems[sceneIndex] });
+			PauseScreen.Show(currentScene.ScreenManager(), false, null, new Screen[] { Screens.Scenes[sceneIndex] });
 		}
 	}
 }

@@ -28,7 +28,7 @@ public sealed partial class GameplayScreen : Level
 		base.LoadContent();
 		this.primitiveBatch = new PrimitiveBatch(ScreenManager().GraphicsDevice);
 		GameState.currentScene = this;
-		Screens.Systems[7] = this;
+		Screens.Scenes[7] = this;
 		// Every pending object goes into TileList; categories 0 to 51 also add it to the matching
 		// typed list, and any other category is kept only in TileList.
 		for (int i = 0; i < GameState.pendingDestroy.Count; i++)

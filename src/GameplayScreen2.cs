@@ -23,7 +23,7 @@ public sealed class GameplayScreen2 : Level
       // Objects whose OnCreated adds itself to GameState.currentScene (as PlayerUnit does) join
       // this scene only if this is set before the spawns below.
       GameState.currentScene = this;
-      Screens.Systems[2] = this;
+      Screens.Scenes[2] = this;
       // Carried-over objects go into TileList and into the typed list for their Category. A
       // Category outside 0–51 goes only into TileList, and a type that does not match makes `as`
       // add null.

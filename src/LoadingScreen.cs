@@ -59,8 +59,8 @@ public sealed class LoadingScreen : Screen
          PostProcessSettings.All.Add(new PostProcessSettings(ResourceStrings.GetString(1092266385), 0.5f, 2f, 1f, 1f, 1f, 1f));
          // This indexes the list filled above, so it must follow the Adds.
          GameState.Window.postProcess.SetSettings(PostProcessSettings.All[0]);
-         // Screens.Systems is indexed below, so registration has to come first.
-         Screens.RegisterSystems();
+         // Screens.Scenes is indexed below, so registration has to come first.
+         Screens.RegisterScenes();
          Fonts.LoadFonts();
          SpriteLibrary.LoadSprites();
          SpriteRegistry.Initialize();
@@ -76,7 +76,7 @@ public sealed class LoadingScreen : Screen
          Boolean loadingIsSlow = true;
          PlayerIndex? controllingPlayer = default(PlayerIndex?);
          Screen[] screens = new Screen[1];
-         screens[0] = Screens.Systems[0];
+         screens[0] = Screens.Scenes[0];
          PauseScreen.Show(screenManager, loadingIsSlow, controllingPlayer, screens);
          this.loadStarted = true;
       }

@@ -19,7 +19,7 @@ public sealed class MenuScreenPanel : Level {
         base.LoadContent();
         // Objects register themselves with GameState.currentScene, so it is set first.
         GameState.currentScene = this;
-        Screens.Systems[0] = this;
+        Screens.Scenes[0] = this;
         // Every queued object goes into TileList; category 0, the only one this scene has, also
         // goes into Bullets.
         for (var i = 0; i < GameState.pendingDestroy.Count; i++) {

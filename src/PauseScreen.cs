@@ -41,52 +41,52 @@ internal sealed class PauseScreen : Screen
         // only one left.
         if (otherScreensAreGone)
         {
-            // Each of the nine Systems slots must be non-null here. Only slots that are not
+            // Each of the nine Scenes slots must be non-null here. Only slots that are not
             // complete get a new instance.
-            if (!Screens.Systems[0].IsComplete)
+            if (!Screens.Scenes[0].IsComplete)
             {
-                Screens.Systems[0] = null;
-                Screens.Systems[0] = new MenuScreenPanel();
+                Screens.Scenes[0] = null;
+                Screens.Scenes[0] = new MenuScreenPanel();
             }
-            if (!Screens.Systems[1].IsComplete)
+            if (!Screens.Scenes[1].IsComplete)
             {
-                Screens.Systems[1] = null;
-                Screens.Systems[1] = new WorldScene();
+                Screens.Scenes[1] = null;
+                Screens.Scenes[1] = new WorldScene();
             }
-            if (!Screens.Systems[2].IsComplete)
+            if (!Screens.Scenes[2].IsComplete)
             {
-                Screens.Systems[2] = null;
-                Screens.Systems[2] = new GameplayScreen2();
+                Screens.Scenes[2] = null;
+                Screens.Scenes[2] = new GameplayScreen2();
             }
-            if (!Screens.Systems[3].IsComplete)
+            if (!Screens.Scenes[3].IsComplete)
             {
-                Screens.Systems[3] = null;
-                Screens.Systems[3] = new GameScreen2();
+                Screens.Scenes[3] = null;
+                Screens.Scenes[3] = new GameScreen2();
             }
-            if (!Screens.Systems[4].IsComplete)
+            if (!Screens.Scenes[4].IsComplete)
             {
-                Screens.Systems[4] = null;
-                Screens.Systems[4] = new GameScreen4();
+                Screens.Scenes[4] = null;
+                Screens.Scenes[4] = new GameScreen4();
             }
-            if (!Screens.Systems[5].IsComplete)
+            if (!Screens.Scenes[5].IsComplete)
             {
-                Screens.Systems[5] = null;
-                Screens.Systems[5] = new GameScreen3();
+                Screens.Scenes[5] = null;
+                Screens.Scenes[5] = new GameScreen3();
             }
-            if (!Screens.Systems[6].IsComplete)
+            if (!Screens.Scenes[6].IsComplete)
             {
-                Screens.Systems[6] = null;
-                Screens.Systems[6] = new PlayScreen();
+                Screens.Scenes[6] = null;
+                Screens.Scenes[6] = new PlayScreen();
             }
-            if (!Screens.Systems[7].IsComplete)
+            if (!Screens.Scenes[7].IsComplete)
             {
-                Screens.Systems[7] = null;
-                Screens.Systems[7] = new GameplayScreen();
+                Screens.Scenes[7] = null;
+                Screens.Scenes[7] = new GameplayScreen();
             }
-            if (!Screens.Systems[8].IsComplete)
+            if (!Screens.Scenes[8].IsComplete)
             {
-                Screens.Systems[8] = null;
-                Screens.Systems[8] = new GameScreen();
+                Screens.Scenes[8] = null;
+                Screens.Scenes[8] = new GameScreen();
             }
             // Force a collection now so the dropped systems are not collected in the middle of
             // gameplay.

@@ -32,7 +32,7 @@ public sealed class PlayScreen : Level
 
     // This screen is registered as the current scene before any objects are sorted or spawned.
     GameState.currentScene = this;
-    Screens.Systems[6] = this;
+    Screens.Scenes[6] = this;
 
     // Objects queued in GameState.pendingDestroy are moved into TileList and into the typed list
     // chosen by Category. Category must match the object's runtime type, because `as` yields null

@@ -1,11 +1,11 @@
 /// <summary>
 /// Static registry of scene instances. The static constructor creates each one once, and
-/// RegisterSystems adds them to Systems.
+/// RegisterScenes adds them to Scenes.
 /// </summary>
 public static class Screens
 {
 	public static LoadingScreen LoadingScreen;
-	public static System.Collections.Generic.List<Level> Systems;
+	public static System.Collections.Generic.List<Level> Scenes;
 	private static MenuScreenPanel menuScreenPanel;
 	private static WorldScene worldScene;
 	private static GameplayScreen2 gameplayScreen2;
@@ -16,25 +16,25 @@ public static class Screens
 	private static GameplayScreen gameplayScreen;
 	private static GameScreen gameScreen;
 	/// <summary>
-	/// Order fixes the indices. If Systems starts empty, gameScreen lands at index 8, which
+	/// Order fixes the indices. If Scenes starts empty, gameScreen lands at index 8, which
 	/// GameScreen.LoadContent overwrites. A second call appends duplicates.
 	/// </summary>
-	public static void RegisterSystems()
+	public static void RegisterScenes()
 	{
-		Screens.Systems.Add(Screens.menuScreenPanel);
-		Screens.Systems.Add(Screens.worldScene);
-		Screens.Systems.Add(Screens.gameplayScreen2);
-		Screens.Systems.Add(Screens.gameScreen2);
-		Screens.Systems.Add(Screens.gameScreen4);
-		Screens.Systems.Add(Screens.gameScreen3);
-		Screens.Systems.Add(Screens.playScreen);
-		Screens.Systems.Add(Screens.gameplayScreen);
-		Screens.Systems.Add(Screens.gameScreen);
+		Screens.Scenes.Add(Screens.menuScreenPanel);
+		Screens.Scenes.Add(Screens.worldScene);
+		Screens.Scenes.Add(Screens.gameplayScreen2);
+		Screens.Scenes.Add(Screens.gameScreen2);
+		Screens.Scenes.Add(Screens.gameScreen4);
+		Screens.Scenes.Add(Screens.gameScreen3);
+		Screens.Scenes.Add(Screens.playScreen);
+		Screens.Scenes.Add(Screens.gameplayScreen);
+		Screens.Scenes.Add(Screens.gameScreen);
 	}
 	static Screens()
 	{
 		Screens.LoadingScreen = new LoadingScreen();
-		Screens.Systems = new System.Collections.Generic.List<Level>();
+		Screens.Scenes = new System.Collections.Generic.List<Level>();
 		Screens.menuScreenPanel = new MenuScreenPanel();
 		Screens.worldScene = new WorldScene();
 		Screens.gameplayScreen2 = new GameplayScreen2();

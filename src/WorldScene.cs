@@ -40,7 +40,7 @@ public sealed partial class WorldScene : Level
 		
 		GameState.currentScene = this;
 		
-		Screens.Systems[1] = this;
+		Screens.Scenes[1] = this;
 		
 		// Every queued object joins TileList. Category 0–51 also adds it to that kind's list. A
 		// type that does not match makes `as` yield null, and that null is still added.
