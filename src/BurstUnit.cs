@@ -17,8 +17,8 @@ public sealed class BurstUnit : MenuButton2
 
     }
 
-    public BurstUnit(Vector2 position, int kind)
-        : base(position, kind)
+    public BurstUnit(Vector2 position, int id)
+        : base(position, id)
     {
 
     }

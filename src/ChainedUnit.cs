@@ -17,8 +17,8 @@ public sealed class ChainedUnit : MenuButton2
 
     }
 
-    public ChainedUnit(Vector2 position, int kind)
-        : base(position, kind)
+    public ChainedUnit(Vector2 position, int id)
+        : base(position, id)
     {
 
     }

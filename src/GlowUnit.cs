@@ -17,8 +17,8 @@ public sealed class GlowUnit : MenuButton2
 
     }
 
-    public GlowUnit(Vector2 position, int kind)
-        : base(position, kind)
+    public GlowUnit(Vector2 position, int id)
+        : base(position, id)
     {
 
     }

@@ -16,8 +16,8 @@ public sealed class HoldUnit : MenuButton2
 
     }
 
-    public HoldUnit(Vector2 position, int kind)
-        : base(position, kind)
+    public HoldUnit(Vector2 position, int id)
+        : base(position, id)
     {
 
     }

@@ -17,8 +17,8 @@ public sealed class LeadGuardUnit : MenuButton2
 
     }
 
-    public LeadGuardUnit(Vector2 position, int kind)
-        : base(position, kind)
+    public LeadGuardUnit(Vector2 position, int id)
+        : base(position, id)
     {
 
     }

@@ -12,8 +12,8 @@ public sealed class LinkedSlider : GameObject
     {
     }
 
-    public LinkedSlider(Vector2 position, int kind)
-        : base(position, kind)
+    public LinkedSlider(Vector2 position, int id)
+        : base(position, id)
     {
     }
 

@@ -10,8 +10,8 @@ public sealed class PanelControl : GameObject
     {
     }
 
-    public PanelControl(Vector2 position, int kind)
-        : base(position, kind)
+    public PanelControl(Vector2 position, int id)
+        : base(position, id)
     {
     }
 

@@ -17,8 +17,8 @@ public sealed class PendingSlot : GameObject
 
     }
 
-    public PendingSlot(Vector2 position, int kind)
-        : base(position, kind)
+    public PendingSlot(Vector2 position, int id)
+        : base(position, id)
     {
 
     }

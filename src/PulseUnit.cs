@@ -16,8 +16,8 @@ public sealed class PulseUnit : MenuButton2
 
     }
 
-    public PulseUnit(Vector2 position, int kind)
-        : base(position, kind)
+    public PulseUnit(Vector2 position, int id)
+        : base(position, id)
     {
 
     }

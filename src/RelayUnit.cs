@@ -17,8 +17,8 @@ public sealed class RelayUnit : MenuButton2
 
     }
 
-    public RelayUnit(Vector2 position, int kind)
-        : base(position, kind)
+    public RelayUnit(Vector2 position, int id)
+        : base(position, id)
     {
 
     }

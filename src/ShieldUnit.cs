@@ -17,8 +17,8 @@ public sealed class ShieldUnit : MenuButton2
 
     }
 
-    public ShieldUnit(Vector2 position, int kind)
-        : base(position, kind)
+    public ShieldUnit(Vector2 position, int id)
+        : base(position, id)
     {
 
     }

@@ -16,8 +16,8 @@ public sealed class SpikeUnit : MenuButton2
 
     }
 
-    public SpikeUnit(Vector2 position, int kind)
-        : base(position, kind)
+    public SpikeUnit(Vector2 position, int id)
+        : base(position, id)
     {
 
     }

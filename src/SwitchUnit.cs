@@ -17,8 +17,8 @@ public sealed class SwitchUnit : MenuButton2
 
     }
 
-    public SwitchUnit(Vector2 position, int kind)
-        : base(position, kind)
+    public SwitchUnit(Vector2 position, int id)
+        : base(position, id)
     {
 
     }

@@ -17,8 +17,8 @@ public sealed class TimedTrapUnit : MenuButton2
 
     }
 
-    public TimedTrapUnit(Vector2 position, int kind)
-        : base(position, kind)
+    public TimedTrapUnit(Vector2 position, int id)
+        : base(position, id)
     {
 
     }

@@ -17,8 +17,8 @@ public sealed class TrapUnit : MenuButton2
 
     }
 
-    public TrapUnit(Vector2 position, int kind)
-        : base(position, kind)
+    public TrapUnit(Vector2 position, int id)
+        : base(position, id)
     {
 
     }
